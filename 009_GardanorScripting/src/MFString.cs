@@ -1,0 +1,58 @@
+using System;
+using System.Collections;
+
+namespace Gardanor.Scripting
+{
+    /// <summary>
+    /// String list field; quotes are stripped on input and added back on output.
+    /// </summary>
+    public class MFString : TransferType
+    {
+        public ArrayList sfstringList = new ArrayList();
+        public MFString(params object[] os)
+        {            
+            TransferType ttt = null;
+            foreach (object o in os)
+            {
+                if (o != null)
+                {
+                    try
+                    {
+                        ttt = (TransferType)o;
+                        // Removes every double quote, including ones inside the text, since
+                        // ValueAsString adds its own quotes.
+                        string ok = (string)(ttt.ValueAsString().Replace("\"", ""));
+                        sfstringList.Add(ok);
+                    }
+                    catch { ttt = null; };
+                    try
+                    {
+                        if (ttt == null)
+                        {
+                            string notOk = (string)o.ToString();
+                            sfstringList.Add(notOk);
+                        }
+                    }
+                    catch { };
+                }
+            }      
+        }
+
+        /// <summary>
+        /// Writes ["a", "b"] as [ "a", "b" ], with each item wrapped in quotes.
+        /// </summary>
+        public string ValueAsString()
+        {
+            string ret = "[ ";
+            bool first_iter = false;
+            foreach (string f in sfstringList)
+            {
+                if (first_iter) ret += ", ";
+                first_iter = true;
+                ret += "\"" + f + "\"";
+            }
+            ret += " ]";
+            return ret;
+        }
+    }
+}

@@ -1,0 +1,80 @@
+namespace Gardanor.Scripting
+{
+    /// <summary>
+    /// Colour as three doubles; each component defaults to 0 if its argument is null or fails to
+    /// parse.
+    /// </summary>
+    public class SFColor : TransferType
+    {        
+        private double x,y,z;
+        public SFColor(object o1, object o2, object o3)
+        {
+            TransferType ttt = null;            
+            if (o1 != null)
+            {
+                try{
+                    ttt = (TransferType)o1;
+                    x = (double)double.Parse(ttt.ValueAsString());                    
+                }catch{ ttt = null; };
+                try
+                {
+                    if (ttt == null)
+                    {
+                        x = (double)double.Parse(o1.ToString());                        
+                    }
+                }
+                catch { };
+            }            
+            // Cleared before each argument, otherwise the earlier cast would skip this component's
+            // fallback parse.
+            ttt = null;
+            if (o2 != null)
+            {
+                try{
+                    ttt = (TransferType)o2;
+                    y = (double)double.Parse(ttt.ValueAsString());                    
+                }catch { ttt = null; };
+                try
+                {
+                    if (ttt == null)
+                    {
+                        y = (double)double.Parse(o2.ToString());                        
+                    }
+                }
+                catch { };
+            }            
+            ttt = null;
+            if (o3 != null)
+            {
+                try{
+                    ttt = (TransferType)o3;
+                    z = (double)double.Parse(ttt.ValueAsString());                    
+                }catch{ ttt = null; };
+                try
+                {
+                    if (ttt == null)
+                    {
+                        z = (double)double.Parse(o3.ToString());                        
+                    }
+                }
+                catch { };
+            }
+        }
+
+        /// <summary>
+        /// Writes "r g b" with the current culture's formatting; no range limit is applied to the
+        /// components.
+        /// </summary>
+        public string ValueAsString()
+        {
+            return x.ToString() + " " + y.ToString() + " " + z.ToString();
+        }
+
+
+        public override string ToString()
+        {
+            return this.ValueAsString();
+        }
+
+    }
+}

@@ -1,0 +1,301 @@
+using System.Collections;
+using System;
+using System.Collections.Generic;
+
+namespace Gardanor.X3d
+{
+
+/// <summary>
+/// Base type for steps inside an action; SetVrmlEventAction is the only one shown.
+/// </summary>
+public class SubAction
+{
+  public SubAction()
+  {
+  }
+}
+
+
+public class SetVrmlEventAction : SubAction
+{
+  public string Field = "";
+  public string Value = "";
+  public SetVrmlEventAction()
+  {
+  }
+}
+
+public class ActionInfo
+{
+  protected string mType = "";
+  protected string mNodeType = "";
+  protected string mParameter = "";
+ 
+
+  protected System.Collections.Generic.List<SubAction> subActions;
+  public string ActionType { get { return mType; } }
+  public string NodeType { get { return mNodeType; } }
+  public string Parameter { get { return mParameter; } }
+  public List<SubAction> SubActions { get { return subActions; } }
+  public ActionInfo()
+  {
+  }
+  /// <summary>
+  /// Missing attributes keep the previous values, which start as empty strings. SubActions stays
+  /// null if there is no "set" child.
+  /// </summary>
+  public void Read(System.Xml.XmlNode description)
+  {
+      System.Xml.XmlNode at = description.Attributes.GetNamedItem("type");
+      if (at!=null)
+            mType = at.Value;
+      at = description.Attributes.GetNamedItem("nodeType");
+      if (at != null)
+         mNodeType = at.Value;
+      at = description.Attributes.GetNamedItem("parameter");
+      if (at != null)
+         mParameter = at.Value;
+
+      foreach (System.Xml.XmlNode n in description.ChildNodes)
+      {
+        // Child element names are matched without regard to case.
+        string l = n.Name.ToLower();
+        switch (l)
+        {
+          case "set":
+            SetVrmlEventAction se = new SetVrmlEventAction();
+            // A "set" element without a field or value attribute throws a NullReferenceException.
+            se.Field=n.Attributes.GetNamedItem("field").Value;
+            se.Value=n.Attributes.GetNamedItem("value").Value;
+            if (subActions == null)
+              subActions = new List<SubAction>();
+            subActions.Add(se);
+            break;        
+        }
+      }
+      
+  }
+}
+
+
+/// <summary>
+/// Walks the scene in this order: extern prototypes, prototypes, top-level nodes, routes.
+/// Subclasses override the On* hooks.
+/// </summary>
+public class Traverser
+{
+  protected SceneGraph scene;
+  protected Hashtable DefinedNodes;
+  
+  public Traverser(SceneGraph scene)
+  {
+    this.scene = scene;
+  }
+
+  protected bool ExtractPrototypes = false;
+
+  public virtual void Start()
+  {
+    DefinedNodes = new Hashtable();
+
+    if ((scene.ExternProtos != null) && (scene.ExternProtos.Count > 0))
+    {
+      // Extern prototypes are visited in the order of the number after the first nine characters
+      // of UniqueName. A name of nine characters or fewer throws; a suffix that does not parse
+      // becomes 0, and a duplicate key makes Add throw.
+      SortedDictionary<long, ExternProtoType> ipr = new SortedDictionary<long, ExternProtoType>();
+      IDictionaryEnumerator ide = scene.ExternProtos.GetEnumerator();
+      while (ide.MoveNext())
+      {
+        long iprt = 0;
+        string test=((SFNode)ide.Value).UniqueName;
+        string test2=test.Substring(9);
+        long.TryParse(test2, out iprt);
+        ipr.Add(iprt, (ExternProtoType)ide.Value);
+      }
+
+      foreach (KeyValuePair<long, ExternProtoType> whatever in ipr)
+      {
+          OnExternPrototype(whatever.Value);
+      }
+    }
+    foreach (ProtoType pt in scene.ProtoArray)
+    {
+      OnPrototype(pt);
+    }
+    foreach (SFNode sfn in scene.children)
+    {
+      OnNode(sfn);
+    }
+    if (scene.Routes != null)
+    {
+      OnRoutes(scene.Routes);
+    }
+  }
+  protected virtual void OnRoutes(Hashtable Routes)
+  {
+    foreach (DictionaryEntry de in Routes)
+    {
+      RouteEntry re = (RouteEntry)de.Value;
+    }
+  }
+  protected virtual void OnExternPrototype(ExternProtoType eProtoType)
+  {
+ 
+  }
+  protected virtual void OnPrototype(ProtoType pType)
+  {
+
+  }
+  /// <summary>
+  /// Only grouping-type nodes are walked into. Any exception stops the walk of this subtree without
+  /// a message.
+  /// </summary>
+  protected virtual void OnNode(SFNode sfnode)
+  {
+    if (sfnode == null)
+      return;
+    try
+    {
+      if (sfnode.DataType == "MFNode")
+      {
+        MFNode mfn = (MFNode)sfnode;
+        System.Collections.IEnumerator mfnen = mfn.nodelist.GetEnumerator();
+        while (mfnen.MoveNext())
+        {
+          SFNode sfnx = (SFNode)mfnen.Current;
+          OnNode(sfnx);
+        }
+        return;
+      }
+      else if (sfnode.VrmlDatatype == VrmlDef.Transform)
+      {
+        Transform tsf = (Transform)sfnode;
+        foreach(SFNode sfnof in tsf.children.nodelist)
+        {
+            OnNode(sfnof);
+        }
+        return;
+      }
+      else if (sfnode.VrmlDatatype == VrmlDef.ProtoType || sfnode.VrmlDatatype == VrmlDef.ExternProtoType)
+      {
+        // if this is a proto type introduction, skip to the
+        // implementation and do this recursively...
+        ProtoType ptype = (ProtoType)sfnode;
+       if (ptype.implementation != null)
+        {
+          foreach(SFNode pnod in ptype.implementation)
+          {
+              if (pnod != null)
+              {
+                  // Prototype bodies are walked only when ExtractPrototypes is set, which is false
+                  // by default.
+                  if (ExtractPrototypes)
+                      OnNode(pnod);
+              }
+          }
+        }
+        return;
+
+      }
+      else if (sfnode.VrmlDatatype == VrmlDef.LOD)
+      {
+        LOD lod = (LOD)sfnode;
+        foreach (SFNode sfnlo in lod.level.nodelist)
+        {
+          OnNode(sfnlo);
+        }
+        return;
+      }
+      else if (sfnode.VrmlDatatype == VrmlDef.Switch)
+      {
+        Switch swt = (Switch)sfnode;
+        // Only the active choice of a Switch is visited; a negative or out-of-range whichChoice
+        // visits nothing.
+        if ((swt.whichChoice.value >= 0) && (swt.whichChoice.value < swt.choice.nodelist.Count))
+        {
+          SFNode sfn2 = (SFNode)swt.choice.nodelist[swt.whichChoice.value];
+          OnNode(sfn2);
+        }
+        return;
+      }
+      else if (sfnode.VrmlDatatype == VrmlDef.Group)
+      {
+        Group grp = (Group)sfnode;
+        foreach (SFNode sfn in grp.children.nodelist)
+        {
+          OnNode(sfn);
+        }
+        return;
+      }
+      else if (sfnode.VrmlDatatype == VrmlDef.Collision)
+      {
+        Collision coll = (Collision)sfnode;
+        System.Collections.IEnumerator sfnen = coll.children.nodelist.GetEnumerator();
+        while (sfnen.MoveNext())
+        {
+          SFNode sfn = (SFNode)sfnen.Current;
+          OnNode(sfn);
+        }
+        return;
+      }
+      else if (sfnode.VrmlDatatype == VrmlDef.Anchor)
+      {
+        Anchor anch = (Anchor)sfnode;
+        System.Collections.IEnumerator sfnen = anch.children.nodelist.GetEnumerator();
+        while (sfnen.MoveNext())
+        {
+          SFNode sfn = (SFNode)sfnen.Current;
+          OnNode(sfn);
+        }
+        return;
+      }
+      else if (sfnode.VrmlDatatype == VrmlDef.Billboard)
+      {
+        Billboard blb = (Billboard)sfnode;
+        System.Collections.IEnumerator sfnen = blb.children.nodelist.GetEnumerator();
+        while (sfnen.MoveNext())
+        {
+          SFNode sfn = (SFNode)sfnen.Current;
+          OnNode(sfn);
+        }
+        return;
+      }
+      else if (sfnode.VrmlDatatype == VrmlDef.Shape)
+      {
+        // Only the appearance is followed into, not the geometry.
+        Shape shp = (Shape)sfnode;
+        OnNode(shp.appearance);
+      }
+      else if (sfnode.VrmlDatatype == VrmlDef.Appearance)
+      {
+        Appearance app = (Appearance)sfnode;
+        OnNode(app.texture);
+      }
+      else if (sfnode.VrmlDatatype == VrmlDef.ImageTexture)
+      {
+        ImageTexture im = (ImageTexture)sfnode;
+        if (im.url.sfstringlist.Count > 0)
+        {
+          SFString t = (SFString)im.url.sfstringlist[0];
+        }
+      }
+      else if (sfnode.VrmlDatatype == VrmlDef.Inline)
+      {
+        Inline il = (Inline)sfnode;
+        // Visiting an Inline loads its content on first use, so a traversal can read files.
+        if (!il.IsReadImplementation)
+          il.ReadImplementation();
+       
+        foreach (SFNode sfni in il.implementation)
+        {
+          OnNode(sfni);
+        }
+      }
+      return;
+    }
+    catch (Exception) { }
+
+  }
+}
+}
