@@ -41,7 +41,7 @@ namespace Gardanor
                 if (Path.GetFileName(dir) == ".svn") continue;
                 DirectoryInfo diSource = new DirectoryInfo(dir);
                 DirectoryInfo diDest = new DirectoryInfo(strDestDir);
-                string strDestName = strDestDir + "\\";
+                string strDestName = strDestDir + "/";
                 if (diSource.FullName != diDest.FullName)
                 {
                     strDestName += diSource.Name;

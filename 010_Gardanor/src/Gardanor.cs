@@ -581,15 +581,15 @@ namespace Gardanor
             } 
         }
 
+        /// <summary>
+        /// Closes the writer that all callers share; logging stays off until a new instance
+        /// re-arms Open. There is no finalizer, since a collected instance must not close it.
+        /// </summary>
         public void Dispose()
         {
             if (sw == null) return;
             sw.Close();
-        }
-        ~Logfile()
-        {
-            if (sw == null) return;
-            sw.Close();
+            sw = null;
         }
     }
 	public class StaticObjects
