@@ -20,7 +20,7 @@ namespace AxzalmeFen {
         /// through with no argument checks, so null strings, empty names and out-of-range numbers
         /// reach the control unchanged.
         /// </summary>
-        private zalmeFen.IblaxxunCC3D ocx;
+        private zalmeFen.IevletroCC3D ocx;
         
         /// <summary>
         /// Receives callbacks from the control once CreateSink has connected it; it is constructed
@@ -1603,7 +1603,7 @@ namespace AxzalmeFen {
                 // This call uses ocx, so it depends on AttachInterfaces having set it first. The
                 // cookie records the connection so DetachSink can disconnect exactly this sink
                 // later.
-                this.cookie = new System.Windows.Forms.AxHost.ConnectionPointCookie(this.ocx, this.eventMulticaster, typeof(zalmeFen.IblaxxunCC3DEvents));
+                this.cookie = new System.Windows.Forms.AxHost.ConnectionPointCookie(this.ocx, this.eventMulticaster, typeof(zalmeFen.IevletroCC3DEvents));
             }
             catch (System.Exception ) {
             }
@@ -1631,9 +1631,9 @@ namespace AxzalmeFen {
         protected override void AttachInterfaces() {
             try {
                 // An explicit cast rather than "as": a control that does not implement
-                // IblaxxunCC3D throws here and lands in the catch below, so ocx is never set to a
+                // IevletroCC3D throws here and lands in the catch below, so ocx is never set to a
                 // half-usable reference.
-                this.ocx = ((zalmeFen.IblaxxunCC3D)(this.GetOcx()));
+                this.ocx = ((zalmeFen.IevletroCC3D)(this.GetOcx()));
             }
             catch (System.Exception ) {
             }

@@ -2,7 +2,7 @@ using System;
 
 namespace zalmeFen {
 
-   internal sealed partial class IblaxxunCC3DEvents_EventProvider : IblaxxunCC3DEvents_Event, IDisposable {
+   internal sealed partial class IblaxxunCC3DEvents_EventProvider : IevletroCC3DEvents_Event, IDisposable {
 
       /// <summary>
       /// Source of connection points for the viewer. Set once by the constructor and never
@@ -43,14 +43,14 @@ namespace zalmeFen {
       /// Subscribes one handler. Each call advises a new sink helper, so adding the same handler
       /// twice gives two connections and two calls per event until it is removed twice.
       /// </summary>
-      public void add_OnProgress(IblaxxunCC3DEvents_OnProgressEventHandler handler) {
+      public void add_OnProgress(IevletroCC3DEvents_OnProgressEventHandler handler) {
          // Every add and remove takes this same lock, so Init, Advise and the list change happen
          // as one step per call. Code elsewhere that locks this provider contends for the same
          // monitor.
          lock (this) {
             if (m_ConnectionPoint == null) Init();
 
-            IblaxxunCC3DEvents_SinkHelper helper = new IblaxxunCC3DEvents_SinkHelper();
+            IevletroCC3DEvents_SinkHelper helper = new IevletroCC3DEvents_SinkHelper();
             int cookie = 0;
             // The helper joins the list only after Advise returns. If Advise throws, nothing is
             // recorded and no cookie needs releasing.
@@ -69,13 +69,13 @@ namespace zalmeFen {
       /// Unsubscribes the first helper, in subscription order, whose handler for this event equals
       /// the given one. A handler that is not in the list leaves everything unchanged.
       /// </summary>
-      public void remove_OnProgress(IblaxxunCC3DEvents_OnProgressEventHandler handler) {
+      public void remove_OnProgress(IevletroCC3DEvents_OnProgressEventHandler handler) {
          lock (this) {
             // Count is read before removal. It equals 1 only when the helper about to be found is
             // the last one in the list.
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; index++) {
-               IblaxxunCC3DEvents_SinkHelper helper = (IblaxxunCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
+               IevletroCC3DEvents_SinkHelper helper = (IevletroCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
                // Delegate equality compares target and method, so a fresh delegate built from the
                // same method and target still matches. The null test skips helpers that serve
                // other events.
@@ -103,11 +103,11 @@ namespace zalmeFen {
       /// <summary>
       /// Same subscribe steps as add_OnProgress. The helper carries only the avatar-move delegate.
       /// </summary>
-      public void add_OnAvatarMove(IblaxxunCC3DEvents_OnAvatarMoveEventHandler handler) {
+      public void add_OnAvatarMove(IevletroCC3DEvents_OnAvatarMoveEventHandler handler) {
          lock (this) {
             if (m_ConnectionPoint == null) Init();
 
-            IblaxxunCC3DEvents_SinkHelper helper = new IblaxxunCC3DEvents_SinkHelper();
+            IevletroCC3DEvents_SinkHelper helper = new IevletroCC3DEvents_SinkHelper();
             int cookie = 0;
             m_ConnectionPoint.Advise((object)helper, out cookie);
             helper.m_dwCookie = cookie;
@@ -120,11 +120,11 @@ namespace zalmeFen {
       /// Only helpers holding an avatar-move delegate are candidates, so this removal never touches
       /// another event's helpers.
       /// </summary>
-      public void remove_OnAvatarMove(IblaxxunCC3DEvents_OnAvatarMoveEventHandler handler) {
+      public void remove_OnAvatarMove(IevletroCC3DEvents_OnAvatarMoveEventHandler handler) {
          lock (this) {
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; index++) {
-               IblaxxunCC3DEvents_SinkHelper helper = (IblaxxunCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
+               IevletroCC3DEvents_SinkHelper helper = (IevletroCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
                if (helper.m_OnAvatarMoveDelegate != null && helper.m_OnAvatarMoveDelegate.Equals(handler)) {
                   m_aEventSinkHelpers.RemoveAt(index);
                   m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -138,11 +138,11 @@ namespace zalmeFen {
          }
       }
 
-      public void add_OnAvatarVisible(IblaxxunCC3DEvents_OnAvatarVisibleEventHandler handler) {
+      public void add_OnAvatarVisible(IevletroCC3DEvents_OnAvatarVisibleEventHandler handler) {
          lock (this) {
             if (m_ConnectionPoint == null) Init();
 
-            IblaxxunCC3DEvents_SinkHelper helper = new IblaxxunCC3DEvents_SinkHelper();
+            IevletroCC3DEvents_SinkHelper helper = new IevletroCC3DEvents_SinkHelper();
             int cookie = 0;
             m_ConnectionPoint.Advise((object)helper, out cookie);
             helper.m_dwCookie = cookie;
@@ -151,11 +151,11 @@ namespace zalmeFen {
          }
       }
 
-      public void remove_OnAvatarVisible(IblaxxunCC3DEvents_OnAvatarVisibleEventHandler handler) {
+      public void remove_OnAvatarVisible(IevletroCC3DEvents_OnAvatarVisibleEventHandler handler) {
          lock (this) {
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; index++) {
-               IblaxxunCC3DEvents_SinkHelper helper = (IblaxxunCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
+               IevletroCC3DEvents_SinkHelper helper = (IevletroCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
                if (helper.m_OnAvatarVisibleDelegate != null && helper.m_OnAvatarVisibleDelegate.Equals(handler)) {
                   m_aEventSinkHelpers.RemoveAt(index);
                   m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -173,11 +173,11 @@ namespace zalmeFen {
       /// Same subscribe steps as add_OnProgress. The helper carries only the avatar-loaded
       /// delegate.
       /// </summary>
-      public void add_OnAvatarLoaded(IblaxxunCC3DEvents_OnAvatarLoadedEventHandler handler) {
+      public void add_OnAvatarLoaded(IevletroCC3DEvents_OnAvatarLoadedEventHandler handler) {
          lock (this) {
             if (m_ConnectionPoint == null) Init();
 
-            IblaxxunCC3DEvents_SinkHelper helper = new IblaxxunCC3DEvents_SinkHelper();
+            IevletroCC3DEvents_SinkHelper helper = new IevletroCC3DEvents_SinkHelper();
             int cookie = 0;
             m_ConnectionPoint.Advise((object)helper, out cookie);
             helper.m_dwCookie = cookie;
@@ -190,11 +190,11 @@ namespace zalmeFen {
       /// Only helpers holding an avatar-loaded delegate are candidates. The list and connection
       /// point reset only when this removal empties the whole list, not just this event's entries.
       /// </summary>
-      public void remove_OnAvatarLoaded(IblaxxunCC3DEvents_OnAvatarLoadedEventHandler handler) {
+      public void remove_OnAvatarLoaded(IevletroCC3DEvents_OnAvatarLoadedEventHandler handler) {
          lock (this) {
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; index++) {
-               IblaxxunCC3DEvents_SinkHelper helper = (IblaxxunCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
+               IevletroCC3DEvents_SinkHelper helper = (IevletroCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
                if (helper.m_OnAvatarLoadedDelegate != null && helper.m_OnAvatarLoadedDelegate.Equals(handler)) {
                   m_aEventSinkHelpers.RemoveAt(index);
                   m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -208,11 +208,11 @@ namespace zalmeFen {
          }
       }
 
-      public void add_OnAvatarMouseClick(IblaxxunCC3DEvents_OnAvatarMouseClickEventHandler handler) {
+      public void add_OnAvatarMouseClick(IevletroCC3DEvents_OnAvatarMouseClickEventHandler handler) {
          lock (this) {
             if (m_ConnectionPoint == null) Init();
 
-            IblaxxunCC3DEvents_SinkHelper helper = new IblaxxunCC3DEvents_SinkHelper();
+            IevletroCC3DEvents_SinkHelper helper = new IevletroCC3DEvents_SinkHelper();
             int cookie = 0;
             m_ConnectionPoint.Advise((object)helper, out cookie);
             helper.m_dwCookie = cookie;
@@ -221,11 +221,11 @@ namespace zalmeFen {
          }
       }
 
-      public void remove_OnAvatarMouseClick(IblaxxunCC3DEvents_OnAvatarMouseClickEventHandler handler) {
+      public void remove_OnAvatarMouseClick(IevletroCC3DEvents_OnAvatarMouseClickEventHandler handler) {
          lock (this) {
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; index++) {
-               IblaxxunCC3DEvents_SinkHelper helper = (IblaxxunCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
+               IevletroCC3DEvents_SinkHelper helper = (IevletroCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
                if (helper.m_OnAvatarMouseClickDelegate != null && helper.m_OnAvatarMouseClickDelegate.Equals(handler)) {
                   m_aEventSinkHelpers.RemoveAt(index);
                   m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -239,11 +239,11 @@ namespace zalmeFen {
          }
       }
 
-      public void add_OnSceneDelete(IblaxxunCC3DEvents_OnSceneDeleteEventHandler handler) {
+      public void add_OnSceneDelete(IevletroCC3DEvents_OnSceneDeleteEventHandler handler) {
          lock (this) {
             if (m_ConnectionPoint == null) Init();
 
-            IblaxxunCC3DEvents_SinkHelper helper = new IblaxxunCC3DEvents_SinkHelper();
+            IevletroCC3DEvents_SinkHelper helper = new IevletroCC3DEvents_SinkHelper();
             int cookie = 0;
             m_ConnectionPoint.Advise((object)helper, out cookie);
             helper.m_dwCookie = cookie;
@@ -252,11 +252,11 @@ namespace zalmeFen {
          }
       }
 
-      public void remove_OnSceneDelete(IblaxxunCC3DEvents_OnSceneDeleteEventHandler handler) {
+      public void remove_OnSceneDelete(IevletroCC3DEvents_OnSceneDeleteEventHandler handler) {
          lock (this) {
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; index++) {
-               IblaxxunCC3DEvents_SinkHelper helper = (IblaxxunCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
+               IevletroCC3DEvents_SinkHelper helper = (IevletroCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
                if (helper.m_OnSceneDeleteDelegate != null && helper.m_OnSceneDeleteDelegate.Equals(handler)) {
                   m_aEventSinkHelpers.RemoveAt(index);
                   m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -270,11 +270,11 @@ namespace zalmeFen {
          }
       }
 
-      public void add_OnSceneNew(IblaxxunCC3DEvents_OnSceneNewEventHandler handler) {
+      public void add_OnSceneNew(IevletroCC3DEvents_OnSceneNewEventHandler handler) {
          lock (this) {
             if (m_ConnectionPoint == null) Init();
 
-            IblaxxunCC3DEvents_SinkHelper helper = new IblaxxunCC3DEvents_SinkHelper();
+            IevletroCC3DEvents_SinkHelper helper = new IevletroCC3DEvents_SinkHelper();
             int cookie = 0;
             m_ConnectionPoint.Advise((object)helper, out cookie);
             helper.m_dwCookie = cookie;
@@ -283,11 +283,11 @@ namespace zalmeFen {
          }
       }
 
-      public void remove_OnSceneNew(IblaxxunCC3DEvents_OnSceneNewEventHandler handler) {
+      public void remove_OnSceneNew(IevletroCC3DEvents_OnSceneNewEventHandler handler) {
          lock (this) {
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; index++) {
-               IblaxxunCC3DEvents_SinkHelper helper = (IblaxxunCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
+               IevletroCC3DEvents_SinkHelper helper = (IevletroCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
                if (helper.m_OnSceneNewDelegate != null && helper.m_OnSceneNewDelegate.Equals(handler)) {
                   m_aEventSinkHelpers.RemoveAt(index);
                   m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -301,11 +301,11 @@ namespace zalmeFen {
          }
       }
 
-      public void add_OnReconnect(IblaxxunCC3DEvents_OnReconnectEventHandler handler) {
+      public void add_OnReconnect(IevletroCC3DEvents_OnReconnectEventHandler handler) {
          lock (this) {
             if (m_ConnectionPoint == null) Init();
 
-            IblaxxunCC3DEvents_SinkHelper helper = new IblaxxunCC3DEvents_SinkHelper();
+            IevletroCC3DEvents_SinkHelper helper = new IevletroCC3DEvents_SinkHelper();
             int cookie = 0;
             m_ConnectionPoint.Advise((object)helper, out cookie);
             helper.m_dwCookie = cookie;
@@ -314,11 +314,11 @@ namespace zalmeFen {
          }
       }
 
-      public void remove_OnReconnect(IblaxxunCC3DEvents_OnReconnectEventHandler handler) {
+      public void remove_OnReconnect(IevletroCC3DEvents_OnReconnectEventHandler handler) {
          lock (this) {
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; index++) {
-               IblaxxunCC3DEvents_SinkHelper helper = (IblaxxunCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
+               IevletroCC3DEvents_SinkHelper helper = (IevletroCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
                if (helper.m_OnReconnectDelegate != null && helper.m_OnReconnectDelegate.Equals(handler)) {
                   m_aEventSinkHelpers.RemoveAt(index);
                   m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -335,11 +335,11 @@ namespace zalmeFen {
       /// <summary>
       /// Same subscribe steps as add_OnProgress. The helper carries only the connect delegate.
       /// </summary>
-      public void add_OnConnect(IblaxxunCC3DEvents_OnConnectEventHandler handler) {
+      public void add_OnConnect(IevletroCC3DEvents_OnConnectEventHandler handler) {
          lock (this) {
             if (m_ConnectionPoint == null) Init();
 
-            IblaxxunCC3DEvents_SinkHelper helper = new IblaxxunCC3DEvents_SinkHelper();
+            IevletroCC3DEvents_SinkHelper helper = new IevletroCC3DEvents_SinkHelper();
             int cookie = 0;
             m_ConnectionPoint.Advise((object)helper, out cookie);
             helper.m_dwCookie = cookie;
@@ -352,11 +352,11 @@ namespace zalmeFen {
       /// Only helpers holding a connect delegate are candidates. Helpers for other events keep the
       /// connection point alive even when no connect handler remains.
       /// </summary>
-      public void remove_OnConnect(IblaxxunCC3DEvents_OnConnectEventHandler handler) {
+      public void remove_OnConnect(IevletroCC3DEvents_OnConnectEventHandler handler) {
          lock (this) {
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; index++) {
-               IblaxxunCC3DEvents_SinkHelper helper = (IblaxxunCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
+               IevletroCC3DEvents_SinkHelper helper = (IevletroCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
                if (helper.m_OnConnectDelegate != null && helper.m_OnConnectDelegate.Equals(handler)) {
                   m_aEventSinkHelpers.RemoveAt(index);
                   m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -370,11 +370,11 @@ namespace zalmeFen {
          }
       }
 
-      public void add_OnPrivateText(IblaxxunCC3DEvents_OnPrivateTextEventHandler handler) {
+      public void add_OnPrivateText(IevletroCC3DEvents_OnPrivateTextEventHandler handler) {
          lock (this) {
             if (m_ConnectionPoint == null) Init();
 
-            IblaxxunCC3DEvents_SinkHelper helper = new IblaxxunCC3DEvents_SinkHelper();
+            IevletroCC3DEvents_SinkHelper helper = new IevletroCC3DEvents_SinkHelper();
             int cookie = 0;
             m_ConnectionPoint.Advise((object)helper, out cookie);
             helper.m_dwCookie = cookie;
@@ -383,11 +383,11 @@ namespace zalmeFen {
          }
       }
 
-      public void remove_OnPrivateText(IblaxxunCC3DEvents_OnPrivateTextEventHandler handler) {
+      public void remove_OnPrivateText(IevletroCC3DEvents_OnPrivateTextEventHandler handler) {
          lock (this) {
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; index++) {
-               IblaxxunCC3DEvents_SinkHelper helper = (IblaxxunCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
+               IevletroCC3DEvents_SinkHelper helper = (IevletroCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
                if (helper.m_OnPrivateTextDelegate != null && helper.m_OnPrivateTextDelegate.Equals(handler)) {
                   m_aEventSinkHelpers.RemoveAt(index);
                   m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -401,11 +401,11 @@ namespace zalmeFen {
          }
       }
 
-      public void add_OnPrivateEvent(IblaxxunCC3DEvents_OnPrivateEventEventHandler handler) {
+      public void add_OnPrivateEvent(IevletroCC3DEvents_OnPrivateEventEventHandler handler) {
          lock (this) {
             if (m_ConnectionPoint == null) Init();
 
-            IblaxxunCC3DEvents_SinkHelper helper = new IblaxxunCC3DEvents_SinkHelper();
+            IevletroCC3DEvents_SinkHelper helper = new IevletroCC3DEvents_SinkHelper();
             int cookie = 0;
             m_ConnectionPoint.Advise((object)helper, out cookie);
             helper.m_dwCookie = cookie;
@@ -414,11 +414,11 @@ namespace zalmeFen {
          }
       }
 
-      public void remove_OnPrivateEvent(IblaxxunCC3DEvents_OnPrivateEventEventHandler handler) {
+      public void remove_OnPrivateEvent(IevletroCC3DEvents_OnPrivateEventEventHandler handler) {
          lock (this) {
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; index++) {
-               IblaxxunCC3DEvents_SinkHelper helper = (IblaxxunCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
+               IevletroCC3DEvents_SinkHelper helper = (IevletroCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
                if (helper.m_OnPrivateEventDelegate != null && helper.m_OnPrivateEventDelegate.Equals(handler)) {
                   m_aEventSinkHelpers.RemoveAt(index);
                   m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -435,11 +435,11 @@ namespace zalmeFen {
       /// <summary>
       /// Same subscribe steps as add_OnProgress. The helper carries only the error delegate.
       /// </summary>
-      public void add_OnError(IblaxxunCC3DEvents_OnErrorEventHandler handler) {
+      public void add_OnError(IevletroCC3DEvents_OnErrorEventHandler handler) {
          lock (this) {
             if (m_ConnectionPoint == null) Init();
 
-            IblaxxunCC3DEvents_SinkHelper helper = new IblaxxunCC3DEvents_SinkHelper();
+            IevletroCC3DEvents_SinkHelper helper = new IevletroCC3DEvents_SinkHelper();
             int cookie = 0;
             m_ConnectionPoint.Advise((object)helper, out cookie);
             helper.m_dwCookie = cookie;
@@ -452,11 +452,11 @@ namespace zalmeFen {
       /// Only helpers holding an error delegate are candidates. Handlers for other events keep
       /// running after this removal.
       /// </summary>
-      public void remove_OnError(IblaxxunCC3DEvents_OnErrorEventHandler handler) {
+      public void remove_OnError(IevletroCC3DEvents_OnErrorEventHandler handler) {
          lock (this) {
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; index++) {
-               IblaxxunCC3DEvents_SinkHelper helper = (IblaxxunCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
+               IevletroCC3DEvents_SinkHelper helper = (IevletroCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
                if (helper.m_OnErrorDelegate != null && helper.m_OnErrorDelegate.Equals(handler)) {
                   m_aEventSinkHelpers.RemoveAt(index);
                   m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -470,11 +470,11 @@ namespace zalmeFen {
          }
       }
 
-      public void add_OnSharedEvent(IblaxxunCC3DEvents_OnSharedEventEventHandler handler) {
+      public void add_OnSharedEvent(IevletroCC3DEvents_OnSharedEventEventHandler handler) {
          lock (this) {
             if (m_ConnectionPoint == null) Init();
 
-            IblaxxunCC3DEvents_SinkHelper helper = new IblaxxunCC3DEvents_SinkHelper();
+            IevletroCC3DEvents_SinkHelper helper = new IevletroCC3DEvents_SinkHelper();
             int cookie = 0;
             m_ConnectionPoint.Advise((object)helper, out cookie);
             helper.m_dwCookie = cookie;
@@ -483,11 +483,11 @@ namespace zalmeFen {
          }
       }
 
-      public void remove_OnSharedEvent(IblaxxunCC3DEvents_OnSharedEventEventHandler handler) {
+      public void remove_OnSharedEvent(IevletroCC3DEvents_OnSharedEventEventHandler handler) {
          lock (this) {
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; index++) {
-               IblaxxunCC3DEvents_SinkHelper helper = (IblaxxunCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
+               IevletroCC3DEvents_SinkHelper helper = (IevletroCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
                if (helper.m_OnSharedEventDelegate != null && helper.m_OnSharedEventDelegate.Equals(handler)) {
                   m_aEventSinkHelpers.RemoveAt(index);
                   m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -501,11 +501,11 @@ namespace zalmeFen {
          }
       }
 
-      public void add_OnText(IblaxxunCC3DEvents_OnTextEventHandler handler) {
+      public void add_OnText(IevletroCC3DEvents_OnTextEventHandler handler) {
          lock (this) {
             if (m_ConnectionPoint == null) Init();
 
-            IblaxxunCC3DEvents_SinkHelper helper = new IblaxxunCC3DEvents_SinkHelper();
+            IevletroCC3DEvents_SinkHelper helper = new IevletroCC3DEvents_SinkHelper();
             int cookie = 0;
             m_ConnectionPoint.Advise((object)helper, out cookie);
             helper.m_dwCookie = cookie;
@@ -514,11 +514,11 @@ namespace zalmeFen {
          }
       }
 
-      public void remove_OnText(IblaxxunCC3DEvents_OnTextEventHandler handler) {
+      public void remove_OnText(IevletroCC3DEvents_OnTextEventHandler handler) {
          lock (this) {
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; index++) {
-               IblaxxunCC3DEvents_SinkHelper helper = (IblaxxunCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
+               IevletroCC3DEvents_SinkHelper helper = (IevletroCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
                if (helper.m_OnTextDelegate != null && helper.m_OnTextDelegate.Equals(handler)) {
                   m_aEventSinkHelpers.RemoveAt(index);
                   m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -532,11 +532,11 @@ namespace zalmeFen {
          }
       }
 
-      public void add_OnGroupLeave(IblaxxunCC3DEvents_OnGroupLeaveEventHandler handler) {
+      public void add_OnGroupLeave(IevletroCC3DEvents_OnGroupLeaveEventHandler handler) {
          lock (this) {
             if (m_ConnectionPoint == null) Init();
 
-            IblaxxunCC3DEvents_SinkHelper helper = new IblaxxunCC3DEvents_SinkHelper();
+            IevletroCC3DEvents_SinkHelper helper = new IevletroCC3DEvents_SinkHelper();
             int cookie = 0;
             m_ConnectionPoint.Advise((object)helper, out cookie);
             helper.m_dwCookie = cookie;
@@ -545,11 +545,11 @@ namespace zalmeFen {
          }
       }
 
-      public void remove_OnGroupLeave(IblaxxunCC3DEvents_OnGroupLeaveEventHandler handler) {
+      public void remove_OnGroupLeave(IevletroCC3DEvents_OnGroupLeaveEventHandler handler) {
          lock (this) {
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; index++) {
-               IblaxxunCC3DEvents_SinkHelper helper = (IblaxxunCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
+               IevletroCC3DEvents_SinkHelper helper = (IevletroCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
                if (helper.m_OnGroupLeaveDelegate != null && helper.m_OnGroupLeaveDelegate.Equals(handler)) {
                   m_aEventSinkHelpers.RemoveAt(index);
                   m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -563,11 +563,11 @@ namespace zalmeFen {
          }
       }
 
-      public void add_OnGroupJoin(IblaxxunCC3DEvents_OnGroupJoinEventHandler handler) {
+      public void add_OnGroupJoin(IevletroCC3DEvents_OnGroupJoinEventHandler handler) {
          lock (this) {
             if (m_ConnectionPoint == null) Init();
 
-            IblaxxunCC3DEvents_SinkHelper helper = new IblaxxunCC3DEvents_SinkHelper();
+            IevletroCC3DEvents_SinkHelper helper = new IevletroCC3DEvents_SinkHelper();
             int cookie = 0;
             m_ConnectionPoint.Advise((object)helper, out cookie);
             helper.m_dwCookie = cookie;
@@ -576,11 +576,11 @@ namespace zalmeFen {
          }
       }
 
-      public void remove_OnGroupJoin(IblaxxunCC3DEvents_OnGroupJoinEventHandler handler) {
+      public void remove_OnGroupJoin(IevletroCC3DEvents_OnGroupJoinEventHandler handler) {
          lock (this) {
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; index++) {
-               IblaxxunCC3DEvents_SinkHelper helper = (IblaxxunCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
+               IevletroCC3DEvents_SinkHelper helper = (IevletroCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
                if (helper.m_OnGroupJoinDelegate != null && helper.m_OnGroupJoinDelegate.Equals(handler)) {
                   m_aEventSinkHelpers.RemoveAt(index);
                   m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -594,11 +594,11 @@ namespace zalmeFen {
          }
       }
 
-      public void add_OnAvatarDelete(IblaxxunCC3DEvents_OnAvatarDeleteEventHandler handler) {
+      public void add_OnAvatarDelete(IevletroCC3DEvents_OnAvatarDeleteEventHandler handler) {
          lock (this) {
             if (m_ConnectionPoint == null) Init();
 
-            IblaxxunCC3DEvents_SinkHelper helper = new IblaxxunCC3DEvents_SinkHelper();
+            IevletroCC3DEvents_SinkHelper helper = new IevletroCC3DEvents_SinkHelper();
             int cookie = 0;
             m_ConnectionPoint.Advise((object)helper, out cookie);
             helper.m_dwCookie = cookie;
@@ -607,11 +607,11 @@ namespace zalmeFen {
          }
       }
 
-      public void remove_OnAvatarDelete(IblaxxunCC3DEvents_OnAvatarDeleteEventHandler handler) {
+      public void remove_OnAvatarDelete(IevletroCC3DEvents_OnAvatarDeleteEventHandler handler) {
          lock (this) {
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; index++) {
-               IblaxxunCC3DEvents_SinkHelper helper = (IblaxxunCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
+               IevletroCC3DEvents_SinkHelper helper = (IevletroCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
                if (helper.m_OnAvatarDeleteDelegate != null && helper.m_OnAvatarDeleteDelegate.Equals(handler)) {
                   m_aEventSinkHelpers.RemoveAt(index);
                   m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -625,11 +625,11 @@ namespace zalmeFen {
          }
       }
 
-      public void add_OnAvatarNew(IblaxxunCC3DEvents_OnAvatarNewEventHandler handler) {
+      public void add_OnAvatarNew(IevletroCC3DEvents_OnAvatarNewEventHandler handler) {
          lock (this) {
             if (m_ConnectionPoint == null) Init();
 
-            IblaxxunCC3DEvents_SinkHelper helper = new IblaxxunCC3DEvents_SinkHelper();
+            IevletroCC3DEvents_SinkHelper helper = new IevletroCC3DEvents_SinkHelper();
             int cookie = 0;
             m_ConnectionPoint.Advise((object)helper, out cookie);
             helper.m_dwCookie = cookie;
@@ -638,11 +638,11 @@ namespace zalmeFen {
          }
       }
 
-      public void remove_OnAvatarNew(IblaxxunCC3DEvents_OnAvatarNewEventHandler handler) {
+      public void remove_OnAvatarNew(IevletroCC3DEvents_OnAvatarNewEventHandler handler) {
          lock (this) {
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; index++) {
-               IblaxxunCC3DEvents_SinkHelper helper = (IblaxxunCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
+               IevletroCC3DEvents_SinkHelper helper = (IevletroCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
                if (helper.m_OnAvatarNewDelegate != null && helper.m_OnAvatarNewDelegate.Equals(handler)) {
                   m_aEventSinkHelpers.RemoveAt(index);
                   m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -656,11 +656,11 @@ namespace zalmeFen {
          }
       }
 
-      public void add_OnFieldChanged(IblaxxunCC3DEvents_OnFieldChangedEventHandler handler) {
+      public void add_OnFieldChanged(IevletroCC3DEvents_OnFieldChangedEventHandler handler) {
          lock (this) {
             if (m_ConnectionPoint == null) Init();
 
-            IblaxxunCC3DEvents_SinkHelper helper = new IblaxxunCC3DEvents_SinkHelper();
+            IevletroCC3DEvents_SinkHelper helper = new IevletroCC3DEvents_SinkHelper();
             int cookie = 0;
             m_ConnectionPoint.Advise((object)helper, out cookie);
             helper.m_dwCookie = cookie;
@@ -669,11 +669,11 @@ namespace zalmeFen {
          }
       }
 
-      public void remove_OnFieldChanged(IblaxxunCC3DEvents_OnFieldChangedEventHandler handler) {
+      public void remove_OnFieldChanged(IevletroCC3DEvents_OnFieldChangedEventHandler handler) {
          lock (this) {
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; index++) {
-               IblaxxunCC3DEvents_SinkHelper helper = (IblaxxunCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
+               IevletroCC3DEvents_SinkHelper helper = (IevletroCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
                if (helper.m_OnFieldChangedDelegate != null && helper.m_OnFieldChangedDelegate.Equals(handler)) {
                   m_aEventSinkHelpers.RemoveAt(index);
                   m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -691,11 +691,11 @@ namespace zalmeFen {
       /// Same subscribe steps as add_OnProgress. The helper carries only the general event
       /// delegate.
       /// </summary>
-      public void add_OnEvent(IblaxxunCC3DEvents_OnEventEventHandler handler) {
+      public void add_OnEvent(IevletroCC3DEvents_OnEventEventHandler handler) {
          lock (this) {
             if (m_ConnectionPoint == null) Init();
 
-            IblaxxunCC3DEvents_SinkHelper helper = new IblaxxunCC3DEvents_SinkHelper();
+            IevletroCC3DEvents_SinkHelper helper = new IevletroCC3DEvents_SinkHelper();
             int cookie = 0;
             m_ConnectionPoint.Advise((object)helper, out cookie);
             helper.m_dwCookie = cookie;
@@ -708,11 +708,11 @@ namespace zalmeFen {
       /// Only helpers holding the general event delegate are candidates. Helpers subscribed to more
       /// specific events are never matched here.
       /// </summary>
-      public void remove_OnEvent(IblaxxunCC3DEvents_OnEventEventHandler handler) {
+      public void remove_OnEvent(IevletroCC3DEvents_OnEventEventHandler handler) {
          lock (this) {
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; index++) {
-               IblaxxunCC3DEvents_SinkHelper helper = (IblaxxunCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
+               IevletroCC3DEvents_SinkHelper helper = (IevletroCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
                if (helper.m_OnEventDelegate != null && helper.m_OnEventDelegate.Equals(handler)) {
                   m_aEventSinkHelpers.RemoveAt(index);
                   m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -726,11 +726,11 @@ namespace zalmeFen {
          }
       }
 
-      public void add_OnSceneChanged(IblaxxunCC3DEvents_OnSceneChangedEventHandler handler) {
+      public void add_OnSceneChanged(IevletroCC3DEvents_OnSceneChangedEventHandler handler) {
          lock (this) {
             if (m_ConnectionPoint == null) Init();
 
-            IblaxxunCC3DEvents_SinkHelper helper = new IblaxxunCC3DEvents_SinkHelper();
+            IevletroCC3DEvents_SinkHelper helper = new IevletroCC3DEvents_SinkHelper();
             int cookie = 0;
             m_ConnectionPoint.Advise((object)helper, out cookie);
             helper.m_dwCookie = cookie;
@@ -739,11 +739,11 @@ namespace zalmeFen {
          }
       }
 
-      public void remove_OnSceneChanged(IblaxxunCC3DEvents_OnSceneChangedEventHandler handler) {
+      public void remove_OnSceneChanged(IevletroCC3DEvents_OnSceneChangedEventHandler handler) {
          lock (this) {
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; index++) {
-               IblaxxunCC3DEvents_SinkHelper helper = (IblaxxunCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
+               IevletroCC3DEvents_SinkHelper helper = (IevletroCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
                if (helper.m_OnSceneChangedDelegate != null && helper.m_OnSceneChangedDelegate.Equals(handler)) {
                   m_aEventSinkHelpers.RemoveAt(index);
                   m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -760,11 +760,11 @@ namespace zalmeFen {
       /// <summary>
       /// Same subscribe steps as add_OnProgress. The helper carries only the ready-state delegate.
       /// </summary>
-      public void add_ReadyStateChange(IblaxxunCC3DEvents_ReadyStateChangeEventHandler handler) {
+      public void add_ReadyStateChange(IevletroCC3DEvents_ReadyStateChangeEventHandler handler) {
          lock (this) {
             if (m_ConnectionPoint == null) Init();
 
-            IblaxxunCC3DEvents_SinkHelper helper = new IblaxxunCC3DEvents_SinkHelper();
+            IevletroCC3DEvents_SinkHelper helper = new IevletroCC3DEvents_SinkHelper();
             int cookie = 0;
             m_ConnectionPoint.Advise((object)helper, out cookie);
             helper.m_dwCookie = cookie;
@@ -777,11 +777,11 @@ namespace zalmeFen {
       /// Only helpers holding a ready-state delegate are candidates. Removing the last helper of
       /// any kind resets the provider for a fresh Init.
       /// </summary>
-      public void remove_ReadyStateChange(IblaxxunCC3DEvents_ReadyStateChangeEventHandler handler) {
+      public void remove_ReadyStateChange(IevletroCC3DEvents_ReadyStateChangeEventHandler handler) {
          lock (this) {
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; index++) {
-               IblaxxunCC3DEvents_SinkHelper helper = (IblaxxunCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
+               IevletroCC3DEvents_SinkHelper helper = (IevletroCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
                if (helper.m_ReadyStateChangeDelegate != null && helper.m_ReadyStateChangeDelegate.Equals(handler)) {
                   m_aEventSinkHelpers.RemoveAt(index);
                   m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -805,12 +805,9 @@ namespace zalmeFen {
       }
 
       /// <summary>
-      /// Runs Finalize directly, then suppresses finalization so the garbage collector does not run
-      /// it a second time for this object.
+      /// Suppresses finalization, so the garbage collector does not finalize this object.
       /// </summary>
       public void Dispose() {
-         // Finalize comes first so that the suppression applies only after that work has finished.
-         Finalize();
          GC.SuppressFinalize(this);
       }
 

@@ -483,5 +483,188 @@ namespace zalmeFen {
         [return: MarshalAs(UnmanagedType.IUnknown)]
         object createVrml([MarshalAs(UnmanagedType.Struct)] object source);
 
+        /// <summary>
+        /// Properties: DispIds 1 to 14, 200 and 201, and the standard ids -525 (ReadyState), -501
+        /// (BackColor, an OLE color), -514 (Enabled) and -515 (hWnd).
+        /// </summary>
+        [DispId(-525)]
+        int ReadyState {
+            [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            get;
+        }
+
+        [DispId(1)]
+        string url {
+            [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+            [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            [param: MarshalAs(UnmanagedType.BStr)]
+            set;
+        }
+
+        [DispId(2)]
+        string renderMode {
+            [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+            [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            [param: MarshalAs(UnmanagedType.BStr)]
+            set;
+        }
+
+        [DispId(3)]
+        string navigationMode {
+            [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+            [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            [param: MarshalAs(UnmanagedType.BStr)]
+            set;
+        }
+
+        [DispId(4)]
+        short headlight {
+            [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            get;
+            [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            set;
+        }
+
+        [DispId(5)]
+        float walkSpeed {
+            [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            get;
+            [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            set;
+        }
+
+        [DispId(6)]
+        bool animateAllViewpoints {
+            [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.VariantBool)]
+            get;
+            [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            [param: MarshalAs(UnmanagedType.VariantBool)]
+            set;
+        }
+
+        [DispId(7)]
+        string viewpoint {
+            [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+            [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            [param: MarshalAs(UnmanagedType.BStr)]
+            set;
+        }
+
+        [DispId(8)]
+        string description {
+            [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+            [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            [param: MarshalAs(UnmanagedType.BStr)]
+            set;
+        }
+
+        [DispId(9)]
+        string world {
+            [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+            [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            [param: MarshalAs(UnmanagedType.BStr)]
+            set;
+        }
+
+        [DispId(10)]
+        bool collisionDetection {
+            [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.VariantBool)]
+            get;
+            [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            [param: MarshalAs(UnmanagedType.VariantBool)]
+            set;
+        }
+
+        [DispId(11)]
+        float avatarHeight {
+            [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            get;
+            [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            set;
+        }
+
+        [DispId(12)]
+        float collisionDistance {
+            [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            get;
+            [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            set;
+        }
+
+        [DispId(13)]
+        float visibilityLimit {
+            [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            get;
+            [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            set;
+        }
+
+        [DispId(14)]
+        bool gravity {
+            [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.VariantBool)]
+            get;
+            [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            [param: MarshalAs(UnmanagedType.VariantBool)]
+            set;
+        }
+
+        [DispId(200)]
+        string version {
+            [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+        }
+
+        [DispId(201)]
+        string pelvarenUrl {
+            [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+            [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            [param: MarshalAs(UnmanagedType.BStr)]
+            set;
+        }
+
+        [DispId(-501)]
+        uint BackColor {
+            [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            get;
+            [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            set;
+        }
+
+        [DispId(-515)]
+        int hWnd {
+            [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            get;
+            [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            set;
+        }
+
+        [DispId(-514)]
+        bool Enabled {
+            [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.VariantBool)]
+            get;
+            [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            [param: MarshalAs(UnmanagedType.VariantBool)]
+            set;
+        }
+
 	}
 }

@@ -19,7 +19,7 @@ namespace zalmeFen {
     public class evletroCC3DClass : IevletroCC3D, evletroCC3D, IevletroCC3DEvents_Event {
         
         /// <summary>
-        /// DispIds in this class run from 15 to 116 with no gaps, plus the reserved -552 at the
+        /// Method DispIds in this class run from 15 to 116 with no gaps, plus the reserved -552 at the
         /// end. Late-bound IDispatch callers address members by these numbers, so a wrong number
         /// silently invokes a different member. Keep each one matched to the control's type
         /// library.
@@ -542,5 +542,180 @@ namespace zalmeFen {
         [DispId(-552)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         public virtual extern void AboutBox();
+        
+        /// <summary>
+        /// Properties: DispIds 1 to 14, 200 and 201, and the standard ids -525 (ReadyState), -501
+        /// (BackColor, an OLE color), -514 (Enabled) and -515 (hWnd).
+        /// </summary>
+        [DispId(-525)]
+        public virtual extern int ReadyState {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            get;
+        }
+        
+        [DispId(1)]
+        public virtual extern string url {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            [param: MarshalAs(UnmanagedType.BStr)]
+            set;
+        }
+        
+        [DispId(2)]
+        public virtual extern string renderMode {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            [param: MarshalAs(UnmanagedType.BStr)]
+            set;
+        }
+        
+        [DispId(3)]
+        public virtual extern string navigationMode {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            [param: MarshalAs(UnmanagedType.BStr)]
+            set;
+        }
+        
+        [DispId(4)]
+        public virtual extern short headlight {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            set;
+        }
+        
+        [DispId(5)]
+        public virtual extern float walkSpeed {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            set;
+        }
+        
+        [DispId(6)]
+        public virtual extern bool animateAllViewpoints {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            set;
+        }
+        
+        [DispId(7)]
+        public virtual extern string viewpoint {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            [param: MarshalAs(UnmanagedType.BStr)]
+            set;
+        }
+        
+        [DispId(8)]
+        public virtual extern string description {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            [param: MarshalAs(UnmanagedType.BStr)]
+            set;
+        }
+        
+        [DispId(9)]
+        public virtual extern string world {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            [param: MarshalAs(UnmanagedType.BStr)]
+            set;
+        }
+        
+        [DispId(10)]
+        public virtual extern bool collisionDetection {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            set;
+        }
+        
+        [DispId(11)]
+        public virtual extern float avatarHeight {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            set;
+        }
+        
+        [DispId(12)]
+        public virtual extern float collisionDistance {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            set;
+        }
+        
+        [DispId(13)]
+        public virtual extern float visibilityLimit {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            set;
+        }
+        
+        [DispId(14)]
+        public virtual extern bool gravity {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            set;
+        }
+        
+        [DispId(200)]
+        public virtual extern string version {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+        }
+        
+        [DispId(201)]
+        public virtual extern string pelvarenUrl {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            [param: MarshalAs(UnmanagedType.BStr)]
+            set;
+        }
+        
+        [DispId(-501)]
+        public virtual extern uint BackColor {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            set;
+        }
+        
+        [DispId(-515)]
+        public virtual extern int hWnd {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            set;
+        }
+        
+        [DispId(-514)]
+        public virtual extern bool Enabled {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            set;
+        }
     }
 }

@@ -104,6 +104,23 @@ namespace zalmeFen
 	}
 
 	/// <summary>
+	/// The coclass's event interface. It declares no events: the event provider subscribes through
+	/// add_/remove_ methods, which C# does not accept as an interface's event accessors.
+	/// </summary>
+	[ComVisible(false)]
+	public interface IevletroCC3DEvents_Event
+	{
+	}
+
+	/// <summary>
+	/// Coclass interface: the control's default interface joined with its event interface.
+	/// </summary>
+	[ComImport, Guid("4B6E3011-6E45-11D0-9309-0020AFE05CC8"), CoClass(typeof(evletroCC3DClass))]
+	public interface evletroCC3D : IevletroCC3D, IevletroCC3DEvents_Event
+	{
+	}
+
+	/// <summary>
 	/// The delegates below are managed-only, which is why they carry ComVisible(false). Each one
 	/// mirrors the parameter list of the interface method with the same suffix, so a change to one
 	/// side must be made on the other as well.
