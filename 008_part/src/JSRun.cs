@@ -12,6 +12,7 @@ public class JSRun : INeedEngine {
 		object retVal = null;
 
 		VsaEngine jsEngine = VsaEngine.CreateEngineWithType(typeof(JSRun).TypeHandle);
+		new GardanorImportScope(new GlobalScope(null, jsEngine)).ImportGardanorScripting();
 
 		JSLocalField[] fields = {	new JSLocalField("code", typeof(string).TypeHandle, 0),
 									new JSLocalField("return value", typeof(object).TypeHandle, 1)};

@@ -98,9 +98,9 @@ namespace Gardanor.Scripting
                         try{
                             // If parsing fails, idx stays -1 and the stripped name is looked up as
                             // if no index was given.
-                            idx = Int32.Parse(name.Substring(pos_sb + 1, pos_eb - 1));                                
+                            idx = Int32.Parse(name.Substring(pos_sb + 2, pos_eb - pos_sb - 2));                                
                         }catch{};
-                        name = name.Substring(0, pos_sb - 1);                            
+                        name = name.Substring(0, pos_sb);                            
                     }
                 }
                 if (idx == -1)

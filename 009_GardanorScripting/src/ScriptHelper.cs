@@ -1,8 +1,6 @@
-using System;
 using System.Text;
 using System.Collections;
 using System.Windows.Forms;
-using Gardanor.Scripting;
 
 namespace Gardanor.Scripting
 {
