@@ -1,13 +1,5 @@
-using System;
 using System.Xml;
 using System.Collections.Generic;
-using System.Windows.Forms;
-using Gardanor;
-using Gardanor.TaraDevelop;
-using Gardanor.Foundation;
-using Gardanor.AddOnItems;
-using Gardanor.ControlCommon;
-using Gardanor.VariableBases;
 using Gardanor.EPluginLib;
 
 
@@ -39,9 +31,7 @@ namespace EventLogPlugin
 
 		public void Reset()
 		{
-			// Cursor starts at 0, but the first Next moves to 1, so after Reset the first entry is
-			// skipped.
-			currentIndex = 0;
+			currentIndex = -1;
 			currentTime = -1;
 		}
 
