@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.IO;
-using Microsoft.Win32;
 using System.Windows.Forms;
 using Gardanor.X3d;
 namespace Gardanor.X3d {
@@ -94,17 +93,7 @@ namespace Gardanor.X3d {
             // scene lacks it, so that Layer2D nodes added later still resolve.
             if (filename == "tvrcTemp.wrl" && !scene.ExternProtos.ContainsKey("Layer2D"))
             {//nur fr spter hinzugelegte externe prototypen
-                sw.WriteLine("\r\nEXTERNPROTO Layer2D [ #!%group{*}\r\n" +
-                            "exposedField MFNode children\r\n" +
-                            "exposedField SFVec2f translation #!%coord\r\n" +
-                            "exposedField SFVec2f size #!%coord(-1 -1)\r\n" +
-                            "exposedField SFNode background #!{Background}\r\n" +
-                            "exposedField SFNode viewport #!{Viewpoint}\r\n" +
-                            "eventIn MFNode addChildren\r\n" +
-                            "eventIn MFNode removeChildren\r\n" +
-
-                            "]\r\n"+
-                            "[ \"urn:inet:blaxxun.com:node:Layer2D\",\"http://www.blaxxun.com/vrml/protos/nodes.wrl#Layer2D\" ]\r\n\r\n");
+                sw.WriteLine(BlaxxiNodes.GetNodeDef("Layer2D"));
 
             };
 

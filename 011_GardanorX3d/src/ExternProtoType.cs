@@ -285,9 +285,9 @@ namespace Gardanor.X3d
 				{
 					// A relative url is resolved against the universe's directory, for example
 					// "lib/a.wrl" under Universe.Path.
-					if(Path.GetPathRoot(url)=="")
+					if(System.IO.Path.GetPathRoot(url)=="")
 					{
-						fn=Path.Combine(Universe.Path, url);
+						fn=System.IO.Path.Combine(Universe.Path, url);
 					}
 				}
 				if(external_name=="")

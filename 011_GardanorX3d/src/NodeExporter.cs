@@ -1,12 +1,9 @@
 using System;
-using Scripting;
 using Gardanor.X3d;
 
 
 using System.Collections;
 using System.Text ;
-using Sorting;
-using GUI;
 
  namespace Gardanor.X3d{
 	/// <summary>Exports 3d geometry into a format, which could be used by a website inside a script by using the

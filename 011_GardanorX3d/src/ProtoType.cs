@@ -2,7 +2,6 @@ namespace Gardanor.X3d {
 	using System;
 using Gardanor.X3d;
 using System.Collections;
-using Microsoft.JScript;
 using System.Windows.Forms;
 using System.Xml;
 
@@ -203,9 +202,9 @@ using System.Xml;
 			// Prototype and script nodes are enumerated through a copy of their field table.
 			// SetFieldReference may replace entries while the loop is running, and changing a
 			// Hashtable during enumeration would throw.
-			if (t == Type.GetType("Gardanor.X3d.Script") ||
-				t == Type.GetType("Gardanor.X3d.ProtoType") ||
-				t == Type.GetType("Gardanor.X3d.ExternProtoType")) {
+			if (t == System.Type.GetType("Gardanor.X3d.Script") ||
+				t == System.Type.GetType("Gardanor.X3d.ProtoType") ||
+				t == System.Type.GetType("Gardanor.X3d.ExternProtoType")) {
 				ProtoType pt = (ProtoType)snode;
 				ht = pt.ToCollectionCopy();
 			} else {

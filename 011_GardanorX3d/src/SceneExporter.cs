@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using Microsoft.Win32;
 using System.Windows.Forms;
 using Gardanor.X3d;
 using System.IO.Compression;
@@ -65,17 +64,7 @@ namespace Gardanor.X3d {
             sw.Write("#VRML V2.0 utf8\r\n"); 
             if (filename == "tvrcTemp.wrl" && !scene.ExternProtos.ContainsKey("Layer2D"))
             {//nur fr spter hinzugelegte externe prototypen
-                sw.WriteLine("\r\nEXTERNPROTO Layer2D [ #!%group{*}\r\n" +
-                            "exposedField MFNode children\r\n" +
-                            "exposedField SFVec2f translation #!%coord\r\n" +
-                            "exposedField SFVec2f size #!%coord(-1 -1)\r\n" +
-                            "exposedField SFNode background #!{Background}\r\n" +
-                            "exposedField SFNode viewport #!{Viewpoint}\r\n" +
-                            "eventIn MFNode addChildren\r\n" +
-                            "eventIn MFNode removeChildren\r\n" +
-
-                            "]\r\n"+
-                            "[ \"urn:inet:blaxxun.com:node:Layer2D\",\"http://www.blaxxun.com/vrml/protos/nodes.wrl#Layer2D\" ]\r\n\r\n");
+                sw.WriteLine(BlaxxiNodes.GetNodeDef("Layer2D"));
 
             };
 

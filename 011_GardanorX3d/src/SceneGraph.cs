@@ -344,7 +344,7 @@ namespace Gardanor.X3d
 			{
 				m_sp = new StringParser();
 				vrmlFile = file;
-				path = Path.GetDirectoryName(file);
+				path = System.IO.Path.GetDirectoryName(file);
 				Clear();
 				Stream sfl = null;
 
@@ -391,7 +391,7 @@ namespace Gardanor.X3d
 		{
 			AppendNode = null;
 			vrmlFile = file;
-			path = Path.GetDirectoryName(file);
+			path = System.IO.Path.GetDirectoryName(file);
 			mSceneGraphClient = pSceneGraphClient;
 			cTrl = (Control)pSceneGraphClient;
 			Clear();
@@ -440,7 +440,7 @@ namespace Gardanor.X3d
 			vrmlFile = file;
 			mSceneGraphClient = pSceneGraphClient;
 			cTrl = (Control)pSceneGraphClient;
-			path = Path.GetDirectoryName(file);
+			path = System.IO.Path.GetDirectoryName(file);
 			Clear();
 	
 			if(File.Exists(file))

@@ -1,5 +1,4 @@
 using System;
-using Scripting;
 using Gardanor.Scripting;
 
 namespace Gardanor.X3d

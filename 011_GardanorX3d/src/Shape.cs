@@ -51,7 +51,7 @@ namespace Gardanor.X3d
         GeometryNode geom = (GeometryNode)geometry;
         return geom.GetBoundingBox();
       }
-      catch { if (geometry != null) System.Diagnostics.Debug.WriteLine(geometry.name + " " + ((GeometryNode)geometry).name); }
+      catch { if (geometry != null) System.Diagnostics.Debug.WriteLine(geometry.Name + " " + ((GeometryNode)geometry).Name); }
 
       return null;
     }

@@ -277,7 +277,7 @@ public class Traverser
         ImageTexture im = (ImageTexture)sfnode;
         if (im.url.sfstringlist.Count > 0)
         {
-          SFString t = (SFString)im.url.sfstringlist[0];
+          string t = im.url.sfstringlist[0];
         }
       }
       else if (sfnode.VrmlDatatype == VrmlDef.Inline)

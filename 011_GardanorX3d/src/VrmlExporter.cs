@@ -3,7 +3,6 @@ using System.IO;
 using System.Text;
 using System.Collections;
 using System.Windows.Forms;
-using Gardanor.Universe;
 namespace Gardanor.X3d
 {
 	/// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 using System.Windows.Forms;
 using System.Collections;
-using Scripting;
 using Gardanor.X3d;
 
 namespace Gardanor.X3d

@@ -1,7 +1,4 @@
 using System.Collections;
-using Gardanor.Scripting;
-using Scripting;
-using Sorting;
 
 
 namespace Gardanor.X3d{

@@ -28,8 +28,6 @@ namespace Gardanor.X3d
 		unknown      = -1,
 	}
 
-	public delegate void HandleLoadCancel(object sender, EventArgs e);
-
 	public interface I3DControl {
 		void Select(string name);
 		void SetScene(SceneGraph vrmlScene);

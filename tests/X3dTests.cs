@@ -1,0 +1,148 @@
+using System.Globalization;
+using System.IO;
+using System.Threading;
+using Gardanor.X3d;
+using Xunit;
+
+namespace Gardanor.Tests
+{
+	public class X3dTests
+	{
+		const string World =
+			"#VRML V2.0 utf8\n" +
+			"# a comment line\n" +
+			"DEF T Transform {\n" +
+			"  translation 1 2.5 -3\n" +
+			"  rotation 0 1 0 1.5\n" +
+			"  children [\n" +
+			"    DEF S Shape {\n" +
+			"      appearance Appearance { material DEF M Material { diffuseColor 1 0 0 transparency 0.25 } }\n" +
+			"      geometry IndexedFaceSet {\n" +
+			"        coord Coordinate { point [ 0 0 0, 1 0 0, 0 1 0.5 ] }\n" +
+			"        coordIndex [ 0, 1, 2, -1 ]\n" +
+			"        solid FALSE\n" +
+			"      }\n" +
+			"    }\n" +
+			"  ]\n" +
+			"}\n" +
+			"DEF G Group { children [ USE S ] }\n" +
+			"DEF SW Switch { whichChoice 1 choice [ Group { } DEF T2 Transform { scale 2 2 2 } ] }\n" +
+			"ROUTE T.translation TO T2.set_translation\n";
+
+		static void CheckWorld(SceneGraph scene)
+		{
+			Assert.Equal(3, scene.children.Count);
+			Transform t = (Transform)scene.GetNode("T");
+			Assert.Equal("1 2.5 -3", t.translation.FieldString);
+			Assert.Equal(1.5, t.rotation.angle, 6);
+			Shape s = (Shape)t.children.nodelist[0];
+			Assert.Equal("S", s.DefName);
+			Material m = (Material)((Appearance)s.appearance).material;
+			Assert.Equal("M", m.DefName);
+			Assert.Equal(1m, m.diffuseColor.red);
+			Assert.Equal(0.25, (double)m.transparency);
+			IndexedFaceSet ifs = (IndexedFaceSet)s.geometry;
+			Assert.Equal(new[] { 0, 1, 2, -1 }, ifs.coordIndex.sfint32_list);
+			Assert.Equal(3, ((Coordinate)ifs.coord).point.lenght);
+			Assert.Equal(0.5, ((Coordinate)ifs.coord)[2].z);
+			Assert.False(ifs.solid.flag);
+			Assert.Same(s, ((Group)scene.GetNode("G")).children.nodelist[0]);
+			Switch sw = (Switch)scene.GetNode("SW");
+			Assert.Equal(1, sw.whichChoice.value);
+			Assert.Equal(2, sw.choice.nodelist.Count);
+			Transform t2 = (Transform)sw.choice.nodelist[1];
+			Assert.Equal("T2", t2.DefName);
+			Assert.Equal(2, t2.scale.y);
+			Assert.Equal("ROUTE T.translation TO T2.set_translation\n", ((RouteEntry)scene.Routes["T.translation"]).AsVrmlString());
+		}
+
+		[Fact]
+		public void VrmlFileLoadsAndWritesBackPlainAndGzip()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), "x3dtest" + Path.GetRandomFileName());
+			Directory.CreateDirectory(dir);
+			string file = Path.Combine(dir, "world.wrl");
+			File.WriteAllText(file, World);
+
+			SceneGraph scene = new SceneGraph("World");
+			Assert.Equal(0, scene.ReadVRML(file));
+			CheckWorld(scene);
+
+			scene.WriteVRML(Path.Combine(dir, "plain.wrl"));
+			SceneGraph plain = new SceneGraph("World");
+			Assert.Equal(0, plain.ReadVRML(Path.Combine(dir, "plain.wrl")));
+			CheckWorld(plain);
+
+			plain.WriteVRML(Path.Combine(dir, "packed.wrz"), true);
+			Assert.True(FileUtil.TestZip(Path.Combine(dir, "packed.wrz")));
+			SceneGraph packed = new SceneGraph("World");
+			Assert.Equal(0, packed.ReadVRML(Path.Combine(dir, "packed.wrz")));
+			CheckWorld(packed);
+			Directory.Delete(dir, true);
+		}
+
+		[Fact]
+		public void VrmlTextSkipsUnknownNodesAndReadsSingleChildAndUse()
+		{
+			SceneGraph scene = new SceneGraph("World");
+			Assert.Equal(0, scene.ReadVRMLFromString(
+				"DEF A Transform { children Shape { geometry Cone { height 3 } } }\n" +
+				"DEF B Group { children [ Box { size 1 1 1 } DEF C Transform { center 1 1 1 } ] }\n" +
+				"USE A\n"));
+			Transform a = (Transform)scene.GetNode("A");
+			Assert.Equal(3.0, (double)((Cone)((Shape)a.children.nodelist[0]).geometry).height);
+			Assert.Null(NodeFactory.GetNode("Box", null, scene));
+			Group b = (Group)scene.GetNode("B");
+			Assert.Single(b.children.nodelist);
+			Assert.Equal("C", b.children.nodelist[0].DefName);
+			Assert.Equal(1, ((Transform)b.children.nodelist[0]).center.z);
+			Assert.Equal(3, scene.children.Count);
+			Assert.Same(a, scene.children[2]);
+		}
+
+		[Fact]
+		public void FieldTypesParseAndWriteTheirVrmlTextWhateverTheCulture()
+		{
+			CultureInfo old = Thread.CurrentThread.CurrentCulture;
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+			try
+			{
+				SFFloat f = new SFFloat();
+				f.FieldString = "0.5";
+				Assert.Equal(0.5, (double)f);
+				Assert.Equal("0.5", f.FieldString);
+				SFInt32 i = new SFInt32();
+				i.FieldString = "-7";
+				Assert.Equal(-7, (int)i);
+				SFTime time = new SFTime("field", "t", null);
+				time.FieldString = "12.25";
+				Assert.Equal(12.25, time.value);
+				SFString s = new SFString();
+				s.FieldString = "\"hello world\"";
+				Assert.Equal("hello world", s.value);
+				Assert.Equal("\"hello world\"", s.FieldString);
+				SFVec3f v3 = new SFVec3f();
+				v3.FieldString = "1 -2 3.5";
+				Assert.Equal("1 -2 3.5", v3.FieldString);
+				Assert.Equal(3.5, v3.ToSmallSFVec3f()[2]);
+				SFVec2f v2 = new SFVec2f();
+				v2.FieldString = "0.5 2";
+				Assert.Equal(0.5, v2.x);
+				Assert.Equal(2, v2.y);
+				MFFloat mf = new MFFloat();
+				mf.FieldString = "[ 1, 2.5 3 ]";
+				Assert.Equal("[1, 2.5, 3]", mf.FieldString);
+				mf.FieldString = "7";
+				Assert.Equal(1, mf.lenght);
+				VRMLDatatype field = NodeFactory.GetField("exposedField", "SFVec3f", "pos");
+				Assert.Equal("pos", field.Name);
+				Assert.Equal("exposedField", field.Type);
+				Assert.Equal("SFVec3f", field.DataType);
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = old;
+			}
+		}
+	}
+}
