@@ -9,6 +9,12 @@ public class VRMLDatatype : Gardanor.Scripting.TransferType
 {
 	public SFNode predecessor;
 	public VrmlDef VrmlDatatype = VrmlDef.Undefined;
+	// Old names of VrmlDef values, used by 012 VrmlInfo_old.cs.
+	public const VrmlDef eNode = VrmlDef.SFNode;
+	public const VrmlDef eHTMLNode = VrmlDef.SceneGraph;
+	public const VrmlDef eMFNode = VrmlDef.MFNode;
+	public const VrmlDef eProtoType = VrmlDef.ProtoType;
+	public const VrmlDef eExternProtoType = VrmlDef.ExternProtoType;
 	public bool eventIn;
 	public bool eventOut;
 	public bool field;

@@ -1,14 +1,4 @@
 using System;
-using System.Drawing.Design;
-using System.Xml;
-using System.ComponentModel.Design.Serialization;
-using System.Windows.Forms;
-
-using Gardanor;
-using Gardanor.Structure;
-using Gardanor.Xml;
-using Gardanor.PropertyEditor;
-using x3d;
 
 namespace Gardanor.Xml
 {

@@ -1,4 +1,3 @@
-using System.Xml;
 using System.Collections;
 
 namespace Gardanor.Xml

@@ -4,12 +4,6 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Collections.Generic;
 using Gardanor.EPluginLib;
-using Gardanor.XstreamLib;
-using Gardanor.Xml;
-using AxzalmeFen;
-using PluginLib;
-using X3DEditor.Commands.Scene;
-using X3DEditor.Commands;
 
 namespace Gardanor.Xml
 {
@@ -362,7 +356,7 @@ namespace Gardanor.Xml
 
 
             TreeNodeTag tagField = new TreeNodeTag();
-            tagField.EventInfo = new VrmlEventInfo(NodeName, FieldName, FieldNum, FieldType, "");
+            tagField.EventInfo = new VrmlEventInfo(NodeName, FieldName, FieldNum, "", FieldType);
             tagField.VrmlNode = NodeName;
             treeNode.Tag = tagField;
 
@@ -449,9 +443,7 @@ namespace Gardanor.Xml
             while (ide.MoveNext())
             {
                 FieldTag f = (FieldTag)ide.Value;
-                // Unlike the other paths this keys by field name alone, so two fields with the
-                // same name on different nodes throw here.
-                this.Fields.Add(f.FieldName, f);
+                this.Fields.Add(f.GetEventInfo().GetUniqueString(), f);
 
             }
 

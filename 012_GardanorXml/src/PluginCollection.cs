@@ -3,9 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
-using System.Windows.Forms;
 using Gardanor.EPluginLib;
-using Gardanor.XstreamLib;
 namespace Gardanor.Xml
 {
     /// <summary>
@@ -153,12 +151,11 @@ namespace Gardanor.Xml
         }
 
         /// <summary>
-        /// Returns an empty string when the name is unknown. The map is only created once a
-        /// transform is found, so with no transform installed this throws.
+        /// Returns an empty string when the name is unknown or no transform is installed.
         /// </summary>
         public string GetLibNameFromTransformName(string transformName)
         {
-            if (mTagTransformsNamesToAssembly.ContainsKey(transformName))
+            if (mTagTransformsNamesToAssembly != null && mTagTransformsNamesToAssembly.ContainsKey(transformName))
             {
                 return mTagTransformsNamesToAssembly[transformName];
             }

@@ -1,13 +1,9 @@
 using System;
 using System.Collections;
 using System.Xml;
-using AxblaxxunCC3DX.Scene.Components.PlugIn;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using Gardanor.Xml;
-using X3DEditor.Commands.Scene;
-using X3DEditor.Commands;
 
 namespace Gardanor.Xml
 {

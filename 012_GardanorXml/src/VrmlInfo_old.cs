@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using System.Xml;
 using Gardanor.X3d;
