@@ -310,6 +310,7 @@ namespace Gardanor.X3d
 							{
 								s=new System.IO.Compression.GZipStream(new FileStream(fn,FileMode.Open,FileAccess.Read),System.IO.Compression.CompressionMode.Decompress);
 								m_sp.ReadFromStream(s);
+								s.Close();
 							}
 							else
 							{
@@ -321,6 +322,7 @@ namespace Gardanor.X3d
 								sr=new StreamReader(fs);
 								fi=new FileInfo(s1);
 								m_sp.Read(sr,fi.Length);
+								sr.Close();
 							}
 							
 						}

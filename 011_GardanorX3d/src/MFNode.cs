@@ -166,5 +166,27 @@ namespace Gardanor.X3d
 			rv.UniqueName = VrmlUtil.GetUniqueName();
 			return rv;
 		}
+
+		/// <summary>
+		/// The copy gets its own list holding a DeepClone of every node.
+		/// </summary>
+		public override SFNode DeepClone()
+		{
+			MFNode rv = (MFNode)MemberwiseClone();
+			rv.predecessor = null;
+			rv.Predecessors = null;
+			rv.nodelist = new List<SFNode>();
+			foreach (SFNode n in nodelist)
+			{
+				if (n != null)
+				{
+					SFNode c = n.DeepClone();
+					c.predecessor = rv;
+					rv.nodelist.Add(c);
+				}
+			}
+			rv.UniqueName = VrmlUtil.GetUniqueName();
+			return rv;
+		}
 	}
 }

@@ -185,9 +185,8 @@ namespace Gardanor.X3d {
 
 		public override void SetSubfield(int index, object o) {
 			string s;
-			// This pads to index+1, so the list always ends up at least one entry longer than
-			// index.
-			while (sfstringlist.Count<=index+1) {
+			// Pads with empty strings until the list holds index.
+			while (sfstringlist.Count<=index) {
 				s = "";
 				sfstringlist.Add(s);
 			}

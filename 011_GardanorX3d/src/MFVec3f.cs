@@ -252,9 +252,9 @@ namespace Gardanor.X3d
 			// A negative index returns a fresh zero vector and leaves the list unchanged.
 			if(index<0)
 				return(new SFVec3f());
-			// Grows the list until Count exceeds index+1, so reading index 2 of an empty list
-			// leaves four entries.
-			while(this.vec3flist.Count<=index+1)
+			// Grows the list until it holds index, so reading index 2 of an empty list leaves
+			// three entries.
+			while(this.vec3flist.Count<=index)
 				this.vec3flist.Add(new SmallSFVec3f());
 			SFVec3f vec3=new SFVec3f((SmallSFVec3f)this.vec3flist[index]);
 			return(vec3);

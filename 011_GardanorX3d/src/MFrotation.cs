@@ -194,9 +194,8 @@ namespace Gardanor.X3d
         {
  	        if (index<0)
                 return;
-            // Grows the list to index + 2 entries, one more than GetSubfield would, so a write at
-            // the last index also appends an extra default rotation.
-            while (rotationlist.Count <= index + 1)
+            // Grows the list with default rotations until it holds index.
+            while (rotationlist.Count <= index)
             {
                 SFRotation t = new SFRotation();
                 rotationlist.Add(t);

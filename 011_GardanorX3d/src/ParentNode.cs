@@ -175,8 +175,11 @@ namespace Gardanor.X3d
                         if (newNode == null)
                         {
                             // Falls back to a prototype clone from World, which searches its own
-                            // Protos, then ExternProtos, then Universe.
+                            // Protos, then ExternProtos, then Universe; the copy lies under this
+                            // node, so its IS names resolve against this node's fields.
                             newNode = World.CloneNode(OrigDataType);
+                            if (newNode != null)
+                                newNode.predecessor = this;
                         }
                         // The node is added even when both lookups fail, so implementation can
                         // hold null entries; the null check below only guards field reading and
@@ -581,6 +584,7 @@ namespace Gardanor.X3d
 					// Removes only this one target; the source entry stays even when its target
 					// list becomes empty.
 					route.To.Remove(eventin_name);	
+					LinkRoute(eventout_name,eventin_name,false);
 					if(World!=null)
 					{
 						World.Changed=true;
@@ -610,7 +614,7 @@ namespace Gardanor.X3d
                 }
             }
 
-            if (World != null)
+            if (World != null && World != this)
             {
 				SFNode worldnode=null;
 				worldnode=World.GetNode(nodename);
@@ -646,6 +650,28 @@ namespace Gardanor.X3d
 			{
 				Routes[route.From]=route;	
 			}
+			foreach(string foo in route.To)
+			{
+				LinkRoute(route.From,foo,true);
+			}
+		}
+		/// <summary>
+		/// Links (or unlinks) the fields at both ends of a route, so a value written to the source
+		/// field is carried on to the target by VRMLDatatype.UseRoutes; ends that are not found
+		/// change nothing.
+		/// </summary>
+		protected void LinkRoute(string eventout_name, string eventin_name, bool link)
+		{
+			VRMLDatatype from=NodeFactory.GetNodeField(RouteEntry.GetNode(eventout_name),RouteEntry.GetField(eventout_name),this);
+			VRMLDatatype to=NodeFactory.GetNodeField(RouteEntry.GetNode(eventin_name),RouteEntry.GetField(eventin_name),this);
+			if(from==null || to==null)
+				return;
+			if(from.RouteTargets==null)
+				from.RouteTargets=new ArrayList();
+			if(!link)
+				from.RouteTargets.Remove(to);
+			else if(!from.RouteTargets.Contains(to))
+				from.RouteTargets.Add(to);
 		}
 		// AddRoute
 		public int AddRoute(string eventout_name, string eventin_name)
@@ -677,6 +703,7 @@ namespace Gardanor.X3d
 					route.To.Add(eventin_name);
 					Routes.Add(eventout_name,route);	
 				}
+				LinkRoute(eventout_name,eventin_name,true);
 			}
 			catch(Exception)
 			{

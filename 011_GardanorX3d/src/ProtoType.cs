@@ -465,11 +465,8 @@ using System.Xml;
 						}
 						mfnode.nodelist.Add(n);
 					} else {
-						// Here the MFNode content starts with a node name instead of "[" or "USE".
-						// This reassigns name, so the field is then registered under that
-						// identifier.
-						name = sp.NextIdentifier();
-						mfnode.FromStringParser(name , sp, this, World);
+						// Here the MFNode content is a single node, starting with its type name.
+						mfnode.FromStringParser(sp.NextIdentifier(), sp, this, World);
 					}
 					mfnode.field = node.field;
 					mfnode.eventIn = node.eventIn;
@@ -630,7 +627,7 @@ using System.Xml;
 											if(World.Definitions == (Hashtable)null){
 												World.Definitions = new Hashtable();
 											}
-											World.Definitions[defname] = defname;
+											World.Definitions[defname] = newnode;
 										}
 										
 										newnode.Changed = true;
@@ -653,14 +650,13 @@ using System.Xml;
 							} else {
 								node.FromStringParser(sp);
 							}
-							// This branch reads three tokens from m_sp, not from sp. The middle
-							// token is the "TO" keyword and is dropped. Routes are keyed by the
-							// source string, and each key holds a list of distinct target strings.
 							AddComments(nextid, m_sp);
 						} else if (nextid == "ROUTE") {
-							string nodename = m_sp.NextIdentifier();
-							m_sp.NextIdentifier();
-							string eventname = m_sp.NextIdentifier();								
+							// The middle token is the "TO" keyword and is dropped. Routes are keyed
+							// by the source string, and each key holds a list of distinct targets.
+							string nodename = sp.NextIdentifier();
+							sp.NextIdentifier();
+							string eventname = sp.NextIdentifier();								
 							if (Routes == (Hashtable)null) {
 								Routes = new Hashtable();
 							}
@@ -731,15 +727,10 @@ using System.Xml;
 			VrmlUtil.AddParent(field, this);
 		}
 		/// <summary>
-		/// The constructor already clones the fields. They are cloned again here from this
-		/// instance's own list, replacing every entry of the copy with a fresh clone.
+		/// The copy constructor clones the fields and binds the re-read body to those clones.
 		/// </summary>
 		public override VRMLDatatype FieldClone() {
-			ProtoType proto = new ProtoType(this);
-			foreach (FieldListEntry fl in this.ToArrayList()) {
-				proto.SetField(fl.Key, fl.Value.FieldClone());
-			}
-			return proto;
+			return new ProtoType(this);
 		}
 		public string DebugString() {
 			IDictionaryEnumerator num = this.Fields.GetEnumerator();

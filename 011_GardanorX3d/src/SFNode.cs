@@ -575,15 +575,17 @@ public class SFNode: VRMLDatatype
 						 }
 						 else if (sp.TestNextIdentifier() == "USE")
 						 {
+							     sp.NextIdentifier();
 							     string s5 = sp.NextIdentifier();
 								 SFNode o = NodeFactory.GetNodeReference(s5,this);
-								 if (o!=null)
+								 // Only a field whose type takes the node gets it.
+								 if (o!=null && fi1.FieldType.IsInstanceOfType(o))
 								 { 
 									if (o.Predecessors == null)
 									 o.Predecessors = new ArrayList();
 									o.Predecessors.Add(this);
+									fi1.SetValue(this, o);
 								 }
-								 fi1.SetValue(this, o);
 						 }
 						 else
 						 {
@@ -686,31 +688,36 @@ public class SFNode: VRMLDatatype
 		v.Predecessors = null;
 		Type tt = v.GetType();
 		FieldInfo fi;
+		// Prototype fields live in the Fields table and in FieldsAsArrayList rather than in class
+		// members, so the copy gets its own tables holding a copy of every field.
+		if (v is ProtoType)
+		{
+			((ProtoType)v).Fields = new Hashtable();
+			((ProtoType)v).FieldsAsArrayList = new ArrayList();
+		}
 		foreach (FieldListEntry fn in ToArrayList())
 		{
-			if (fn.Value is SFNode)
+			if (v is ProtoType)
 			{
-				// Prototype fields live in the Fields table and in FieldsAsArrayList rather than
-				// in class members, so both are updated to point at the cloned subnode.
-				if (v is ProtoType)
+				ProtoType pr = (ProtoType)v;
+				VRMLDatatype v2 = fn.Value;
+				if (v2 is SFNode)
 				{
-					ProtoType pr = (ProtoType)v;
-					VRMLDatatype v2 = ((SFNode)fn.Value).DeepClone();
+					v2 = ((SFNode)v2).DeepClone();
 					v2.Changed = true;
-					v2.predecessor = v;
-					if (pr.Fields.ContainsKey(fn.Key))
-					{
-						pr.Fields[fn.Key] = v2;
-						foreach (FieldListEntry v1 in pr.FieldsAsArrayList)
-						if (v1.Key == fn.Key)
-						{
-							v1.Value = v2;
-						}
-					}
 				}
-				else
+				else if (v2 != null)
+					v2 = v2.FieldClone();
+				if (v2 != null)
 				{
-				
+					v2.predecessor = v;
+					v2.RouteTargets = null;
+				}
+				pr.Fields[fn.Key] = v2;
+				pr.FieldsAsArrayList.Add(new FieldListEntry(fn.Key, v2));
+			}
+			else if (fn.Value is SFNode)
+			{
 					fi = tt.GetField(fn.Key, BindingFlags.Instance | 
 				           BindingFlags.Public | BindingFlags.NonPublic);
 					if (fn.Value != null && fi != null)
@@ -724,7 +731,6 @@ public class SFNode: VRMLDatatype
 						}
 						catch (Exception) {}
 					}
-				}
 			}
 				else
 					{
@@ -741,13 +747,14 @@ public class SFNode: VRMLDatatype
 						{
 							VRMLDatatype v2 = fn.Value.FieldClone();
 							v2.predecessor = v;
+							v2.RouteTargets = null;
 							fi.SetValue(v, v2);
 						}
 				}
 		}
 	
 	    // Gets a fresh UniqueName and a new DefName so the clone can be registered beside the
-	    // original.
+	    // original; routes name the original, so the copied fields carry none of them.
 	    v.UniqueName = VrmlUtil.GetUniqueName();
 		v.CreateNewName();
 		return v;

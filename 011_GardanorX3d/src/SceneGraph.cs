@@ -643,6 +643,11 @@ namespace Gardanor.X3d
 							objecttype = m_sp.NextIdentifier(); // get Shape,...
 
 							SFNode newNode = AddVRMLType(objecttype); // sfshape, sfgeometrie... 
+							if(newNode == null)
+							{
+								identifier = m_sp.NextIdentifier();
+								continue;
+							}
 							newNode.DefName = name;
 							// A normal load registers DEF names globally; an append keeps them in
 							// localDefinitions so they cannot replace the scene's existing names.
@@ -694,10 +699,11 @@ namespace Gardanor.X3d
 						}
 						else
 						{
-							if(AppendNode == null)
-								children.Add(AddVRMLType(identifier));
-							else
-								AppendNode.children.nodelist.Add(AddVRMLType(identifier));
+							SFNode newNode = AddVRMLType(identifier);
+							if(newNode != null && AppendNode == null)
+								children.Add(newNode);
+							else if(newNode != null)
+								AppendNode.children.nodelist.Add(newNode);
 						}
 					}
 					// Read next Token
@@ -1045,7 +1051,7 @@ namespace Gardanor.X3d
 				{
 					if(fle.Value == node)
 					{
-						SFNode newNode = new SFNode(node.Type, name);
+						SFNode newNode = new SFNode(node.Type, fle.Key);
 						pproto.SetField(fle.Key, newNode);
 						return;
 					}
@@ -1117,7 +1123,7 @@ namespace Gardanor.X3d
 						}
 						changed = true;
 					}
-					else if(node.VrmlDatatype == VrmlDef.Sound)
+					else if(parentNode.VrmlDatatype == VrmlDef.Sound)
 					{
 						Sound sound = (Sound)parentNode;
 						sound.source = null;
@@ -1221,8 +1227,8 @@ namespace Gardanor.X3d
 					}
 					else
 					{
-						// An unknown type name gives null, and the caller adds that null as a
-						// child.
+						// An unknown type name is skipped with its brace block and gives null.
+						m_sp.NextBlock();
 						return null;
 					}
 				}

@@ -47,8 +47,6 @@ namespace Gardanor.X3d
 
         public override Hashtable ToCollection()
         {
-            // The field on is not in this table, so code that enumerates the table does not see
-            // it.
             Hashtable ret = new Hashtable();
 
             ret.Add("ambientIntensity", ambientIntensity);
@@ -59,6 +57,7 @@ namespace Gardanor.X3d
             ret.Add("direction", direction);
             ret.Add("intensity", intensity);
             ret.Add("location", location);
+            ret.Add("on", on);
             ret.Add("radius", radius);
 
             return ret;

@@ -18,6 +18,8 @@ public class VRMLDatatype : Gardanor.Scripting.TransferType
 	protected string name;
 	protected string isname;
 	public ArrayList RouteTargets;
+	// Set while this field passes its value on, so a loop of routes ends where it started.
+	protected bool routing;
 	protected bool isProtected;
 
 	public bool isSetType;
@@ -220,8 +222,10 @@ public class VRMLDatatype : Gardanor.Scripting.TransferType
 	/// <summary>Uses all routes of this object</summary>
 	public void UseRoutes()
 	{
-		// Targets get the text only; their own routes are not run from here, so chains go no
-		// further than one step.
+		if (routing)
+			return;
+		routing = true;
+		// Each target's FieldString setter runs the target's own routes in turn, so chains carry on.
 		if (RouteTargets != null)
 		{
 			foreach (VRMLDatatype d in RouteTargets) 
@@ -229,6 +233,7 @@ public class VRMLDatatype : Gardanor.Scripting.TransferType
 			      d.FieldString = FieldString;
 			}
 		}
+		routing = false;
 
 		// An input named set_x also writes field x of the same node.
 		if (Name != null && Name.IndexOf("set_")>=0)
