@@ -5,6 +5,10 @@ using System.Xml;
 using Gardanor;
 using Xunit;
 
+// The parts keep program-wide state (RuntimeConnection.sceneIsRunning, ErrorView.Exemplar, Dict,
+// the Plugin folder), so the tests run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Gardanor.Tests
 {
 	public class CoreTests

@@ -3,9 +3,7 @@ using System.IO;
 
 using ContactComLib;
 
-using Gardanor.Xml;
 using Gardanor.EPluginLib;
-using System.Runtime.CompilerServices;
 
 namespace Gardanor.EPluginRuntime
 {

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Text;
 using Gardanor.EPluginLib;
 using System.Reflection;
-using ContactComLib;
 using Gardanor.X3dViewer;
 using Gardanor.Xml;
 
-using TaraLib;
 using System.Collections;
 using System.ComponentModel;
 using System.IO;
@@ -61,6 +59,23 @@ namespace Gardanor.EPluginRuntime
 
         protected Dictionary<string, ITagPool> mAllPools;
 
+        /// <summary>
+        /// Starts the runtime over the scene shown in browser. Loading the scene description
+        /// connects each server's pool and registers each field of its tags.
+        /// </summary>
+        public void Connect(X3dBrowser browser)
+        {
+            connectedTags = new Hashtable();
+            mAllPools = new Dictionary<string, ITagPool>();
+            mObservers = new Hashtable();
+            mInstalledPlugins = new Hashtable();
+            ctList = new ControlledTransformRetryList();
+            mBrowser = browser;
+            sDesc.TagAdded += new SceneDescription.TagAddedEventHandler(sDesc_TagAdded);
+            sDesc.Load(mSceneDescription);
+            sceneIsRunning = true;
+        }
+
         public void DeConnect()
         {
             // Cleared first, so tag callbacks that arrive during teardown return early.
@@ -69,6 +84,11 @@ namespace Gardanor.EPluginRuntime
             if (sDesc != null)
             {
                 sDesc.TagAdded -= new SceneDescription.TagAddedEventHandler(sDesc_TagAdded);
+            }
+            if (mObservers != null)
+            {
+                foreach (Observer observer in mObservers.Values)
+                    observer.UnAdvice();
             }
             if (mInstalledPlugins != null)
             {
@@ -229,7 +249,7 @@ namespace Gardanor.EPluginRuntime
                         logStream.WriteLine("<VarUpdate>");
                         logStream.WriteLine("<name>" + source.Path + "</name>");
                         logStream.WriteLine("<value>" + source.StringVal + "</value>");
-                        logStream.WriteLine("<time>" + eventTime.Ticks.ToString() + "</time>");
+                        logStream.WriteLine("<time>" + (eventTime - startTime).Ticks.ToString() + "</time>");
                         logStream.WriteLine("</VarUpdate>");
                     }
                     catch (Exception ex)
@@ -346,6 +366,7 @@ namespace Gardanor.EPluginRuntime
                 // again.
                 mAllPools[e.Server] = myPool;
                 myObserver = new Observer(myPool);
+                myObserver.SetLogStream(logStream, startTime);
                 mObservers.Add(e.Server, myObserver);
             }
 

@@ -99,7 +99,8 @@ namespace EventLogPlugin
 			while (mEvents.Next() != -1)
 			{
 				long wait = Math.Max(0, mEvents.CurrentTime - clock.Elapsed.Ticks);
-				if (mStop.WaitOne(TimeSpan.FromTicks(wait)))
+				// whole milliseconds, rounded up, so no entry comes early
+				if (mStop.WaitOne((int)((wait + TimeSpan.TicksPerMillisecond - 1) / TimeSpan.TicksPerMillisecond)))
 					return;
 				EventListEntry entry = mEvents.Get();
 				entry.Tag.StringVal = entry.Value;

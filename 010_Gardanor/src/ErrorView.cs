@@ -31,7 +31,8 @@ namespace Gardanor
 			{
 				lock (lockObject)
 				{
-					if (exemplar == null)
+					// A closed main window disposes the list it showed; errors then go to a new one.
+					if (exemplar == null || exemplar.IsDisposed)
 						exemplar = new ErrorView();
 					return exemplar;
 				}
