@@ -558,7 +558,7 @@ namespace Gardanor.X3d {
 					// With ResolveInlines set, an Inline becomes a Group that holds the inline's
 					// loaded nodes.
 					if(sfnode.VrmlDatatype==VrmlDef.Inline && this.ResolveInlines) {
-						sw.Write(" Group{\n");
+						sw.Write(" Group{\nchildren [\n");
 					} else {
 					if(sfnode.VrmlDatatype==VrmlDef.SFNode) {
 						if(sfnode.field) 										
@@ -574,11 +574,14 @@ namespace Gardanor.X3d {
                  
 					if(sfnode.VrmlDatatype==VrmlDef.Inline && this.ResolveInlines) {
 						Inline inline=(Inline) sfnode;
+						if(!inline.IsReadImplementation)
+							inline.ReadImplementation();
 						foreach(SFNode node in inline.implementation) {
 							this.indent++;
 							this.WriteNode(node);
 							this.indent--;
 						}
+						sw.Write(IndentString+"]\n");
 					} else {
 						foreach (FieldListEntry de in sfnode.ToArrayList()) {
 							if(de!=null) {

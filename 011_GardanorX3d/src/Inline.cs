@@ -85,9 +85,9 @@ namespace Gardanor.X3d
                 path = url.sfstringlist[0].Replace("\"", "");
                 string fullPath = path;
                 if (World.Path != "")
-                    fullPath = World.Path + "\\" + path;
-                else if (Universe.Path != "")
-                    fullPath = Universe.Path + "\\" + path;
+                    fullPath = System.IO.Path.Combine(World.Path, path);
+                else if (Universe != null && Universe.Path != "")
+                    fullPath = System.IO.Path.Combine(Universe.Path, path);
                 path = fullPath;
 
             }

@@ -413,7 +413,10 @@ using System.Text ;
 							{
 							
 								ExternProtoType extern_pt=(ExternProtoType)sfnode;
-							 	if(extern_pt.OrigFields.Contains(enumerator.Key.ToString()))
+								bool inOrigFields=false;
+								foreach(VRMLDatatype origField in extern_pt.OrigFields)
+									if(origField.Name==enumerator.Key.ToString()) inOrigFields=true;
+							 	if(inOrigFields)
 							 	{
 									result.Append(enumerator.Key.ToString()+" "+vrmlDatatype.FieldString+"#proto \n");
 							 	}

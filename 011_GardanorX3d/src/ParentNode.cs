@@ -92,11 +92,13 @@ namespace Gardanor.X3d
 									if(Protos.ContainsKey(nameNode.Value))
 									{
 										newNode=new ProtoType((ProtoType)Protos[nameNode.Value]);
+										newNode.ReadFields(xNode);
 										children.Add(newNode); 
 									}
 									if(ExternProtos.ContainsKey(nameNode.Value))
 									{
 										newNode=new ExternProtoType((ExternProtoType)ExternProtos[nameNode.Value]);
+										newNode.ReadFields(xNode);
 										children.Add(newNode); 
 									}
 								}

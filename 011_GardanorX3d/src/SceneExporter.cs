@@ -20,7 +20,7 @@ namespace Gardanor.X3d {
             System.GC.Collect();
 
             string dirname = System.IO.Path.GetDirectoryName(filename);
-            if (!System.IO.Directory.Exists(dirname))
+            if (dirname != "" && !System.IO.Directory.Exists(dirname))
             {
                 if (MessageBox.Show(Dict.Get("Das angebene Verzeichnis existiert nicht. Soll es erstellt werden?"),
                                     Dict.Get( "Warnung"), MessageBoxButtons.YesNo,

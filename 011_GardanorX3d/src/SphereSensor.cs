@@ -22,6 +22,7 @@ namespace Gardanor.X3d {
 
         public void init() {
             name = "SphereSensor";
+            VrmlDatatype = VrmlDef.SphereSensor;
 
             autoOffset = new SFBool("exposedField", "autoOffset", true, this);
             enabled = new SFBool("exposedField", "enabled", true, this);
