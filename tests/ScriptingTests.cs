@@ -6,6 +6,7 @@ using Xunit;
 
 namespace Gardanor.Tests
 {
+	[Collection("JScript engine")]
 	public class ScriptingTests
 	{
 		[Fact]

@@ -109,6 +109,8 @@ namespace Gardanor.X3d
             return y;
           case 2:
             return z;
+          case 3:
+            return angle;
           default:
             throw new IndexOutOfRangeException();
 
@@ -126,6 +128,9 @@ namespace Gardanor.X3d
             break;
           case 2:
             z = value;
+            break;
+          case 3:
+            angle = value;
             break;
           default:
             throw new IndexOutOfRangeException();

@@ -288,9 +288,7 @@ namespace Gardanor.X3d
 			// actually this should just a onevent callback
 			if (Options.Exemplar.GetBool("CallVrmlScripts"))
 			{
-				// The function runs before "value" is stored, so during this call the script sees
-				// the previous value.
-				CallFunction(funcName);
+				// "value" is stored first, so during this call the script sees the new value.
 				if (Fields.Contains("value"))
 				{
 					Fields["value"] = value;
@@ -299,6 +297,7 @@ namespace Gardanor.X3d
 				{
 					Fields.Add("value", value);
 				}
+				CallFunction(funcName);
 			}
 		}
 
@@ -323,6 +322,8 @@ namespace Gardanor.X3d
 			// next line throws.
 			FuncImpl fimpl = (FuncImpl)Functions[funcName];
 			StringParser sp = new StringParser(fimpl.body);
+			// The function's first parameter is the incoming event value, read like "value".
+			string valueParameter = fimpl.parameters.Split(',')[0].Trim();
 
 			// Translates vrmlscript tokens into JScript that works through JScriptNodeHolder.
 			// inExecField is 1 while inside a field[...] access and 2 while inside a field(...)
@@ -332,7 +333,7 @@ namespace Gardanor.X3d
 			int recField = 0;
 			StringBuilder result = new StringBuilder();
 
-			while (!sp.IsEnd())
+			while (symbol != "")
 			{
 				bool isJsIdentifier = false;
 				// A quoted string is gathered into one symbol so the words inside it are not
@@ -367,6 +368,10 @@ namespace Gardanor.X3d
 					slash = 0;
 				}
 
+				if (symbol == valueParameter)
+				{
+					symbol = "value";
+				}
 				isJsIdentifier = true;
 				switch (symbol)
 				{
@@ -457,7 +462,7 @@ namespace Gardanor.X3d
 									case "atan":
 										symbol += "Atan";
 										break;
-									case "Atan2":
+									case "atan2":
 										symbol += "Atan2";
 										break;
 									case "ceiling":
@@ -587,7 +592,7 @@ namespace Gardanor.X3d
 					string test = sp.TestNextJSIdentifier();
 					// Skips whitespace tokens before peeking for [ or (. The peek position is
 					// saved and restored, so nothing is consumed.
-					while ((test.IndexOf(" ") != -1) || ((test.IndexOf("\n") != -1) && (test.IndexOf("\t") != -1) && (test.IndexOf("\r") != -1)))
+					while ((test.IndexOf(" ") != -1) || (test.IndexOf("\n") != -1) || (test.IndexOf("\t") != -1) || (test.IndexOf("\r") != -1))
 					{
 						sp.NextJSIdentifier();
 						test = sp.TestNextJSIdentifier();
@@ -699,6 +704,10 @@ namespace Gardanor.X3d
 					oldActNode = JScriptNodeHolder.TheNode;
 					newNode = new ScriptNodeImpl();
 					newNode.Node = this;
+					if (Fields["value"] != null)
+					{
+						newNode.CurrentData = Fields["value"].ToString();
+					}
 					JScriptNodeHolder.TheNode = newNode;
 					browser = new ScriptBrowserImpl();
 					browser.init(this, World);

@@ -280,14 +280,14 @@ namespace Gardanor.X3d
       mt[1, 1] = (-x2 + y2 - z2 + w2);
       mt[2, 2] = (-x2 - y2 + z2 + w2);
 
-      mt[0, 1] = 2.0 * (xy + zw);
-      mt[1, 0] = (2.0 * (xy - zw));
+      mt[0, 1] = 2.0 * (xy - zw);
+      mt[1, 0] = (2.0 * (xy + zw));
 
-      mt[0, 2] = 2.0 * (xz - yw);
-      mt[2, 0] = 2.0 * (xz + yw);
+      mt[0, 2] = 2.0 * (xz + yw);
+      mt[2, 0] = 2.0 * (xz - yw);
 
-      mt[1, 2] = 2.0 * (yz + xw);
-      mt[2, 1] = 2.0 * (yz - xw);
+      mt[1, 2] = 2.0 * (yz - xw);
+      mt[2, 1] = 2.0 * (yz + xw);
 
       double tcx, tcy, tcz;
 

@@ -10,7 +10,7 @@ namespace Microsoft.JScript.Vsa
 	{
 		private static Dictionary<Assembly, VsaEngine> engines = new Dictionary<Assembly, VsaEngine>();
 
-		internal Jint.Engine jint = new Jint.Engine();
+		internal Jint.Engine jint = new Jint.Engine(options => options.Interop.MemberAccessor = ReadField);
 		internal HashSet<string> imported = new HashSet<string>();
 		private Stack<ScriptObject> scopes = new Stack<ScriptObject>();
 
@@ -20,6 +20,13 @@ namespace Microsoft.JScript.Vsa
 			jint.Execute("['Abs','Acos','Asin','Atan','Atan2','Cos','Cosh','Exp','Floor','Log','Log10','Max','Min','Pow','Sign','Sin','Sinh','Sqrt','Tan','Tanh']"
 				+ ".forEach(function (n) { Math[n] = Math[n.toLowerCase()]; }); Math.Ceiling = Math.ceil;");
 			jint.SetValue("long", new Func<double, long>(System.Convert.ToInt64));
+		}
+
+		// obj.name reads a declared field as JScript does; Jint would ask a string indexer of the object first.
+		private static Jint.Native.JsValue ReadField(Jint.Engine engine, object target, string name)
+		{
+			FieldInfo field = target.GetType().GetField(name);
+			return field == null ? null : Jint.Native.JsValue.FromObject(engine, field.GetValue(target));
 		}
 
 		// One engine per assembly, so globals persist between evaluations.
