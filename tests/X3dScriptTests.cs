@@ -26,6 +26,7 @@ namespace Gardanor.Tests
 
 			scene.setNodeEventIn("S", "set_f", "2");
 			Assert.Equal("2 0 0", s.GetField("pos").FieldString);
+			Assert.Equal("2 0 0", scene.GetNode("T").GetField("translation").FieldString);
 			Assert.Equal("1", s.GetField("calls").FieldString);
 		}
 
