@@ -114,6 +114,9 @@ namespace Gardanor.Tests
 				SFInt32 i = new SFInt32();
 				i.FieldString = "-7";
 				Assert.Equal(-7, (int)i);
+				SFImage image = new SFImage();
+				image.FieldString = "3 1 1 10 20 30";
+				Assert.Equal("3 1 1 10 20 30 ", image.FieldString);
 				SFTime time = new SFTime("field", "t", null);
 				time.FieldString = "12.25";
 				Assert.Equal(12.25, time.value);

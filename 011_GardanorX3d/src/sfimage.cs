@@ -90,9 +90,8 @@ namespace Gardanor.X3d
 				height = int.Parse(txtsp);
 				txtsp = sp.NextIdentifier();
 				numComponents = int.Parse(txtsp);
-				// The number of values read here follows 2*numComponents rather than width and
-				// height: with numComponents 3 exactly six values are read.
-				for (int i = 0;i<2*numComponents;i++) 
+				// One value per pixel: width*height values.
+				for (int i = 0;i<width*height;i++) 
 				{
 					txtsp = sp.NextIdentifier();
 					sfint32_list.Add(int.Parse(txtsp));
