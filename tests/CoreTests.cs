@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
-using Gardanor;
 using Xunit;
 
 // The parts keep program-wide state (RuntimeConnection.sceneIsRunning, ErrorView.Exemplar, Dict,
@@ -117,6 +116,8 @@ namespace Gardanor.Tests
 			Logfile.Debug("third");
 			using (FileStream fs = new FileStream(AppHelper.Path + "/gardanorSoftware.log", FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
 				Assert.Contains("second", new StreamReader(fs).ReadToEnd());
+			new Logfile().Dispose();
+			Logfile.Debug("after the shared writer is closed");
 		}
 	}
 }

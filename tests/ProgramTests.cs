@@ -31,16 +31,22 @@ namespace Gardanor.Tests
 
 			MainForm form = new MainForm(new[] { "DemoApplication.exe", Path.Combine(Sample(), "world.wrl"), Path.Combine(Sample(), "scene.xml"), "-log" });
 			form.Show();
-			X3dBrowser browser = null;
-			foreach (Control c in form.Controls)
-				if (c is X3dBrowser)
-					browser = (X3dBrowser)c;
-			Stopwatch clock = Stopwatch.StartNew();
-			while (browser.GetNode("Lamp").getEventOut("translation").toString() != "0 1 0" && clock.ElapsedMilliseconds < 10000)
-				Application.DoEvents();
-			Assert.Equal("0 1 0", browser.GetNode("Lamp").getEventOut("translation").toString());
-			Assert.Equal("TRUE", browser.GetNode("Light").getEventOut("on").toString());
-			form.Close();
+			try
+			{
+				X3dBrowser browser = null;
+				foreach (Control c in form.Controls)
+					if (c is X3dBrowser)
+						browser = (X3dBrowser)c;
+				Stopwatch clock = Stopwatch.StartNew();
+				while (browser.GetNode("Lamp").getEventOut("translation").toString() != "0 1 0" && clock.ElapsedMilliseconds < 10000)
+					Application.DoEvents();
+				Assert.Equal("0 1 0", browser.GetNode("Lamp").getEventOut("translation").toString());
+				Assert.Equal("TRUE", browser.GetNode("Light").getEventOut("on").toString());
+			}
+			finally
+			{
+				form.Close();
+			}
 			Assert.Contains("<name>.Demo.LightIsOn</name>\n<value>1</value>", File.ReadAllText(Path.Combine(home, "tvrcEventLog.log")).Replace("\r", ""));
 		}
 	}

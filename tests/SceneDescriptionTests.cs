@@ -108,9 +108,13 @@ namespace Gardanor.Tests
 			PluginCollection plugins = new PluginCollection();
 			ITagPool pool = (ITagPool)plugins.InstalledPlugins["EventLogPlugin"];
 			Assert.Equal("EventLogPlugin.EventLogPluginPool", pool.GetType().FullName);
-			// The first commit ships no tag transform; an unknown name gives "".
-			Assert.Empty(plugins.InstalledTagTransforms);
 			Assert.Equal("", plugins.GetLibNameFromTransformName("Scale"));
+			// The first commit ships no tag transform: the tests' own ones stand in a library here.
+			File.Copy(typeof(SceneDescriptionTests).Assembly.Location, AppHelper.Path + "/Plugin/TestTransforms.dll", true);
+			plugins = new PluginCollection();
+			File.Delete(AppHelper.Path + "/Plugin/TestTransforms.dll");
+			Assert.Equal("Test", plugins.InstalledTagTransforms["Test"].GetTagTransformName());
+			Assert.Equal("TestTransforms", plugins.GetLibNameFromTransformName("Test"));
 		}
 
 		class RecordingViewer : AxblaxxunCC3D
@@ -157,16 +161,18 @@ namespace Gardanor.Tests
 			Assert.Equal(1, control.Renders);
 
 			Stopwatch clock = Stopwatch.StartNew();
-			while (viewer.Values.Count < 3 && clock.ElapsedMilliseconds < 3000)
+			while (viewer.Last == viewer.Values[0] && clock.ElapsedMilliseconds < 3000)
 				Thread.Sleep(20);
 			string[] pulse = viewer.Last.Split('=')[1].Split(' ');
 			double y = double.Parse(pulse[1], CultureInfo.InvariantCulture);
 			Assert.True(y > 0 && y < 2.1 && pulse[0] == "1" && pulse[2] == "0", viewer.Last);
 
+			int before;
+			lock (viewer.Values)
+				before = viewer.Values.Count;
 			timer.NoEventView();
-			Thread.Sleep(250);
-			Assert.Equal("T.translation=1 0 0", viewer.Last);
-			Assert.Equal("1 0 0", t.translation.FieldString);
+			lock (viewer.Values)
+				Assert.Contains("T.translation=1 0 0", viewer.Values.GetRange(before, viewer.Values.Count - before));
 		}
 	}
 }

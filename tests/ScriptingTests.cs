@@ -6,7 +6,6 @@ using Xunit;
 
 namespace Gardanor.Tests
 {
-	[Collection("JScript engine")]
 	public class ScriptingTests
 	{
 		[Fact]

@@ -24,7 +24,7 @@ namespace Gardanor.Tests
 
 		static SceneGraph Load(string text)
 		{
-			string dir = Path.Combine(Path.GetTempPath(), "x3dedit");
+			string dir = Path.Combine(Path.GetTempPath(), "x3dedit" + System.Diagnostics.Process.GetCurrentProcess().Id);
 			Directory.CreateDirectory(dir);
 			File.WriteAllText(Path.Combine(dir, "lib.wrl"), Lib);
 			File.WriteAllText(Path.Combine(dir, "world.wrl"), text);
@@ -165,7 +165,9 @@ namespace Gardanor.Tests
 			ProtoType p = (ProtoType)s.GetNode("P");
 			ProtoType deep = (ProtoType)p.DeepClone();
 			deep.GetField("pos").FieldString = "8 8 8";
+			Assert.Equal("8 8 8", Impl(deep).translation.FieldString);
 			Assert.Equal("4 5 6", p.GetField("pos").FieldString);
+			Assert.Equal("4 5 6", Impl(p).translation.FieldString);
 			Assert.NotSame(p.GetField("kids"), deep.GetField("kids"));
 			ProtoType same = (ProtoType)p.FieldClone();
 			same.GetField("pos").FieldString = "9 9 9";

@@ -4,7 +4,6 @@ using Xunit;
 
 namespace Gardanor.Tests
 {
-	[Collection("JScript engine")]
 	public class X3dScriptTests
 	{
 		static Script LoadScript(SceneGraph scene, string fields, string script)

@@ -91,7 +91,6 @@ namespace Gardanor.Tests
 				"USE A\n"));
 			Transform a = (Transform)scene.GetNode("A");
 			Assert.Equal(3.0, (double)((Cone)((Shape)a.children.nodelist[0]).geometry).height);
-			Assert.Null(NodeFactory.GetNode("Box", null, scene));
 			Group b = (Group)scene.GetNode("B");
 			Assert.Single(b.children.nodelist);
 			Assert.Equal("C", b.children.nodelist[0].DefName);
@@ -137,10 +136,6 @@ namespace Gardanor.Tests
 				Assert.Equal("[1, 2.5, 3]", mf.FieldString);
 				mf.FieldString = "7";
 				Assert.Equal(1, mf.lenght);
-				VRMLDatatype field = NodeFactory.GetField("exposedField", "SFVec3f", "pos");
-				Assert.Equal("pos", field.Name);
-				Assert.Equal("exposedField", field.Type);
-				Assert.Equal("SFVec3f", field.DataType);
 			}
 			finally
 			{

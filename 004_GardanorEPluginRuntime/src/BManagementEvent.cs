@@ -1,5 +1,3 @@
-using System;
-
 namespace Gardanor.EPluginRuntime
 {
 	/// <summary>

@@ -72,8 +72,9 @@ namespace Gardanor.EPluginRuntime
             ctList = new ControlledTransformRetryList();
             mBrowser = browser;
             sDesc.TagAdded += new SceneDescription.TagAddedEventHandler(sDesc_TagAdded);
-            sDesc.Load(mSceneDescription);
+            // Set before loading, because a pool may send values as soon as it is subscribed.
             sceneIsRunning = true;
+            sDesc.Load(mSceneDescription);
         }
 
         public void DeConnect()
@@ -118,6 +119,7 @@ namespace Gardanor.EPluginRuntime
                     logStream.WriteLine("</TagLog>");
                     logStream.Flush();
                     logStream.Close();
+                    logStream = null;
                 }
             }
             catch (Exception ex)
@@ -141,10 +143,11 @@ namespace Gardanor.EPluginRuntime
         {
             ITagPool sourcePool = null;
 
-            // Log type 2 starts a new log file, overwriting any earlier one. A failure to open it
-            // is ignored and logging is skipped.
-            if (LogType == 2L)
+            // Log type 2 starts a new log file with the first server, overwriting any earlier one.
+            // A failure to open it is ignored and logging is skipped.
+            if (LogType == 2L && logStream == null)
             {
+                startTime = DateTime.Now;
                 // start logging
                 try
                 {
@@ -158,7 +161,6 @@ namespace Gardanor.EPluginRuntime
                 {
                 }
             }
-            startTime = DateTime.Now;
 
             if (sDesc.Plugins.InstalledPlugins.ContainsKey(serverName))
             {

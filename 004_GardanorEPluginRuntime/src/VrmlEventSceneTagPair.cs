@@ -1,4 +1,3 @@
-using System;
 using Gardanor.Xml;
 
 namespace Gardanor.EPluginRuntime

@@ -1,4 +1,3 @@
-using System;
 using Gardanor.X3d;
 
 namespace Gardanor.X3dViewer

@@ -583,7 +583,7 @@ namespace Gardanor
 
         /// <summary>
         /// Closes the writer that all callers share; logging stays off until a new instance
-        /// re-arms Open. There is no finalizer, since a collected instance must not close it.
+        /// re-arms Open.
         /// </summary>
         public void Dispose()
         {

@@ -34,7 +34,7 @@ namespace Gardanor
 		}
 
 		/// <summary>
-		/// Loads the whole text of the reader; length is the size the caller expects.
+		/// Loads the whole text of the reader; length is not needed for that.
 		/// </summary>
 		public void Read(StreamReader sr, long length)
 		{

@@ -1,5 +1,3 @@
-using System;
-
 namespace Gardanor.X3d {
 	/// <summary>
 	/// Extension nodes of the 3D viewer control. Their EXTERNPROTO declaration is written from the

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 
 namespace Gardanor.X3d {
 	/// <summary>

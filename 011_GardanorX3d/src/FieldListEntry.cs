@@ -1,5 +1,3 @@
-using System;
-
 namespace Gardanor.X3d {
 	/// <summary>
 	/// One field of a node in list order: its VRML name and its value. A class, so that Value can

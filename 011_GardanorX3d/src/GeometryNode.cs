@@ -1,5 +1,3 @@
-using System;
-
 namespace Gardanor.X3d
 {
 	/// <summary>

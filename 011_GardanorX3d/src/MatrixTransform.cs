@@ -1,5 +1,3 @@
-using System;
-
 namespace Gardanor.X3d {
     /// <summary>
     /// A 4x4 matrix indexed [row, column]; it starts as the identity.

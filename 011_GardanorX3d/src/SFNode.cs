@@ -680,6 +680,15 @@ public class SFNode: VRMLDatatype
 	
 	public virtual SFNode DeepClone()
 	{
+		// A prototype instance is rebuilt by its copy constructor, which binds a new body to the
+		// copy's own interface fields.
+		if (GetType() == typeof(ProtoType))
+		{
+			SFNode copy = (SFNode)FieldClone();
+			copy.UniqueName = VrmlUtil.GetUniqueName();
+			copy.CreateNewName();
+			return copy;
+		}
 		// MemberwiseClone shares every reference; each field found via ToArrayList is then
 		// replaced, so fields missing from ToCollection stay shared with the source.
 		SFNode v = (SFNode) MemberwiseClone();

@@ -368,7 +368,8 @@ namespace Gardanor.X3d
 					slash = 0;
 				}
 
-				if (symbol == valueParameter)
+				// a member of the same name (a.v) stays as it is
+				if (symbol == valueParameter && (result.Length == 0 || result[result.Length - 1] != '.'))
 				{
 					symbol = "value";
 				}
