@@ -224,8 +224,8 @@ namespace Gardanor.Tests
 				"EXTERNPROTO Ext [ exposedField SFVec3f where ] \"lib.wrl#Ext\"\n" +
 				"DEF O Outer { opos 2 2 2 }\n" +
 				"DEF P Box2 { app DEF AP Appearance { } }\n" +
-				"Box { size 1 1 1 }\n" +
-				"DEF U Box { }\n" +
+				"Unknown { size 1 1 1 }\n" +
+				"DEF U Unknown { }\n" +
 				"DEF X Transform { translation USE O scale 2 2 2 }\n" +
 				"DEF E Ext { }\n");
 			ProtoType inner = (ProtoType)((ProtoType)s.GetNode("O")).implementation[0];

@@ -231,6 +231,16 @@ namespace Gardanor.Tests
 			Assert.StartsWith("Transform{\ntranslation 1 0 0 #Transform\nchildren[\nDEF S Shape", vrml);
 			Assert.Contains("height 2", vrml);
 
+			SceneGraph boxes = new SceneGraph("World");
+			boxes.ReadVRMLFromString("DEF BT Transform { translation 1 0 0 scale 2 2 2 children [ Shape { geometry Box { size 4 0.5 4 } } ] }\n");
+			Transform bt = (Transform)boxes.GetNode("BT");
+			Stack around = new Stack();
+			around.Push(bt.children);
+			around.Push(bt);
+			NodeExporter.GetBoundingBox(bt.children.nodelist[0], around, null);
+			Assert.Equal("1 0 0", NodeExporter.CenterInScene.FieldString);
+			Assert.Equal("8 1 8", NodeExporter.LastDimInScene.FieldString);
+
 			// Fields of an extern prototype instance are written when its interface declares them.
 			string dir = NewDir();
 			File.WriteAllText(Path.Combine(dir, "box3.wrl"), "#VRML V2.0 utf8\nPROTO Box3 [ exposedField SFVec3f pos 0 0 0 exposedField MFNode children [ ] ] { Transform { translation IS pos children [ Shape { geometry Sphere { radius 2 } } ] } }\n");

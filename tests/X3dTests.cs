@@ -27,12 +27,35 @@ namespace Gardanor.Tests
 			"}\n" +
 			"DEF G Group { children [ USE S ] }\n" +
 			"DEF SW Switch { whichChoice 1 choice [ Group { } DEF T2 Transform { scale 2 2 2 } ] }\n" +
-			"ROUTE T.translation TO T2.set_translation\n";
+			"ROUTE T.translation TO T2.set_translation\n" +
+			"DEF L Transform { children [\n" +
+			"  Shape { appearance Appearance { texture MovieTexture { url \"m.mpg\" loop TRUE } } geometry Box { size 4 0.2 4 } }\n" +
+			"  Shape { geometry Cylinder { radius 0.5 top FALSE } }\n" +
+			"  Shape { geometry Extrusion { spine [ 0 0 0, 0 2 0, 0 3 1 ] scale [ 1 1, 0.5 0.5, 0.25 0.25 ] } }\n" +
+			"  Shape { geometry Text { string \"Hi\" fontStyle FontStyle { size 2 family \"SANS\" } } }\n" +
+			"  TouchSensor { enabled FALSE }\n" +
+			"  CylinderSensor { maxAngle 1.5 }\n" +
+			"] }\n" +
+			"DEF VP Viewpoint { position 0 1.6 5 description \"Start\" }\n" +
+			"DEF NI NavigationInfo { type [ \"EXAMINE\" \"ANY\" ] speed 2 }\n" +
+			"DEF BG Background { skyColor [ 0 0 1, 1 1 1 ] skyAngle [ 1.5 ] }\n" +
+			"DEF FG Fog { color 0.5 0.5 0.5 fogType \"EXPONENTIAL\" visibilityRange 20 }\n" +
+			"DEF PI PositionInterpolator { key [ 0 1 ] keyValue [ 0 0 0, 0 2 0 ] }\n" +
+			"ROUTE PI.value_changed TO T2.set_translation\n";
+
+		// A top-level DEF name, or one nested in a list (as written with touch wrappers)
+		static SFNode Def(SceneGraph scene, string name)
+		{
+			SFNode node = scene.GetNode(name);
+			if (node == null)
+				node = (SFNode)scene.localDefinitions[name];
+			return node;
+		}
 
 		static void CheckWorld(SceneGraph scene)
 		{
-			Assert.Equal(3, scene.children.Count);
-			Transform t = (Transform)scene.GetNode("T");
+			Assert.Equal(9, scene.children.Count);
+			Transform t = (Transform)Def(scene, "T");
 			Assert.Equal("1 2.5 -3", t.translation.FieldString);
 			Assert.Equal(1.5, t.rotation.angle, 6);
 			Shape s = (Shape)t.children.nodelist[0];
@@ -46,14 +69,48 @@ namespace Gardanor.Tests
 			Assert.Equal(3, ((Coordinate)ifs.coord).point.lenght);
 			Assert.Equal(0.5, ((Coordinate)ifs.coord)[2].z);
 			Assert.False(ifs.solid.flag);
-			Assert.Same(s, ((Group)scene.GetNode("G")).children.nodelist[0]);
-			Switch sw = (Switch)scene.GetNode("SW");
+			Assert.Same(s, ((Group)Def(scene, "G")).children.nodelist[0]);
+			Switch sw = (Switch)Def(scene, "SW");
 			Assert.Equal(1, sw.whichChoice.value);
 			Assert.Equal(2, sw.choice.nodelist.Count);
-			Transform t2 = (Transform)sw.choice.nodelist[1];
-			Assert.Equal("T2", t2.DefName);
+			Transform t2 = (Transform)Def(scene, "T2");
 			Assert.Equal(2, t2.scale.y);
 			Assert.Equal("ROUTE T.translation TO T2.set_translation\n", ((RouteEntry)scene.Routes["T.translation"]).AsVrmlString());
+
+			SFNode[] l = ((Transform)Def(scene, "L")).children.nodelist.ToArray();
+			Shape lamp = (Shape)l[0];
+			Assert.Equal("4 0.2 4", ((Box)lamp.geometry).size.FieldString);
+			MovieTexture movie = (MovieTexture)((Appearance)lamp.appearance).texture;
+			Assert.True(movie.loop.flag);
+			Assert.Equal("[\"m.mpg\"]", movie.url.FieldString);
+			Cylinder cylinder = (Cylinder)((Shape)l[1]).geometry;
+			Assert.Equal(0.5, (double)cylinder.radius);
+			Assert.Equal(2.0, (double)cylinder.height);
+			Assert.False(cylinder.top.flag);
+			Extrusion extrusion = (Extrusion)((Shape)l[2]).geometry;
+			Assert.Equal(1, extrusion.spine[2].z);
+			Assert.Equal(0.25, extrusion.scale.vec2f_list[2].x);
+			Assert.Equal(5, extrusion.crossSection.vec2f_list.Count);
+			FontStyle font = (FontStyle)((Text)((Shape)l[3]).geometry).fontStyle;
+			Assert.Equal(2.0, (double)font.size);
+			Assert.Equal("[\"SANS\"]", font.family.FieldString);
+			Assert.False(((TouchSensor)l[4]).enabled.flag);
+			Assert.Equal(1.5, (double)((CylinderSensor)l[5]).maxAngle);
+			Viewpoint view = (Viewpoint)Def(scene, "VP");
+			Assert.Equal("0 1.6 5", view.position.FieldString);
+			Assert.Equal("Start", view.description.value);
+			NavigationInfo navigation = (NavigationInfo)Def(scene, "NI");
+			Assert.Equal("[\"EXAMINE\",\"ANY\"]", navigation.type.FieldString);
+			Assert.Equal(2.0, (double)navigation.speed);
+			Background background = (Background)Def(scene, "BG");
+			Assert.Equal(2, background.skyColor.colorlist.Count);
+			Assert.Equal(1.5, background.skyAngle.sffloatlist[0]);
+			Fog fog = (Fog)Def(scene, "FG");
+			Assert.Equal(0.5m, fog.color.red);
+			Assert.Equal("EXPONENTIAL", fog.fogType.value);
+			Assert.Equal(20.0, (double)fog.visibilityRange);
+			Assert.Equal(2, ((PositionInterpolator)Def(scene, "PI")).keyValue[1].y);
+			Assert.Equal("ROUTE PI.value_changed TO T2.set_translation\n", ((RouteEntry)scene.Routes["PI.value_changed"]).AsVrmlString());
 		}
 
 		[Fact]
@@ -78,6 +135,12 @@ namespace Gardanor.Tests
 			SceneGraph packed = new SceneGraph("World");
 			Assert.Equal(0, packed.ReadVRML(Path.Combine(dir, "packed.wrz")));
 			CheckWorld(packed);
+
+			new Exporter(packed).WriteVrmlWithTouch(Path.Combine(dir, "touch.wrl"));
+			SceneGraph touch = new SceneGraph("World");
+			Assert.Equal(0, touch.ReadVRML(Path.Combine(dir, "touch.wrl")));
+			CheckWorld(touch);
+			Assert.IsType<TouchSensor>(((Group)touch.children[0]).children.nodelist[1]);
 			Directory.Delete(dir, true);
 		}
 
@@ -87,7 +150,7 @@ namespace Gardanor.Tests
 			SceneGraph scene = new SceneGraph("World");
 			Assert.Equal(0, scene.ReadVRMLFromString(
 				"DEF A Transform { children Shape { geometry Cone { height 3 } } }\n" +
-				"DEF B Group { children [ Box { size 1 1 1 } DEF C Transform { center 1 1 1 } ] }\n" +
+				"DEF B Group { children [ Unknown { size 1 1 1 } DEF C Transform { center 1 1 1 } ] }\n" +
 				"USE A\n"));
 			Transform a = (Transform)scene.GetNode("A");
 			Assert.Equal(3.0, (double)((Cone)((Shape)a.children.nodelist[0]).geometry).height);
