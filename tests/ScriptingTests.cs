@@ -34,9 +34,9 @@ namespace Gardanor.Tests
 		{
 			using (RichTextBox r = new RichTextBox())
 			{
-				r.Text = "function f() {\n  if (a) {\nb();\n\n }\n}";
+				r.Text = "function f() {\nf('{');\n  if (a) {\nb();\n\n }\n}";
 				new ScriptHelper().Format(r);
-				Assert.Equal("function f() {\n   if (a) {\n      b();\n   }\n}\n", r.Text);
+				Assert.Equal("function f() {\n   f('{');\n   if (a) {\n      b();\n   }\n}\n", r.Text);
 
 				VRMLScriptHelper h = new VRMLScriptHelper();
 				h.AddEventIn("set_pos", null);

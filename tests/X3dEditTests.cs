@@ -173,6 +173,13 @@ namespace Gardanor.Tests
 			same.GetField("pos").FieldString = "9 9 9";
 			Assert.Equal("9 9 9", Impl(same).translation.FieldString);
 			Assert.Equal("4 5 6", p.GetField("pos").FieldString);
+
+			ExternProtoType e = (ExternProtoType)s.GetNode("E");
+			ExternProtoType eCopy = (ExternProtoType)e.DeepClone();
+			Assert.Equal("7 8 9", Impl(eCopy).translation.FieldString);
+			eCopy.GetField("where").FieldString = "1 2 3";
+			Assert.Equal("1 2 3", Impl(eCopy).translation.FieldString);
+			Assert.Equal("7 8 9", Impl(e).translation.FieldString);
 		}
 
 		[Fact]

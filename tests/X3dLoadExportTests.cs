@@ -104,7 +104,7 @@ namespace Gardanor.Tests
 				"<Transform DEF='T2'/>\n" +
 				"<ProtoDeclare name='Box2'><ProtoInterface><field accessType='inputOutput' name='pos' type='SFVec3f' value='0 0 0'/></ProtoInterface>\n" +
 				"<ProtoBody><Transform DEF='In'><IS><connect nodeField='translation' protoField='pos'/></IS></Transform></ProtoBody></ProtoDeclare>\n" +
-				"<ProtoInstance name='Box2'><fieldValue name='pos' value='4 5 6'/></ProtoInstance>\n" +
+				"<ProtoInstance DEF='Pin' name='Box2'><fieldValue name='pos' value='4 5 6'/></ProtoInstance>\n" +
 				"<ROUTE fromNode='T' fromField='translation' toNode='T2' toField='set_translation'/>\n" +
 				"</Scene></X3D>\n");
 			using (Client client = new Client())
@@ -116,6 +116,7 @@ namespace Gardanor.Tests
 				Assert.Equal(4, scene.children.Count);
 				ProtoType box = (ProtoType)scene.children[3];
 				Assert.Equal("Box2", box.Name);
+				Assert.Same(box, scene.GetNode("Pin"));
 				Assert.Equal("4 5 6", ((Transform)box.implementation[0]).translation.FieldString);
 				Transform t = (Transform)scene.GetNode("T");
 				Assert.Equal("1 2 3", t.translation.FieldString);

@@ -312,7 +312,7 @@ namespace Gardanor
 				while (pos < text.Length && (char.IsLetterOrDigit(text[pos]) || text[pos] == '_' || text[pos] == '$'))
 					pos++;
 			}
-			else if (c == '"')
+			else if (c == '"' || c == '\'')
 				pos = QuotedEnd(pos);
 			else
 				pos++;
@@ -371,9 +371,7 @@ namespace Gardanor
 			while (pos < text.Length)
 			{
 				string t = NextJS(false);
-				if (t == "'")
-					pos = QuotedEnd(startLast);
-				else if (t == "/" && pos < text.Length && text[pos] == '/')
+				if (t == "/" && pos < text.Length && text[pos] == '/')
 					RestOfLine();
 				else if (t == "(" || t == "{")
 					depth++;

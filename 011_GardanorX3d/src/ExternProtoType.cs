@@ -62,6 +62,11 @@ namespace Gardanor.X3d
 				// path lookups and options.
 				World=this;
 				Universe=other.World;
+				// A copy of an instance (its own world) looks up paths in that instance's universe.
+				if(other.World==other)
+				{
+					Universe=other.Universe;
+				}
 				if(other.Universe!=null)
 				{
 					// With quick loading on, fields are copied from the source and the file is
@@ -228,6 +233,24 @@ namespace Gardanor.X3d
 				}
 			}
 			changed=false;
+		}
+		/// <summary>
+		/// An extern instance is copied by its own copy constructor, which reads the body again and
+		/// binds it to the copy's fields; the values of this instance are then written into them.
+		/// </summary>
+		public override VRMLDatatype FieldClone()
+		{
+			ExternProtoType copy=new ExternProtoType(this);
+			foreach(FieldListEntry fl in FieldsAsArrayList)
+			{
+				VRMLDatatype f=(VRMLDatatype)copy.Fields[fl.Key];
+				if(f!=null && fl.Value!=null && !(fl.Value is SFNode) && !fl.Value.isflag)
+				{
+					f.FieldString=fl.Value.FieldString;
+					f.Changed=fl.Value.Changed;
+				}
+			}
+			return copy;
 		}
 		/// <summary>
 		/// Only comments are taken from an already registered extern proto of the same name; fields

@@ -329,6 +329,13 @@ using System.Xml;
 			}
 		}
 		public override void ReadFields(XmlNode xNode) {
+			// An instance's DEF name is registered as SFNode.ReadFields registers it.
+			XmlNode def = xNode.Attributes.GetNamedItem("DEF");
+			if (def != (XmlNode)null) {
+				DefName = def.Value;
+				if (World != null && !World.Definitions.Contains(def.Value))
+					World.Definitions.Add(def.Value, this);
+			}
 			foreach (XmlNode n in xNode.ChildNodes) {
 				if (n.Name == "ProtoInterface") {
 					ReadCommonFields(n);

@@ -680,9 +680,9 @@ public class SFNode: VRMLDatatype
 	
 	public virtual SFNode DeepClone()
 	{
-		// A prototype instance is rebuilt by its copy constructor, which binds a new body to the
-		// copy's own interface fields.
-		if (GetType() == typeof(ProtoType))
+		// A prototype instance, extern or not, is rebuilt by its copy constructor, which binds a
+		// new body to the copy's own interface fields.
+		if (this is ProtoType)
 		{
 			SFNode copy = (SFNode)FieldClone();
 			copy.UniqueName = VrmlUtil.GetUniqueName();
