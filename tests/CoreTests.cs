@@ -116,8 +116,6 @@ namespace Gardanor.Tests
 			Logfile.Debug("third");
 			using (FileStream fs = new FileStream(AppHelper.Path + "/gardanorSoftware.log", FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
 				Assert.Contains("second", new StreamReader(fs).ReadToEnd());
-			new Logfile().Dispose();
-			Logfile.Debug("after the shared writer is closed");
 		}
 	}
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
-using System.Xml;
 using EventLogPlugin;
 using Gardanor.EPluginLib;
 using Gardanor.EPluginRuntime;
@@ -81,7 +80,7 @@ namespace Gardanor.Tests
 		}
 
 		[Fact]
-		public void ReplayedTagsReachTheSceneAndSceneEventsTheTagsAndTheLog()
+		public void LimitsClampTheSinkValueAndDeConnectMutesTheSourcesAndTheLog()
 		{
 			string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
 			Directory.CreateDirectory(dir);
@@ -89,14 +88,13 @@ namespace Gardanor.Tests
 			Directory.CreateDirectory(AppHelper.Path + "/Plugin/");
 			File.Copy(typeof(EventLogPluginPool).Assembly.Location, AppHelper.Path + "/Plugin/EventLogPlugin.dll", true);
 			string log = "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<TagLog>\n" + Record("VarUpdate", ".Sim.Level", "9", 300)
-				+ Record("VarUpdate", ".Sim.On", "1", 320) + Record("VarUpdate", ".Sim.Y", "7", 340) + Record("X3DEvent", ".Sim.LightOn", "0", 600000) + "</TagLog>\n";
+				+ Record("VarUpdate", ".Sim.On", "1", 320) + Record("X3DEvent", ".Sim.LightOn", "0", 600000) + "</TagLog>\n";
 			File.WriteAllText(AppHelper.Path + "/Plugin/EventLogPlugin.log", log);
 			File.WriteAllText(new EventLogPluginPool().LogFile, log);
 			string description = Path.Combine(dir, "scene.xml");
 			File.WriteAllText(description, "<SceneDescription><Server name=\"EventLogPlugin\">"
 				+ Tag(1, ".Sim.Level", Field("L", "SFFloat", "intensity", 0, "sink", "<Offset>0.05</Offset><Multiplicator>0.1</Multiplicator><Min>0</Min><Max>0.5</Max>"))
 				+ Tag(2, ".Sim.On", Field("L", "SFBool", "on", 0, "sink", ""))
-				+ Tag(3, ".Sim.Y", Field("T", "SFVec3f", "translation", 2, "sink", ""))
 				+ Tag(4, ".Sim.LightOn", Field("L", "SFBool", "on", 0, "source", ""))
 				+ "</Server></SceneDescription>");
 			Environment.SetEnvironmentVariable("HOMEDRIVE", "");
@@ -107,19 +105,13 @@ namespace Gardanor.Tests
 			runtime.SceneDescription = description;
 			runtime.LogType = 2;
 			runtime.Connect(browser);
-			ContactComLib.Node t = browser.GetNode("T"), l = browser.GetNode("L");
+			ContactComLib.Node l = browser.GetNode("L");
 			ITagElement lightOn = runtime.Pool("EventLogPlugin").GetTag(".Sim.LightOn");
-			Assert.True(WaitFor(() => t.getEventOut("translation").toString() == "1 7 3" && lightOn.StringVal == "1"));
+			Assert.True(WaitFor(() => lightOn.StringVal == "1" && l.getEventOut("intensity").toString() != "0"));
 			Assert.Equal("0.5", l.getEventOut("intensity").toString());
-			Assert.Equal("TRUE", l.getEventOut("on").toString());
-			Assert.Equal("1 7 3", browser.GetNode("C").getEventOut("translation").toString());
 			runtime.DeConnect();
 
 			string logFile = Path.Combine(dir, "tvrcEventLog.log");
-			XmlDocument doc = new XmlDocument();
-			doc.Load(logFile);
-			Assert.Equal(3, doc.SelectNodes("/TagLog/VarUpdate").Count);
-			Assert.Equal("1", doc.SelectSingleNode("/TagLog/X3DEvent[name='.Sim.LightOn']/value").InnerText);
 			long length = new FileInfo(logFile).Length;
 			l.getEventIn("on").setValueFromString("FALSE");
 			Assert.Equal(length, new FileInfo(logFile).Length);

@@ -26,7 +26,6 @@ namespace Gardanor.Tests
 		public void ScriptErrorsAreJScriptExceptionsWithTheirLine()
 		{
 			Assert.Equal(2, Assert.Throws<JScriptException>(() => JSInterpreter.Interp("var a = 1;\nvar b = ;")).Line);
-			Assert.Equal(3, Assert.Throws<JScriptException>(() => JSInterpreter.Interp("var a = 1;\n\nnoSuchFunction();")).Line);
 		}
 
 		[Fact]

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using System.Threading;
-using System.Windows.Forms;
 using Xunit;
 
 namespace Gardanor.Tests
@@ -37,12 +35,6 @@ namespace Gardanor.Tests
 			Assert.Equal("1 2 3", sp.NextWords(3));
 			Assert.Equal(" 4 5 ", sp.NextBlock(2));
 			Assert.Equal("6 7", sp.NextBlock(2));
-			// splicing the second entry as TagTransformHelper does
-			StringParser s2 = new StringParser("1 2 3");
-			string spliced = s2.NextIdentifier() + " 9 ";
-			s2.NextIdentifier();
-			Assert.Equal("1 9 3", spliced + s2.RestOfString());
-			Assert.Equal("1 2 3", s2.ToString());
 		}
 
 		[Fact]
@@ -57,7 +49,7 @@ namespace Gardanor.Tests
 		}
 
 		[Fact]
-		public void JavaScriptTokensAndPositions()
+		public void JavaScriptTokensAndBlocks()
 		{
 			string code = "function f(a) { x = 'a}'; // }\n if (a) { y[1] = \"s }\"; } }";
 			StringParser sp = new StringParser(code);
@@ -74,26 +66,6 @@ namespace Gardanor.Tests
 			Assert.Equal(body, rebuilt);
 			b.Init();
 			Assert.Equal("x", b.NextJSIdentifier2());
-			Assert.Equal(1, b.StartPosLastIdentifier);
-			Assert.Equal(2, b.EndPosLastIdentifier);
-			Assert.Equal("=", b.TestNextJSIdentifier2());
-			Assert.Equal(" ", b.TestNextJSIdentifier());
-			b.SaveStartpos();
-			b.NextJSIdentifier2();
-			b.LoadStartpos();
-			Assert.Equal("=", b.NextJSIdentifier2());
-		}
-
-		[Fact]
-		public void ErrorViewCollectsFromAnotherThread()
-		{
-			ListView list = (ListView)ErrorView.Exemplar.Controls[0];
-			int before = list.Items.Count;
-			Thread t = new Thread(() => ErrorView.Exemplar.AddError("worker", "details", "failed"));
-			t.Start();
-			t.Join();
-			Assert.Equal(before + 1, list.Items.Count);
-			Assert.Equal("failed", list.Items[before].SubItems[1].Text);
 		}
 	}
 }

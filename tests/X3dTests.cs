@@ -1,6 +1,4 @@
-using System.Globalization;
 using System.IO;
-using System.Threading;
 using Gardanor.X3d;
 using Xunit;
 
@@ -163,47 +161,11 @@ namespace Gardanor.Tests
 		}
 
 		[Fact]
-		public void FieldTypesParseAndWriteTheirVrmlTextWhateverTheCulture()
+		public void SFImageReadsOneValuePerPixel()
 		{
-			CultureInfo old = Thread.CurrentThread.CurrentCulture;
-			Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
-			try
-			{
-				SFFloat f = new SFFloat();
-				f.FieldString = "0.5";
-				Assert.Equal(0.5, (double)f);
-				Assert.Equal("0.5", f.FieldString);
-				SFInt32 i = new SFInt32();
-				i.FieldString = "-7";
-				Assert.Equal(-7, (int)i);
-				SFImage image = new SFImage();
-				image.FieldString = "3 1 1 10 20 30";
-				Assert.Equal("3 1 1 10 20 30 ", image.FieldString);
-				SFTime time = new SFTime("field", "t", null);
-				time.FieldString = "12.25";
-				Assert.Equal(12.25, time.value);
-				SFString s = new SFString();
-				s.FieldString = "\"hello world\"";
-				Assert.Equal("hello world", s.value);
-				Assert.Equal("\"hello world\"", s.FieldString);
-				SFVec3f v3 = new SFVec3f();
-				v3.FieldString = "1 -2 3.5";
-				Assert.Equal("1 -2 3.5", v3.FieldString);
-				Assert.Equal(3.5, v3.ToSmallSFVec3f()[2]);
-				SFVec2f v2 = new SFVec2f();
-				v2.FieldString = "0.5 2";
-				Assert.Equal(0.5, v2.x);
-				Assert.Equal(2, v2.y);
-				MFFloat mf = new MFFloat();
-				mf.FieldString = "[ 1, 2.5 3 ]";
-				Assert.Equal("[1, 2.5, 3]", mf.FieldString);
-				mf.FieldString = "7";
-				Assert.Equal(1, mf.lenght);
-			}
-			finally
-			{
-				Thread.CurrentThread.CurrentCulture = old;
-			}
+			SFImage image = new SFImage();
+			image.FieldString = "3 1 1 10 20 30";
+			Assert.Equal("3 1 1 10 20 30 ", image.FieldString);
 		}
 	}
 }

@@ -39,6 +39,13 @@ namespace Gardanor
 			}
 		}
 
+		private delegate void AddItemHandler(ListViewItem item);
+
+		private void AddItem(ListViewItem item)
+		{
+			listView.Items.Add(item);
+		}
+
 		public void AddError(string source, string message)
 		{
 			AddError(source, message, message);
@@ -51,7 +58,7 @@ namespace Gardanor
 				ListViewItem item = new ListViewItem(new string[] { source, message });
 				item.Tag = details;
 				if (IsHandleCreated && InvokeRequired)
-					BeginInvoke(new MethodInvoker(delegate { listView.Items.Add(item); }));
+					BeginInvoke(new AddItemHandler(AddItem), new object[] { item });
 				else
 					lock (lockObject)
 						listView.Items.Add(item);

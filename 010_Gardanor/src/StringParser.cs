@@ -30,7 +30,8 @@ namespace Gardanor
 
 		public StringParser(string text)
 		{
-			this.text = text == null ? "" : text;
+			if (text != null)
+				this.text = text;
 		}
 
 		/// <summary>
@@ -225,7 +226,10 @@ namespace Gardanor
 				if (c == '#')
 				{
 					int end = text.IndexOfAny(new char[] { '\n', '\r' }, pos);
-					pos = end < 0 ? text.Length : end;
+					if (end < 0)
+						pos = text.Length;
+					else
+						pos = end;
 					continue;
 				}
 				pos++;
@@ -293,7 +297,10 @@ namespace Gardanor
 				else if (text[pos] == '/' && pos + 1 < text.Length && text[pos + 1] == '*')
 				{
 					int end = text.IndexOf("*/", pos + 2);
-					pos = end < 0 ? text.Length : end + 2;
+					if (end < 0)
+						pos = text.Length;
+					else
+						pos = end + 2;
 				}
 				else
 					break;

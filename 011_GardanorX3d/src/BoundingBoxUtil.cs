@@ -28,10 +28,13 @@ namespace Gardanor.X3d {
 				SmallSFVec3f s = box.vec3flist[1];
 				// All eight corners are taken, so a rotating Transform still encloses the box.
 				for (int i = 0; i < 8; i++) {
-					SmallSFVec3f p = new SmallSFVec3f(
-						c.x + ((i & 1) == 0 ? -s.x : s.x) / 2,
-						c.y + ((i & 2) == 0 ? -s.y : s.y) / 2,
-						c.z + ((i & 4) == 0 ? -s.z : s.z) / 2);
+					SmallSFVec3f p = new SmallSFVec3f(c.x + s.x / 2, c.y + s.y / 2, c.z + s.z / 2);
+					if ((i & 1) == 0)
+						p.x = c.x - s.x / 2;
+					if ((i & 2) == 0)
+						p.y = c.y - s.y / 2;
+					if ((i & 4) == 0)
+						p.z = c.z - s.z / 2;
 					if (node.VrmlDatatype == VrmlDef.Transform)
 						p = ((Transform)node).Apply(p);
 					if (first) {

@@ -12,8 +12,11 @@ namespace Gardanor.X3d {
 		public static bool TestZip(string file) {
 			if (!File.Exists(file))
 				return false;
-			using (FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read)) {
+			FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read);
+			try {
 				return fs.ReadByte() == 0x1F && fs.ReadByte() == 0x8B;
+			} finally {
+				fs.Close();
 			}
 		}
 	}

@@ -49,7 +49,10 @@ namespace Gardanor.X3d
 					return (SFNode)w.localDefinitions[defName];
 				if (w.Definitions != null && w.Definitions.Contains(defName))
 					return (SFNode)w.Definitions[defName];
-				w = (w.Universe != w) ? w.Universe : null;
+				if (w.Universe != w)
+					w = w.Universe;
+				else
+					w = null;
 			}
 			return null;
 		}

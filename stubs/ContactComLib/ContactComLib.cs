@@ -86,19 +86,25 @@ namespace ContactComLib
 				eventName = eventName.Substring(prefix.Length);
 			if (suffix != "" && eventName.EndsWith(suffix))
 				eventName = eventName.Substring(0, eventName.Length - suffix.Length);
-			return node.GetField(eventName) != null ? eventName : null;
+			if (node.GetField(eventName) != null)
+				return eventName;
+			return null;
 		}
 
 		public EventIn getEventIn(string eventName)
 		{
 			string field = FieldName(eventName, "set_", "");
-			return field == null ? null : new EventIn(this, field);
+			if (field == null)
+				return null;
+			return new EventIn(this, field);
 		}
 
 		public EventOut getEventOut(string eventName)
 		{
 			string field = FieldName(eventName, "", "_changed");
-			return field == null ? null : new EventOut(this, field);
+			if (field == null)
+				return null;
+			return new EventOut(this, field);
 		}
 	}
 
@@ -140,8 +146,12 @@ namespace ContactComLib
 		public string toString()
 		{
 			SFNode sfnode = node.browser.Find(node.name);
-			VRMLDatatype value = sfnode == null ? null : sfnode.GetField(field);
-			return value == null ? "" : value.FieldString.Trim();
+			if (sfnode == null)
+				return "";
+			VRMLDatatype value = sfnode.GetField(field);
+			if (value == null)
+				return "";
+			return value.FieldString.Trim();
 		}
 
 		public void advise(EventOutObserver observer, object userData)

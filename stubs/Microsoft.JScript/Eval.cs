@@ -42,7 +42,11 @@ namespace Microsoft.JScript
 			if (value == null)
 				return "undefined";
 			if (value is bool)
-				return (bool)value ? "true" : "false";
+			{
+				if ((bool)value)
+					return "true";
+				return "false";
+			}
 			if (value is IConvertible)
 				return ((IConvertible)value).ToString(CultureInfo.InvariantCulture);
 			return value.ToString();

@@ -10,7 +10,7 @@ namespace Microsoft.JScript.Vsa
 	{
 		private static Dictionary<Assembly, VsaEngine> engines = new Dictionary<Assembly, VsaEngine>();
 
-		internal Jint.Engine jint = new Jint.Engine(options => options.Interop.MemberAccessor = ReadField);
+		internal Jint.Engine jint = new Jint.Engine(new Action<Jint.Options>(SetOptions));
 		internal HashSet<string> imported = new HashSet<string>();
 		private Stack<ScriptObject> scopes = new Stack<ScriptObject>();
 
@@ -22,11 +22,18 @@ namespace Microsoft.JScript.Vsa
 			jint.SetValue("long", new Func<double, long>(System.Convert.ToInt64));
 		}
 
+		private static void SetOptions(Jint.Options options)
+		{
+			options.Interop.MemberAccessor = ReadField;
+		}
+
 		// obj.name reads a declared field as JScript does; Jint would ask a string indexer of the object first.
 		private static Jint.Native.JsValue ReadField(Jint.Engine engine, object target, string name)
 		{
 			FieldInfo field = target.GetType().GetField(name);
-			return field == null ? null : Jint.Native.JsValue.FromObject(engine, field.GetValue(target));
+			if (field == null)
+				return null;
+			return Jint.Native.JsValue.FromObject(engine, field.GetValue(target));
 		}
 
 		// One engine per assembly, so globals persist between evaluations.
