@@ -41,19 +41,10 @@ namespace Gardanor.Tests
 			"DEF PI PositionInterpolator { key [ 0 1 ] keyValue [ 0 0 0, 0 2 0 ] }\n" +
 			"ROUTE PI.value_changed TO T2.set_translation\n";
 
-		// A top-level DEF name, or one nested in a list (as written with touch wrappers)
-		static SFNode Def(SceneGraph scene, string name)
-		{
-			SFNode node = scene.GetNode(name);
-			if (node == null)
-				node = (SFNode)scene.localDefinitions[name];
-			return node;
-		}
-
 		static void CheckWorld(SceneGraph scene)
 		{
 			Assert.Equal(9, scene.children.Count);
-			Transform t = (Transform)Def(scene, "T");
+			Transform t = (Transform)NodeFactory.GetNodeReference("T", scene);
 			Assert.Equal("1 2.5 -3", t.translation.FieldString);
 			Assert.Equal(1.5, t.rotation.angle, 6);
 			Shape s = (Shape)t.children.nodelist[0];
@@ -67,15 +58,15 @@ namespace Gardanor.Tests
 			Assert.Equal(3, ((Coordinate)ifs.coord).point.lenght);
 			Assert.Equal(0.5, ((Coordinate)ifs.coord)[2].z);
 			Assert.False(ifs.solid.flag);
-			Assert.Same(s, ((Group)Def(scene, "G")).children.nodelist[0]);
-			Switch sw = (Switch)Def(scene, "SW");
+			Assert.Same(s, ((Group)NodeFactory.GetNodeReference("G", scene)).children.nodelist[0]);
+			Switch sw = (Switch)NodeFactory.GetNodeReference("SW", scene);
 			Assert.Equal(1, sw.whichChoice.value);
 			Assert.Equal(2, sw.choice.nodelist.Count);
-			Transform t2 = (Transform)Def(scene, "T2");
+			Transform t2 = (Transform)NodeFactory.GetNodeReference("T2", scene);
 			Assert.Equal(2, t2.scale.y);
 			Assert.Equal("ROUTE T.translation TO T2.set_translation\n", ((RouteEntry)scene.Routes["T.translation"]).AsVrmlString());
 
-			SFNode[] l = ((Transform)Def(scene, "L")).children.nodelist.ToArray();
+			SFNode[] l = ((Transform)NodeFactory.GetNodeReference("L", scene)).children.nodelist.ToArray();
 			Shape lamp = (Shape)l[0];
 			Assert.Equal("4 0.2 4", ((Box)lamp.geometry).size.FieldString);
 			MovieTexture movie = (MovieTexture)((Appearance)lamp.appearance).texture;
@@ -94,20 +85,20 @@ namespace Gardanor.Tests
 			Assert.Equal("[\"SANS\"]", font.family.FieldString);
 			Assert.False(((TouchSensor)l[4]).enabled.flag);
 			Assert.Equal(1.5, (double)((CylinderSensor)l[5]).maxAngle);
-			Viewpoint view = (Viewpoint)Def(scene, "VP");
+			Viewpoint view = (Viewpoint)NodeFactory.GetNodeReference("VP", scene);
 			Assert.Equal("0 1.6 5", view.position.FieldString);
 			Assert.Equal("Start", view.description.value);
-			NavigationInfo navigation = (NavigationInfo)Def(scene, "NI");
+			NavigationInfo navigation = (NavigationInfo)NodeFactory.GetNodeReference("NI", scene);
 			Assert.Equal("[\"EXAMINE\",\"ANY\"]", navigation.type.FieldString);
 			Assert.Equal(2.0, (double)navigation.speed);
-			Background background = (Background)Def(scene, "BG");
+			Background background = (Background)NodeFactory.GetNodeReference("BG", scene);
 			Assert.Equal(2, background.skyColor.colorlist.Count);
 			Assert.Equal(1.5, background.skyAngle.sffloatlist[0]);
-			Fog fog = (Fog)Def(scene, "FG");
+			Fog fog = (Fog)NodeFactory.GetNodeReference("FG", scene);
 			Assert.Equal(0.5m, fog.color.red);
 			Assert.Equal("EXPONENTIAL", fog.fogType.value);
 			Assert.Equal(20.0, (double)fog.visibilityRange);
-			Assert.Equal(2, ((PositionInterpolator)Def(scene, "PI")).keyValue[1].y);
+			Assert.Equal(2, ((PositionInterpolator)NodeFactory.GetNodeReference("PI", scene)).keyValue[1].y);
 			Assert.Equal("ROUTE PI.value_changed TO T2.set_translation\n", ((RouteEntry)scene.Routes["PI.value_changed"]).AsVrmlString());
 		}
 

@@ -39,8 +39,6 @@ namespace Gardanor
 			}
 		}
 
-		private delegate void AddItemHandler(ListViewItem item);
-
 		private void AddItem(ListViewItem item)
 		{
 			listView.Items.Add(item);
@@ -58,7 +56,7 @@ namespace Gardanor
 				ListViewItem item = new ListViewItem(new string[] { source, message });
 				item.Tag = details;
 				if (IsHandleCreated && InvokeRequired)
-					BeginInvoke(new AddItemHandler(AddItem), new object[] { item });
+					BeginInvoke(new Action<ListViewItem>(AddItem), new object[] { item });
 				else
 					lock (lockObject)
 						listView.Items.Add(item);
