@@ -1,3 +1,5 @@
+using System;
+using System.Reflection;
 using AxzalmeFen;
 using Xunit;
 
@@ -16,6 +18,18 @@ namespace Gardanor.Tests
 			sink.OnSceneChanged("world.wrl");
 			Assert.Same(ax, sender);
 			Assert.Equal("world.wrl", url);
+		}
+
+		[Fact]
+		public void RemovingAHandlerBeforeAnyAddChangesNothing()
+		{
+			Type type = typeof(zalmeFen.IevletroCC3DEvents_Event).Assembly.GetType("zalmeFen.IblaxxunCC3DEvents_EventProvider");
+			object provider = Activator.CreateInstance(type, new object[] { null });
+			foreach (MethodInfo remove in type.GetMethods())
+			{
+				if (remove.Name.StartsWith("remove_"))
+					remove.Invoke(provider, new object[] { null });
+			}
 		}
 	}
 }

@@ -116,6 +116,16 @@ namespace Gardanor.Tests
 			l.getEventIn("on").setValueFromString("FALSE");
 			Assert.Equal(length, new FileInfo(logFile).Length);
 			Assert.Equal("1", lightOn.StringVal);
+
+			// without its log the pool fails to connect; the source field then writes to no pool
+			File.Delete(new EventLogPluginPool().LogFile);
+			browser = Browser();
+			runtime = new TestRuntime();
+			runtime.SceneDescription = description;
+			runtime.Connect(browser);
+			Assert.Null(runtime.Pool("EventLogPlugin"));
+			browser.GetNode("L").getEventIn("on").setValueFromString("TRUE");
+			runtime.DeConnect();
 		}
 
 		class Transform : ITagTransform

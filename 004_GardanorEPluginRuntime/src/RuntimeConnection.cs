@@ -340,7 +340,7 @@ namespace Gardanor.EPluginRuntime
 
         /// <summary>
         /// Called for each tag in the scene description. The first tag of a server connects its
-        /// pool and creates one Observer for it.
+        /// pool and, when that succeeds, creates one Observer for it.
         /// </summary>
         void sDesc_TagAdded(SceneTag source, TagAddedEventArgs e)
         {
@@ -367,9 +367,12 @@ namespace Gardanor.EPluginRuntime
                 // A null pool from a failed connect is cached as well, so that server is not tried
                 // again.
                 mAllPools[e.Server] = myPool;
-                myObserver = new Observer(myPool);
-                myObserver.SetLogStream(logStream, startTime);
-                mObservers.Add(e.Server, myObserver);
+                if (myPool != null)
+                {
+                    myObserver = new Observer(myPool);
+                    myObserver.SetLogStream(logStream, startTime);
+                    mObservers.Add(e.Server, myObserver);
+                }
             }
 
             foreach (KeyValuePair<string, FieldTag> kV in sTag.Fields)

@@ -48,7 +48,7 @@ namespace Gardanor.EPluginRuntime
 					double.TryParse(ti.StringVal, out eventValue);
 					// A factor within 0.0001 of 1 is treated as exactly 1, so values are not
 					// touched by rounding noise in the configured multiplicator.
-					if (fTag.Multiplicator >= 0.999 && fTag.Multiplicator <= 1.0001)
+					if (fTag.Multiplicator >= 0.9999 && fTag.Multiplicator <= 1.0001)
 					{
 					  // don't modify it
 					}

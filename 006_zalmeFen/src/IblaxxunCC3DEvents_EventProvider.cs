@@ -71,6 +71,8 @@ namespace zalmeFen {
       /// </summary>
       public void remove_OnProgress(IevletroCC3DEvents_OnProgressEventHandler handler) {
          lock (this) {
+            // Nothing is subscribed before the first add or after the last remove.
+            if (m_aEventSinkHelpers == null) return;
             // Count is read before removal. It equals 1 only when the helper about to be found is
             // the last one in the list.
             int count = m_aEventSinkHelpers.Count;
@@ -122,6 +124,7 @@ namespace zalmeFen {
       /// </summary>
       public void remove_OnAvatarMove(IevletroCC3DEvents_OnAvatarMoveEventHandler handler) {
          lock (this) {
+            if (m_aEventSinkHelpers == null) return;
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; index++) {
                IevletroCC3DEvents_SinkHelper helper = (IevletroCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -153,6 +156,7 @@ namespace zalmeFen {
 
       public void remove_OnAvatarVisible(IevletroCC3DEvents_OnAvatarVisibleEventHandler handler) {
          lock (this) {
+            if (m_aEventSinkHelpers == null) return;
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; index++) {
                IevletroCC3DEvents_SinkHelper helper = (IevletroCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -192,6 +196,7 @@ namespace zalmeFen {
       /// </summary>
       public void remove_OnAvatarLoaded(IevletroCC3DEvents_OnAvatarLoadedEventHandler handler) {
          lock (this) {
+            if (m_aEventSinkHelpers == null) return;
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; index++) {
                IevletroCC3DEvents_SinkHelper helper = (IevletroCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -223,6 +228,7 @@ namespace zalmeFen {
 
       public void remove_OnAvatarMouseClick(IevletroCC3DEvents_OnAvatarMouseClickEventHandler handler) {
          lock (this) {
+            if (m_aEventSinkHelpers == null) return;
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; index++) {
                IevletroCC3DEvents_SinkHelper helper = (IevletroCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -254,6 +260,7 @@ namespace zalmeFen {
 
       public void remove_OnSceneDelete(IevletroCC3DEvents_OnSceneDeleteEventHandler handler) {
          lock (this) {
+            if (m_aEventSinkHelpers == null) return;
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; index++) {
                IevletroCC3DEvents_SinkHelper helper = (IevletroCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -285,6 +292,7 @@ namespace zalmeFen {
 
       public void remove_OnSceneNew(IevletroCC3DEvents_OnSceneNewEventHandler handler) {
          lock (this) {
+            if (m_aEventSinkHelpers == null) return;
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; index++) {
                IevletroCC3DEvents_SinkHelper helper = (IevletroCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -316,6 +324,7 @@ namespace zalmeFen {
 
       public void remove_OnReconnect(IevletroCC3DEvents_OnReconnectEventHandler handler) {
          lock (this) {
+            if (m_aEventSinkHelpers == null) return;
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; index++) {
                IevletroCC3DEvents_SinkHelper helper = (IevletroCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -354,6 +363,7 @@ namespace zalmeFen {
       /// </summary>
       public void remove_OnConnect(IevletroCC3DEvents_OnConnectEventHandler handler) {
          lock (this) {
+            if (m_aEventSinkHelpers == null) return;
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; index++) {
                IevletroCC3DEvents_SinkHelper helper = (IevletroCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -385,6 +395,7 @@ namespace zalmeFen {
 
       public void remove_OnPrivateText(IevletroCC3DEvents_OnPrivateTextEventHandler handler) {
          lock (this) {
+            if (m_aEventSinkHelpers == null) return;
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; index++) {
                IevletroCC3DEvents_SinkHelper helper = (IevletroCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -416,6 +427,7 @@ namespace zalmeFen {
 
       public void remove_OnPrivateEvent(IevletroCC3DEvents_OnPrivateEventEventHandler handler) {
          lock (this) {
+            if (m_aEventSinkHelpers == null) return;
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; index++) {
                IevletroCC3DEvents_SinkHelper helper = (IevletroCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -454,6 +466,7 @@ namespace zalmeFen {
       /// </summary>
       public void remove_OnError(IevletroCC3DEvents_OnErrorEventHandler handler) {
          lock (this) {
+            if (m_aEventSinkHelpers == null) return;
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; index++) {
                IevletroCC3DEvents_SinkHelper helper = (IevletroCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -485,6 +498,7 @@ namespace zalmeFen {
 
       public void remove_OnSharedEvent(IevletroCC3DEvents_OnSharedEventEventHandler handler) {
          lock (this) {
+            if (m_aEventSinkHelpers == null) return;
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; index++) {
                IevletroCC3DEvents_SinkHelper helper = (IevletroCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -516,6 +530,7 @@ namespace zalmeFen {
 
       public void remove_OnText(IevletroCC3DEvents_OnTextEventHandler handler) {
          lock (this) {
+            if (m_aEventSinkHelpers == null) return;
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; index++) {
                IevletroCC3DEvents_SinkHelper helper = (IevletroCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -547,6 +562,7 @@ namespace zalmeFen {
 
       public void remove_OnGroupLeave(IevletroCC3DEvents_OnGroupLeaveEventHandler handler) {
          lock (this) {
+            if (m_aEventSinkHelpers == null) return;
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; index++) {
                IevletroCC3DEvents_SinkHelper helper = (IevletroCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -578,6 +594,7 @@ namespace zalmeFen {
 
       public void remove_OnGroupJoin(IevletroCC3DEvents_OnGroupJoinEventHandler handler) {
          lock (this) {
+            if (m_aEventSinkHelpers == null) return;
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; index++) {
                IevletroCC3DEvents_SinkHelper helper = (IevletroCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -609,6 +626,7 @@ namespace zalmeFen {
 
       public void remove_OnAvatarDelete(IevletroCC3DEvents_OnAvatarDeleteEventHandler handler) {
          lock (this) {
+            if (m_aEventSinkHelpers == null) return;
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; index++) {
                IevletroCC3DEvents_SinkHelper helper = (IevletroCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -640,6 +658,7 @@ namespace zalmeFen {
 
       public void remove_OnAvatarNew(IevletroCC3DEvents_OnAvatarNewEventHandler handler) {
          lock (this) {
+            if (m_aEventSinkHelpers == null) return;
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; index++) {
                IevletroCC3DEvents_SinkHelper helper = (IevletroCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -671,6 +690,7 @@ namespace zalmeFen {
 
       public void remove_OnFieldChanged(IevletroCC3DEvents_OnFieldChangedEventHandler handler) {
          lock (this) {
+            if (m_aEventSinkHelpers == null) return;
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; index++) {
                IevletroCC3DEvents_SinkHelper helper = (IevletroCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -710,6 +730,7 @@ namespace zalmeFen {
       /// </summary>
       public void remove_OnEvent(IevletroCC3DEvents_OnEventEventHandler handler) {
          lock (this) {
+            if (m_aEventSinkHelpers == null) return;
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; index++) {
                IevletroCC3DEvents_SinkHelper helper = (IevletroCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -741,6 +762,7 @@ namespace zalmeFen {
 
       public void remove_OnSceneChanged(IevletroCC3DEvents_OnSceneChangedEventHandler handler) {
          lock (this) {
+            if (m_aEventSinkHelpers == null) return;
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; index++) {
                IevletroCC3DEvents_SinkHelper helper = (IevletroCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -779,6 +801,7 @@ namespace zalmeFen {
       /// </summary>
       public void remove_ReadyStateChange(IevletroCC3DEvents_ReadyStateChangeEventHandler handler) {
          lock (this) {
+            if (m_aEventSinkHelpers == null) return;
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; index++) {
                IevletroCC3DEvents_SinkHelper helper = (IevletroCC3DEvents_SinkHelper)m_aEventSinkHelpers[index];
