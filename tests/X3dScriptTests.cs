@@ -27,6 +27,26 @@ namespace Gardanor.Tests
 			Assert.Equal("2 0 0", s.GetField("pos").FieldString);
 			Assert.Equal("2 0 0", scene.GetNode("T").GetField("translation").FieldString);
 			Assert.Equal("1", s.GetField("calls").FieldString);
+
+			// a call with an argument reaches the named function; a script variable holding a script
+			// value reads back; numbers stay X3D text under a comma culture
+			Script g = LoadScript(new SceneGraph("World"), "eventIn SFFloat set_g eventOut SFVec3f pos field SFInt32 calls 0 field SFFloat half 0",
+				"function set_g(v) { tmp = new SFVec3f(v, 2, 3); pos = tmp; half = v / 2; half = v / 0; quarter = v / 4; bump(v); }\nfunction bump(a) { calls = calls + 1; }");
+			System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+			try
+			{
+				System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+				SFFloat five = new SFFloat();
+				five.value = 5;
+				g.CallFunction("set_g", five);
+			}
+			finally
+			{
+				System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+			}
+			Assert.Equal("1", g.GetField("calls").FieldString);
+			Assert.Equal("5 2 3", g.GetField("pos").FieldString);
+			Assert.Equal(new[] { 2.5, 1.25 }, new[] { ((SFFloat)g.GetField("half")).value, ((SFFloat)g.Fields["quarter"]).value });
 		}
 
 		[Fact]
@@ -34,7 +54,7 @@ namespace Gardanor.Tests
 		{
 			SceneGraph scene = new SceneGraph("World");
 			Script s = LoadScript(scene, "eventIn SFFloat set_f eventOut SFVec3f pos field MFFloat list []",
-				"function set_f(value) {list\n[1] = Math.atan2(value, 1)}\nfunction bad() {\n print(1);\n noSuchFunction(); }");
+				"function set_f(value) {list\n[1] = Math.atan2(value, 1)}\nfunction bad() {\n print(1);\n noSuchFunction(); }\nfunction rnd(value) {list[0] = Math.round(value)}");
 
 			// the newline before [ is skipped, Math gets its .NET name, the last token is kept
 			Assert.Equal("JScriptNodeHolder.TheNode[\"list[1]\"] = Math.Atan2(JScriptNodeHolder.TheNode.CurrentData, 1)", s.GetConvertedBody("set_f"));
@@ -42,6 +62,11 @@ namespace Gardanor.Tests
 			f.value = 1;
 			s.CallFunction("set_f", f);
 			Assert.Equal(new[] { 0, Math.PI / 4 }, ((MFFloat)s.GetField("list")).sffloatlist, new Near());
+
+			Assert.Equal("JScriptNodeHolder.TheNode[\"list[0]\"] = Math.Round(JScriptNodeHolder.TheNode.CurrentData)", s.GetConvertedBody("rnd"));
+			f.value = 2.7;
+			s.CallFunction("rnd", f);
+			Assert.Equal(3, ((MFFloat)s.GetField("list")).sffloatlist[0]);
 
 			s.CallFunction("bad");
 			Assert.Equal(3, s.ExceptionLineNo);

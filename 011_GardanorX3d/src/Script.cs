@@ -502,10 +502,8 @@ namespace Gardanor.X3d
 									case "pow":
 										symbol += "Pow";
 										break;
-									// Math.round replaces the whole Math. prefix with a cast to
-									// long.
 									case "round":
-										symbol = "(long)";
+										symbol += "Round";
 										break;
 									case "sign":
 										symbol += "Sign";
@@ -544,7 +542,7 @@ namespace Gardanor.X3d
 				bool converted = false;
 
 				// A call to another script function is routed through the node. With arguments,
-				// the first argument token is also assigned to CurrentData.
+				// the function name is handed over in CurrentData.
 				if (Functions.Contains(symbol))
 				{
 					// function found
@@ -555,7 +553,7 @@ namespace Gardanor.X3d
 						if (sp.TestNextJSIdentifier2() != ")")
 						{
 							// with parameters!!
-							symbol = " JScriptNodeHolder.TheNode.CurrentData=" + sp.TestNextJSIdentifier2() + ";\n" +
+							symbol = " JScriptNodeHolder.TheNode.CurrentData=\"" + symbol + "\";\n" +
 								" JScriptNodeHolder.TheNode.CallFunctionWithParameters(";
 
 							converted = true;

@@ -76,7 +76,7 @@ namespace Gardanor.X3d
 						isCommentary=true;
 					}
 			
-					if (!isCommentary )
+					if (!isCommentary && word!="\n" && word!="\r")
 					{
 						if (word == "DEF")
 						{

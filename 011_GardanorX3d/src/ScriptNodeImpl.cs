@@ -107,7 +107,7 @@ namespace Gardanor.X3d {
                         isS = true;
                         data = null;
                     }
-                    if (isS) {
+                    if (isS && subfield != "") {
                         VRMLDatatype tmp = (VRMLDatatype)Node.Fields[name];
                         return tmp.GetProperty(subfield);
                     }
@@ -128,6 +128,8 @@ namespace Gardanor.X3d {
                                 return subfieldValue;
                         } else {
                             VRMLDatatype subfieldValue = (VRMLDatatype)data.GetSubfield((int)index1, (int)index2);
+                            if (subfieldValue == null)
+                                return null;
                             if (subfieldValue.DataType == "SFInt32") {
                                 int ret = ((SFInt32)subfieldValue).value;
                                 return ret;
@@ -166,7 +168,7 @@ namespace Gardanor.X3d {
                 if (value == null)
                     return;
                 // NaN and infinite values are dropped so they never reach a field.
-                if (value.ToString() == "NaN" || value.ToString() == "Infinity")
+                if (Convert.ToString(value, SceneGraph.X3dNumberFormatInfo) == "NaN" || Convert.ToString(value, SceneGraph.X3dNumberFormatInfo) == "Infinity")
                     return;
                 string orig = name;
                 int index1 = -1;
@@ -290,12 +292,12 @@ namespace Gardanor.X3d {
                                 data.SetSubfield((int)(index1), (int)(index2), value.ToString().Replace(",", "."));
                         }
                         else {
-                            data.FieldString = value.ToString();
+                            data.FieldString = Convert.ToString(value, SceneGraph.X3dNumberFormatInfo);
                         }
                         data.Changed = true;
                     } else if ((data == null) && (Ow == null) && subfield == "") {
                         SFFloat f = new SFFloat();
-                        f.value = double.Parse(value.ToString(), SceneGraph.X3dNumberFormatInfo);
+                        f.value = double.Parse(Convert.ToString(value, SceneGraph.X3dNumberFormatInfo), SceneGraph.X3dNumberFormatInfo);
                         Node.Fields[name] = f;
                     } else if ((data == null) && subfield == "") {
                         Node.Fields[name] = value;

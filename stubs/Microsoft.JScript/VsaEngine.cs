@@ -16,8 +16,8 @@ namespace Microsoft.JScript.Vsa
 
 		private VsaEngine()
 		{
-			// Converted scripts call Math by its .NET names (Math.Abs, Math.PI) and round by a cast (long)(x).
-			jint.Execute("['Abs','Acos','Asin','Atan','Atan2','Cos','Cosh','Exp','Floor','Log','Log10','Max','Min','Pow','Sign','Sin','Sinh','Sqrt','Tan','Tanh']"
+			// Converted scripts call Math by its .NET names (Math.Abs, Math.PI); a cast (long)(x) rounds.
+			jint.Execute("['Abs','Acos','Asin','Atan','Atan2','Cos','Cosh','Exp','Floor','Log','Log10','Max','Min','Pow','Round','Sign','Sin','Sinh','Sqrt','Tan','Tanh']"
 				+ ".forEach(function (n) { Math[n] = Math[n.toLowerCase()]; }); Math.Ceiling = Math.ceil;");
 			jint.SetValue("long", new Func<double, long>(System.Convert.ToInt64));
 		}
