@@ -72,6 +72,16 @@ namespace Gardanor.Tests
 			other.AddField(new VrmlEventInfo("U", "set_translation", 2, "eventIn", "SFVec3f"), ref events);
 			itemBack.Append(other, ref read);
 			Assert.Equal(new[] { "T/set_translation/2", "U/set_translation/2" }, new List<string>(itemBack.Fields.Keys).ToArray());
+			Assert.Same(itemBack.Fields["U/set_translation/2"], read["U/set_translation/2"]);
+
+			// Markup characters in name and path are escaped, so the file reads back.
+			SceneTag marked = new SceneTag(8, "A&B<1>");
+			marked.Path = "P&Q";
+			sw = new StringWriter();
+			w = new XmlTextWriter(sw);
+			marked.ToXml(ref w);
+			back = new SceneTag(Reparse(sw.ToString()));
+			Assert.Equal(new[] { "A&B<1>", "P&Q" }, new[] { back.TagName, back.Path });
 		}
 
 		[Fact]

@@ -444,6 +444,7 @@ namespace Gardanor.Xml
             {
                 FieldTag f = (FieldTag)ide.Value;
                 this.Fields.Add(f.GetEventInfo().GetUniqueString(), f);
+                vrmlEvents[f.GetEventInfo().GetUniqueString()] = f;
 
             }
 

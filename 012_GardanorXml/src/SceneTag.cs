@@ -42,10 +42,8 @@ namespace Gardanor.Xml
                 {
                     switch (n.Name)
                     {
-                        // Parsed as Int32 although stored as long, so a saved value beyond the int
-                        // range throws here.
-                        case "TagId": this.TagId = Int32.Parse(i.InnerText); break;
-                        case "UpdateCycle": this.UpdateCycle = Int32.Parse(i.InnerText); break;
+                        case "TagId": this.TagId = Int64.Parse(i.InnerText); break;
+                        case "UpdateCycle": this.UpdateCycle = Int64.Parse(i.InnerText); break;
                         case "Path": this.Path = i.InnerText; break;
                         case "TagType": this.TagType = Int32.Parse(i.InnerText); break;
                         case "TagName": this.TagName = i.InnerText; break;
@@ -95,8 +93,6 @@ namespace Gardanor.Xml
             xmlText.WriteStartElement("Tag");
 
             xmlText.WriteStartElement("TagId");
-            // WriteRaw does not escape, so names and paths holding XML markup characters produce
-            // malformed output.
             xmlText.WriteRaw(this.TagId.ToString());
             xmlText.WriteEndElement();
 
@@ -105,7 +101,7 @@ namespace Gardanor.Xml
             xmlText.WriteEndElement();
 
             xmlText.WriteStartElement("TagName");
-            xmlText.WriteRaw(this.TagName);
+            xmlText.WriteString(this.TagName);
             xmlText.WriteEndElement();
 
             if (UpdateCycle >= 0)
@@ -118,7 +114,7 @@ namespace Gardanor.Xml
             if (this.Path != "")
             {
                 xmlText.WriteStartElement("Path");
-                xmlText.WriteRaw(this.Path);
+                xmlText.WriteString(this.Path);
                 xmlText.WriteEndElement();
             }
 

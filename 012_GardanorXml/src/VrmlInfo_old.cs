@@ -86,9 +86,8 @@ namespace Gardanor.Xml
 							{
 								if (str==field.predecessor.DefName+"."+field.Name)
 								{
-									// Sources are joined with no separator, so two routes into
-									// this field give a run-on value such as "A.xB.y".
-									structinfo.Value+=entry.From;
+									// Like RouteFrom, every source is followed by a space.
+									structinfo.Value+=entry.From+" ";
 								}
 							}
 						}
