@@ -63,6 +63,20 @@ namespace Gardanor.Tests
 			Assert.Same(b, root.GetChildren("d"));
 			root.SortChildren();
 			Assert.Equal(new object[] { a, b, c }, root.Children.ToArray());
+
+			// A child added without a name is refused a rename, not crashed on.
+			TreeElement unnamed = new TreeElement();
+			root.AddChildren(unnamed);
+			unnamed.Name = "e";
+			Assert.Null(unnamed.Name);
+			// Collapsing and rebuilding c's children discards x's tree node; deleting x still works.
+			c.CreateNode();
+			c.ExpandTreeNode();
+			c.Collapse();
+			c.UpdateTreeNodeChildren();
+			TreeElement x = c.GetChildren("x");
+			x.Delete();
+			Assert.Empty(c.Children);
 		}
 
 		[Fact]
@@ -98,6 +112,11 @@ namespace Gardanor.Tests
 			File.WriteAllText(Path.Combine(src, "sub", "f.txt"), "x");
 			Assert.Equal(0, FileHelper.copyDir(src, dst));
 			Assert.True(File.Exists(Path.Combine(dst, "sub", "f.txt")));
+			// A file where the subfolder's target should go: the subfolder cannot be copied.
+			string blocked = src + "_blocked";
+			Directory.CreateDirectory(blocked);
+			File.WriteAllText(Path.Combine(blocked, "sub"), "");
+			Assert.Equal(2, FileHelper.copyDir(src, blocked));
 		}
 
 		static void LogThroughDroppedInstance()

@@ -45,7 +45,8 @@ namespace Gardanor
                 if (diSource.FullName != diDest.FullName)
                 {
                     strDestName += diSource.Name;
-                    copyDir(dir, strDestName, mLastAcess);            //以复制的目录名建立目标目录
+                    int iRtn = copyDir(dir, strDestName, mLastAcess);            //以复制的目录名建立目标目录
+                    if (0 != iRtn) return iRtn;
                 }
             }
             return 0;

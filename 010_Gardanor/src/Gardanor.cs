@@ -303,7 +303,7 @@ namespace Gardanor
         /// </summary>
         public bool ChangeNameOfChild(TreeElement teNode, string newName)
 		{
-			if(newName==null)
+			if(newName==null||teNode.Name==null)
 				return false;
 			if(ChildNames.ContainsKey(teNode.Name))
 			{
@@ -414,10 +414,10 @@ namespace Gardanor
 			if(TreeNodeReference!=null)
 			{
 				// A top-level node has no parent node and must be removed from the TreeView's own
-				// collection. This throws if the node is not in any view.
+				// collection. A node in no view (discarded by a rebuild) has nothing to remove.
 				if(TreeNodeReference.Parent!=null)
 					TreeNodeReference.Parent.Nodes.Remove(TreeNodeReference);
-				else
+				else if(TreeNodeReference.TreeView!=null)
 					TreeNodeReference.TreeView.Nodes.Remove(TreeNodeReference);
 			}
 		}
@@ -525,6 +525,7 @@ namespace Gardanor
                 if (is_new)
                 {
                     is_new = false;
+                    if (sw != null) sw.Close();
                     sw = new StreamWriter(AppHelper.Path + "/" + filename, false, Encoding.GetEncoding("iso-8859-1"));
                     return 0;
                 }
