@@ -41,7 +41,9 @@ namespace Gardanor.Tests
 				h.AddEventIn("set_pos", null);
 				h.AddEventOut("pos_changed", null);
 				r.Text = "if (set_pos) pos_changed = 1;";
+				r.Select(5, 3);
 				h.Fontify(r);
+				Assert.Equal(new[] { 5, 3 }, new[] { r.SelectionStart, r.SelectionLength });
 				r.Select(0, 2);
 				Assert.Equal(Color.Blue.ToArgb(), r.SelectionColor.ToArgb());
 				r.Select(4, 7);

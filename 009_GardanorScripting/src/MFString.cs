@@ -28,7 +28,7 @@ namespace Gardanor.Scripting
                     {
                         if (ttt == null)
                         {
-                            string notOk = (string)o.ToString();
+                            string notOk = (string)o.ToString().Replace("\"", "");
                             sfstringList.Add(notOk);
                         }
                     }

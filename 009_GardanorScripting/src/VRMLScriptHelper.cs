@@ -12,6 +12,7 @@ namespace Gardanor.Scripting
         protected Hashtable eventIns = new Hashtable();
         protected Hashtable eventOuts = new Hashtable();
         protected Hashtable exposedFields = new Hashtable();
+        protected static Font monospaceFont = new Font(FontFamily.GenericMonospace, 12, FontStyle.Regular);
         public void AddEventIn(string varName, object val)
         {
             eventIns[varName] = val;
@@ -62,16 +63,15 @@ namespace Gardanor.Scripting
             // own selection and colour change.
             if (rText.TextLength > 600) return;
             string tmp = rText.Text;
+            int selectionStart = rText.SelectionStart;
+            int selectionLength = rText.SelectionLength;
 
             StringParser sp = new StringParser(tmp);            
             // Resets everything to black monospace first, so stale colours from earlier edits are
             // cleared.
             rText.Select(0, tmp.Length);
             rText.SelectionColor = Color.Black;
-            rText.SelectionFont = new Font(
-                    FontFamily.GenericMonospace,
-                    12,
-                    FontStyle.Regular);
+            rText.SelectionFont = monospaceFont;
 
             string token = sp.FirstJSIdentifier();
             int last = 0;
@@ -113,8 +113,8 @@ namespace Gardanor.Scripting
                 last = sp.EndPosLastIdentifier;                           
                 token = sp.NextJSIdentifier2();
             }
-            // Clears the selection so the caret does not leave the last token highlighted.
-            rText.Select(0, 0);            
+            // Puts the user's caret and selection back, so the last token is not left highlighted.
+            rText.Select(selectionStart, selectionLength);            
         }
     }
 }
