@@ -1,4 +1,5 @@
 using System.IO;
+using System.Xml;
 using Gardanor.X3d;
 using Xunit;
 
@@ -133,6 +134,20 @@ namespace Gardanor.Tests
 			Assert.Single(a.children.nodelist);
 			VrmlUtil.RemoveNode(s, "B");
 			Assert.Empty(a.children.nodelist);
+			VrmlUtil.RemoveNode(s, "B");
+
+			VrmlUtil.AddNode(a, g);
+			VrmlUtil.AddNode(a, g);
+			VrmlUtil.ReplaceSubnode(a, g, g2);
+			Assert.Equal(new SFNode[] { g2, g2 }, a.children.nodelist.ToArray());
+			Transform c = (Transform)s.GetNode("C");
+			VrmlUtil.AddNode(c, g);
+			VrmlUtil.AddNode(a, g);
+			VrmlUtil.RemoveSubnode(c, g);
+			Assert.Same(a, g.predecessor);
+			VrmlUtil.AddNode(c, g);
+			VrmlUtil.RemoveSubnode(c, g);
+			Assert.Empty(g.Predecessors);
 		}
 
 		[Fact]
@@ -271,6 +286,21 @@ namespace Gardanor.Tests
 			r.FieldString = "[ 0 1 0 1 ]";
 			r.SetSubfield(0, "0 0 1 2");
 			Assert.Equal(1, r.lenght);
+		}
+
+		[Fact]
+		public void InfoTextsSurviveARewriteAndRoutesMatchWholeNames()
+		{
+			NodeInfo info = new NodeInfo("<summary><eng>a &amp; b</eng></summary><Name><ger>A &amp; B</ger><eng>A &amp; B</eng><spa>A &amp; B</spa></Name><Values><Value eng='&quot;x&quot;'>&lt;1&gt;</Value></Values>");
+			info = new NodeInfo(info.GetCommentString());
+			Assert.Equal("a & b", info.Summary);
+			Assert.Equal("A & B", info.Name);
+			Assert.Equal("\"x\"", ((ValueEntry)info.Values[0]).eng);
+			Assert.Equal("<1>", ((ValueEntry)info.Values[0]).val);
+
+			SceneGraph s = Load("DEF Box Transform { }\nDEF Box2 Transform { }\nROUTE Box2.translation TO Box2.set_scale\n");
+			XmlNode routes = VrmlInfo.GetInfo(s.GetNode("Box"), s).SelectSingleNode("Routes");
+			Assert.Equal("RouteToAdd", routes.ChildNodes[0].Name);
 		}
 	}
 }

@@ -189,6 +189,11 @@ namespace Gardanor.Tests
 				Assert.Equal("T", ((Group)touch.children[0]).children.nodelist[0].DefName);
 			}
 			Assert.EndsWith("DEF Head Group { }\n", text);
+			SceneGraph twice = new SceneGraph("World");
+			twice.ReadVRMLFromString("DEF T Transform { }\nDEF T Transform { }\n");
+			new Exporter(twice).WriteVrmlWithTouch(at("twice.wrl"));
+			text = File.ReadAllText(at("twice.wrl"));
+			Assert.Equal(Count(text, "{"), Count(text, "}"));
 
 			new Exporter(scene).CopyVrmlWithHeader(at("header.wrl"), at("copy.wrl"));
 			Assert.Equal(Scene, File.ReadAllText(at("copy.wrl")));
@@ -202,9 +207,11 @@ namespace Gardanor.Tests
 			Assert.True(File.Exists(bare));
 			File.Delete(bare);
 
+			scene.GetNode("SS").GetField("isActive").FieldString = "TRUE";
 			Assert.Equal(0, VrmlExporter.PrepareDXF(at("dxf.wrl"), scene));
 			text = File.ReadAllText(at("dxf.wrl"));
 			Assert.DoesNotContain("Switch", text);
+			Assert.DoesNotContain("isActive", text);
 			SceneGraph dxf = Reload(at("dxf.wrl"));
 			Assert.Equal(2.0, (double)((Cone)((Shape)((Transform)dxf.GetNode("T")).children.nodelist[0]).geometry).height);
 			Assert.Equal(0.5, (double)((Sphere)((Shape)dxf.children[1]).geometry).radius);
@@ -231,6 +238,10 @@ namespace Gardanor.Tests
 			string vrml = NodeExporter.GetVrml(s);
 			Assert.StartsWith("Transform{\ntranslation 1 0 0 #Transform\nchildren[\nDEF S Shape", vrml);
 			Assert.Contains("height 2", vrml);
+			Group empty = new Group(t, scene);
+			TreeNode gn = tn.Nodes.Add("G");
+			gn.Tag = new TreeNodeTag { VrmlNode = empty };
+			Assert.EndsWith("] \n} \n", NodeExporter.GetBoundingBox(empty, gn, null));
 
 			SceneGraph boxes = new SceneGraph("World");
 			boxes.ReadVRMLFromString("DEF BT Transform { translation 1 0 0 scale 2 2 2 children [ Shape { geometry Box { size 4 0.5 4 } } ] }\n");
@@ -246,11 +257,15 @@ namespace Gardanor.Tests
 			string dir = NewDir();
 			File.WriteAllText(Path.Combine(dir, "box3.wrl"), "#VRML V2.0 utf8\nPROTO Box3 [ exposedField SFVec3f pos 0 0 0 exposedField MFNode children [ ] ] { Transform { translation IS pos children [ Shape { geometry Sphere { radius 2 } } ] } }\n");
 			File.WriteAllText(Path.Combine(dir, "e.wrl"), "#VRML V2.0 utf8\nEXTERNPROTO Box3 [ exposedField SFVec3f pos exposedField MFNode children ] \"box3.wrl\"\nBox3 { pos 1 2 3 }\n");
-			ExternProtoType b = (ExternProtoType)Reload(Path.Combine(dir, "e.wrl")).children[0];
+			SceneGraph e = Reload(Path.Combine(dir, "e.wrl"));
+			ExternProtoType b = (ExternProtoType)e.children[0];
+			b.OrigFields.Add(null);
 			Stack enclosing = new Stack();
 			enclosing.Push(b);
 			box = NodeExporter.GetBoundingBox(((Transform)b.implementation[0]).children.nodelist[0], enclosing, null);
 			Assert.StartsWith("Box3{\npos 1 2 3#proto \nTransform { \r\n                translation 0 0 0 \r\n                scale 4 4 4", box);
+			e.WriteVRML(Path.Combine(dir, "e2.wrl"));
+			Assert.Contains("pos 1 2 3", File.ReadAllText(Path.Combine(dir, "e2.wrl")));
 			Directory.Delete(dir, true);
 		}
 	}

@@ -520,7 +520,8 @@ namespace Gardanor.X3d {
 					return;
 				};
 
-				if(sfnode.VrmlDatatype==VrmlDef.Transform && !DefinedNodes.Contains(sfnode.DefName) && WithTouch) {
+				bool touchWrapper=sfnode.VrmlDatatype==VrmlDef.Transform && !DefinedNodes.Contains(sfnode.DefName) && WithTouch;
+				if(touchWrapper) {
 					sw.Write("DEF _TSens"+sfnode.UniqueName+"G Group { \n children [\n");
 				}
 														
@@ -608,7 +609,7 @@ namespace Gardanor.X3d {
 														ExternProtoType ep=(ExternProtoType) sfnode;
 														Hashtable _origFields=new Hashtable();
 														foreach(VRMLDatatype origField in ep.OrigFields) {
-															if(field!=null) _origFields[origField.Name]=1;
+															if(origField!=null) _origFields[origField.Name]=1;
 														};
 
 														if(_origFields.Contains(de.Key.ToString())) {//wurde das feld im original interface definiert?
@@ -646,9 +647,9 @@ namespace Gardanor.X3d {
 				else
 					sw.Write(IndentString+"}\n");
 
-                // Closes the touch wrapper opened for a Transform. The wrapper is opened only if
-                // its DefName was not yet defined, but it is closed without that check.
-                if(sfnode.VrmlDatatype==VrmlDef.Transform  && WithTouch) {
+                // Closes the touch wrapper opened for a Transform, which was opened only if its
+                // DefName was not yet defined.
+                if(touchWrapper) {
 					sw.Write("DEF _TSens"+sfnode.UniqueName+" TouchSensor { } ] }\n");
 				}
 

@@ -123,6 +123,7 @@ using System.Text ;
 		{
 			CenterInScene=null;
 			LastCenter=null;
+			LastDim=null;
 			if(node==null)
 			{
 				return "";
@@ -247,6 +248,7 @@ using System.Text ;
 			}
 			
 			SFVec3f transferedValues=null;
+			LastDimInScene=null;
 			if(LastDim!=null)
 			{
 				transferedValues=new SFVec3f();
@@ -255,6 +257,7 @@ using System.Text ;
 				transferedValues.z=0;
 				
 				LastDimInScene=new SFVec3f(LastDim);
+			}
 				
 				
 				// Closing from the innermost node outward applies each Transform to the center and
@@ -293,7 +296,6 @@ using System.Text ;
 					result.Append(Tail(nd));
 
 				}
-			}
 		
 
 
@@ -415,7 +417,7 @@ using System.Text ;
 								ExternProtoType extern_pt=(ExternProtoType)sfnode;
 								bool inOrigFields=false;
 								foreach(VRMLDatatype origField in extern_pt.OrigFields)
-									if(origField.Name==enumerator.Key.ToString()) inOrigFields=true;
+									if(origField!=null && origField.Name==enumerator.Key.ToString()) inOrigFields=true;
 							 	if(inOrigFields)
 							 	{
 									result.Append(enumerator.Key.ToString()+" "+vrmlDatatype.FieldString+"#proto \n");

@@ -4,6 +4,7 @@ using System.Collections;
 using System.Xml;
 using System.Collections.Generic;
 using System.Text;
+using System.Security;
 
 namespace Gardanor.X3d
 {
@@ -230,12 +231,18 @@ namespace Gardanor.X3d
                                 break;
                             case "range":
                                 isRange = true;
-                                // A Range element missing Min or Max makes GetNamedItem return
-                                // null and throws. The outer catch then stops parsing, and every
-                                // element after it is ignored. isRange is already true at that
-                                // point.
-                                minRange = double.Parse(child.Attributes.GetNamedItem("Min").InnerText, SceneGraph.X3dNumberFormatInfo);
-                                maxRange = double.Parse(child.Attributes.GetNamedItem("Max").InnerText, SceneGraph.X3dNumberFormatInfo);
+                                // A Range element missing Min or Max, or with a bound that is not
+                                // a number, throws here; the bounds not yet read keep their values,
+                                // and the elements after it are still read. isRange is already
+                                // true at that point.
+                                try
+                                {
+                                    minRange = double.Parse(child.Attributes.GetNamedItem("Min").InnerText, SceneGraph.X3dNumberFormatInfo);
+                                    maxRange = double.Parse(child.Attributes.GetNamedItem("Max").InnerText, SceneGraph.X3dNumberFormatInfo);
+                                }
+                                catch (System.Exception)
+                                {
+                                }
                                 break;
                             case "values":
                                 // A second Values element replaces the first list and does not
@@ -401,11 +408,11 @@ namespace Gardanor.X3d
 
         /// <summary>
         /// Reverse of the entity decoding in the constructor, so non-ASCII letters are written as
-        /// named entities.
+        /// named entities; XML special characters are escaped first.
         /// </summary>
         public static string TransformToAsc(string s)
         {
-            return s.Replace("ä", "&auml;").Replace("ö", "&ouml;").Replace("ü", "&uuml;")
+            return SecurityElement.Escape(s).Replace("ä", "&auml;").Replace("ö", "&ouml;").Replace("ü", "&uuml;")
                     .Replace("Ä", "&Auml;").Replace("Ü", "&Uuml;").Replace("Ö", "&Ouml;")
                     .Replace("ß", "&szlig;").Replace("°", "&deg;");
         }
@@ -433,14 +440,15 @@ namespace Gardanor.X3d
                     commentString.Append("<spa>" + TransformToAsc(spaSummary.Replace("\n", "\n#@ ")) + "</spa>");
                 commentString.Append("</summary>\n");
             }
-            // Name and Values are written without entity encoding, unlike the summaries.
-            commentString.Append("#@ <Name><ger>" + ger + "</ger><eng>" + eng + "</eng><spa>" + spa + "</spa></Name>\n");
+            // Name and Values get no named entities for umlauts, unlike the summaries; XML
+            // special characters are escaped in all of them.
+            commentString.Append("#@ <Name><ger>" + SecurityElement.Escape(ger) + "</ger><eng>" + SecurityElement.Escape(eng) + "</eng><spa>" + SecurityElement.Escape(spa) + "</spa></Name>\n");
             if (Values.Count > 0)
             {
                 commentString.Append("#@ <Values>\n");
                 foreach (ValueEntry Entry in Values)
                 {
-                    commentString.Append("#@ <Value ger=\"" + Entry.ger + "\" eng=\"" + Entry.eng + "\" spa=\"" + Entry.spa + "\">" + Entry.val + "</Value>\n");
+                    commentString.Append("#@ <Value ger=\"" + SecurityElement.Escape(Entry.ger) + "\" eng=\"" + SecurityElement.Escape(Entry.eng) + "\" spa=\"" + SecurityElement.Escape(Entry.spa) + "\">" + SecurityElement.Escape(Entry.val) + "</Value>\n");
                 }
                 commentString.Append("#@ </Values>\n");
             }

@@ -26,27 +26,33 @@ namespace Gardanor.X3d
 			indent=0;
 			FileStream fs=new FileStream(filename,FileMode.Create,FileAccess.Write);
 			StreamWriter sw=new StreamWriter(fs);
-			sw.Write("#VRML V2.0 utf8\n\r");
-            foreach (SFNode node in sGraph.children)
-            {
-				if(node!=null)
+			try
+			{
+				sw.Write("#VRML V2.0 utf8\n\r");
+				foreach (SFNode node in sGraph.children)
 				{
-					SFNode node1;
-					node1 = (SFNode)node;
-					if(node1.VrmlDatatype==VrmlDef.ProtoType || node1.VrmlDatatype==VrmlDef.ExternProtoType)
+					if(node!=null)
 					{
-						ProtoType pt;
-						pt=(ProtoType)(object)node1;
-						sw.Write(GetImplementationGeometry(ref pt));
-					}
-					else
-					{
-						sw.Write(GetGeometry(ref node1));
+						SFNode node1;
+						node1 = (SFNode)node;
+						if(node1.VrmlDatatype==VrmlDef.ProtoType || node1.VrmlDatatype==VrmlDef.ExternProtoType)
+						{
+							ProtoType pt;
+							pt=(ProtoType)(object)node1;
+							sw.Write(GetImplementationGeometry(ref pt));
+						}
+						else
+						{
+							sw.Write(GetGeometry(ref node1));
+						}
 					}
 				}
+				sw.Flush();
 			}
-			sw.Flush();
-			sw.Close();
+			finally
+			{
+				sw.Close();
+			}
 			return 0;
 		}
 		public static string GetImplementationGeometry(ref ProtoType pt)
@@ -223,8 +229,9 @@ namespace Gardanor.X3d
 					{
 						VRMLDatatype d;
 						d=(VRMLDatatype)ie.Value;
-						// Only changed fields are written, so defaults are omitted.
-						if(d!=null && d.Changed && !(d.Name=="addChildren" || d.Name=="removeChildren"))
+						// Only changed fields are written, so defaults are omitted; eventIns and
+						// eventOuts are never written.
+						if(d!=null && d.Changed && (d.field || !d.eventIn && !d.eventOut) && !(d.Name=="addChildren" || d.Name=="removeChildren"))
 						{
 							if(OnlyGeometry)
 							{

@@ -75,8 +75,8 @@ namespace Gardanor.X3d
 				}
 				node.Attributes.Append(attribute);
 				
-				// RouteTo holds the sources of routes ending in this field; several sources are
-				// appended with no separator.
+				// RouteTo holds the sources of routes ending in this field, each followed by a
+				// space.
 				attribute=doc.CreateAttribute("RouteTo");
 				attribute.Value="";
 					
@@ -91,7 +91,7 @@ namespace Gardanor.X3d
 								{
 									if(str==field.predecessor.DefName+"."+field.Name)
 									{
-										attribute.Value+=routeEntry.From;
+										attribute.Value+=routeEntry.From+" ";
 									}
 								}
 							}
@@ -159,7 +159,7 @@ namespace Gardanor.X3d
 						{
 							desc+="\n";
 						}
-						desc+=Dict.Get("Bezug auf den in "+externProtoType.url+ " definierten Prototypen "+externProtoType.external_name);
+						desc+=Dict.Get("Bezug auf den in ")+externProtoType.url+Dict.Get(" definierten Prototypen ")+externProtoType.external_name;
 					}
 					if(desc=="")
 					{
@@ -229,9 +229,9 @@ namespace Gardanor.X3d
 						foreach(DictionaryEntry entry in  scene.Routes)
 						{
 							RouteEntry routeEntry=(RouteEntry)entry.Value;
-							// The match is a prefix test, so a node named "Box" also takes the
+							// The match is on "DefName.", so a node named "Box" does not take the
 							// routes of "Box2"; for the scene graph every route is taken.
-							if(routeEntry.From.StartsWith(sfnode.DefName) || field.VrmlDatatype==VrmlDef.SceneGraph )
+							if(routeEntry.From.StartsWith(sfnode.DefName+".") || field.VrmlDatatype==VrmlDef.SceneGraph )
 							{
 								foreach(String str in routeEntry.To)
 								{
@@ -271,7 +271,7 @@ namespace Gardanor.X3d
 						RouteEntry routeEntry=(RouteEntry)entry.Value;
 							foreach(String str in routeEntry.To)
 							{
-								if(str.StartsWith(sfnode.DefName))
+								if(str.StartsWith(sfnode.DefName+"."))
 								{
 									num++;
 									if(num==1)

@@ -866,12 +866,15 @@ namespace Gardanor.X3d {
                     node.predecessor = null;
                 }
                 if (node.Predecessors != null) {
-                    // Loops over a copy because entries are removed from the list during the loop.
+                    // Loops over a copy because entries are removed from the list during the loop;
+                    // the first other parent met after the main one is cleared is promoted.
                     foreach (SFNode testrec in (ArrayList)node.Predecessors.Clone()) {
-                        if (testrec == mfnode)
+                        if (testrec == parent || testrec == mfnode)
                             node.Predecessors.Remove(testrec);
-                        else if (node.predecessor == null)
-                            node.predecessor = mfnode;
+                        else if (node.predecessor == null) {
+                            node.predecessor = testrec;
+                            node.Predecessors.Remove(testrec);
+                        }
                     }
                 }
                 return;
@@ -953,8 +956,6 @@ namespace Gardanor.X3d {
                         // Parent links are updated before the slot is overwritten, so the old node
                         // keeps its other parents and the new one gets this parent.
                         RemoveParent(node,parent);
-                        if (node.predecessor == null)
-                            node = null;
                         mfnode.nodelist[i] = other;
                         AddParent(other, parent);
                         mfnode.Changed = true;
@@ -1105,8 +1106,10 @@ namespace Gardanor.X3d {
             else
                 return;
             // Copied because RemoveSubnode changes the predecessor lists being looped over.
+            // The main parent entry is null for a node that has none.
             foreach (SFNode parent in (ArrayList)GetAllPredecessors(node).Clone()) {
-                RemoveSubnode(parent, node);
+                if (parent != null)
+                    RemoveSubnode(parent, node);
             }
         }
         public static bool IsNull(SFNode node) {
