@@ -232,9 +232,7 @@ namespace Gardanor.Xml
 						foreach (System.Collections.DictionaryEntry pair in scene.Routes)
 						{
 							RouteEntry entry=(RouteEntry) pair.Value;
-							// The match is a prefix test on the DEF name, so a node named "Box"
-							// also matches routes from "Box2.x".
-							if (entry.From.StartsWith(sfnode.DefName) || sfnode.VrmlDatatype==VRMLDatatype.eHTMLNode)
+							if (entry.From.StartsWith(sfnode.DefName+".") || sfnode.VrmlDatatype==VRMLDatatype.eHTMLNode)
 							{
 								foreach (string str in entry.To)
 								{
@@ -278,7 +276,7 @@ namespace Gardanor.Xml
 							RouteEntry entry=(RouteEntry) pair.Value;
 							foreach (string str in entry.To)
 							{
-								if (str.StartsWith(sfnode.DefName))
+								if (str.StartsWith(sfnode.DefName+"."))
 								{
 									count++;
 									if (count==1)
