@@ -148,6 +148,16 @@ namespace Gardanor.Tests
 			Assert.Equal("3 3 3", Impl(ext).translation.FieldString);
 			Assert.Equal("7 8 9", Impl(s.GetNode("E")).translation.FieldString);
 			Assert.Null(s.CloneNode("Nothing"));
+
+			// Interface lists cut off before "]", of the named PROTO and of another one before it.
+			File.WriteAllText(Path.Combine(Path.GetDirectoryName(s.VrmlFile), "cut.wrl"), "PROTO Cut [ exposedField SFVec3f where 0 0 0\n");
+			File.WriteAllText(Path.Combine(Path.GetDirectoryName(s.VrmlFile), "other.wrl"), "PROTO Other [ field SFFloat x 1\n");
+			SceneGraph cut = Load("EXTERNPROTO Cut [ exposedField SFVec3f where ] \"cut.wrl#Cut\"\n" +
+				"EXTERNPROTO Cut2 [ exposedField SFVec3f where ] \"other.wrl#Cut\"\n" +
+				"DEF C Cut { }\nDEF C2 Cut2 { }\nDEF After Transform { }\n");
+			Assert.IsType<ExternProtoType>(cut.GetNode("C"));
+			Assert.IsType<ExternProtoType>(cut.GetNode("C2"));
+			Assert.IsType<Transform>(cut.GetNode("After"));
 		}
 
 		[Fact]
@@ -231,6 +241,7 @@ namespace Gardanor.Tests
 				"EXTERNPROTO Ext [ exposedField SFVec3f where ] \"lib.wrl#Ext\"\n" +
 				"DEF O Outer { opos 2 2 2 }\n" +
 				"DEF P Box2 { app DEF AP Appearance { } }\n" +
+				"DEF P2 Box2 { app DEF IB Outer { } }\n" +
 				"Unknown { size 1 1 1 }\n" +
 				"DEF U Unknown { }\n" +
 				"DEF X Transform { translation USE O scale 2 2 2 }\n" +
@@ -241,10 +252,18 @@ namespace Gardanor.Tests
 			Assert.Equal("5 5 5", Impl(inner).translation.FieldString);
 			Assert.Equal("kids", ((FieldListEntry)((ProtoType)s.Protos["Box2"]).FieldsAsArrayList[1]).Key);
 			Assert.IsType<Appearance>(s.GetNode("AP"));
-			Assert.Equal(4, s.children.Count);
+			Assert.IsType<ProtoType>(NodeFactory.GetNodeReference("IB", s.GetNode("P2")));
+			Assert.Equal(5, s.children.Count);
 			Assert.Equal("0 0 0", Field(s, "X", "translation"));
 			Assert.Equal("2 2 2", Field(s, "X", "scale"));
 			Assert.Null(((ProtoType)s.GetNode("E")).GetNode("Nothing"));
+
+			// A scene with no world, as VrmlUtil reads an inline's file into.
+			SceneGraph temp = new SceneGraph("tempScene");
+			temp.ReadVRMLFromString("PROTO Q [ exposedField SFVec3f q 1 2 3 ] { Transform { translation IS q } }\nDEF I Q { }\n" +
+				"EXTERNPROTO Ext [ exposedField SFVec3f where ] \"lib.wrl#Ext\"\n");
+			Assert.Equal("1 2 3", Impl(temp.GetNode("I")).translation.FieldString);
+			Assert.True(temp.ExternProtos.ContainsKey("Ext"));
 		}
 
 		[Fact]

@@ -66,6 +66,10 @@ namespace Gardanor.Tests
 				Assert.Same(b, scene.localDefinitions["B"]);
 				Assert.Equal(2, b.scale.x);
 				Assert.Equal(file, scene.VrmlFile);
+				Assert.Equal(-1, scene.AppendVRML(Path.Combine(dir, "none.wrl"), client));
+				Assert.Equal(3, scene.children.Count);
+				Assert.Null(SceneGraph.AppendNode);
+				Assert.Equal(file, scene.VrmlFile);
 
 				bool cancelled = false;
 				scene.HandleLoadCancelEvent += (s, e) => cancelled = true;
@@ -83,6 +87,17 @@ namespace Gardanor.Tests
 				closer.Stop();
 				Pump(() => cancelled);
 				Assert.InRange(scene.children.Count, 1, 19999);
+
+				// The cancel flag, which closing the progress window sets, stops an append; the
+				// worker ends and lets go of the append target.
+				closer.Start();
+				Assert.Equal(-1, scene.AppendVRML(big, client));
+				Transform last = (Transform)scene.children[scene.children.Count - 1];
+				Pump(() => last.children.nodelist.Count > 0);
+				scene.IsCancel = true;
+				Pump(() => client.Loaded == 3 && SceneGraph.AppendNode == null);
+				closer.Stop();
+				Assert.InRange(last.children.nodelist.Count, 1, 19999);
 			}
 			Directory.Delete(dir, true);
 		}
@@ -252,6 +267,31 @@ namespace Gardanor.Tests
 			box = NodeExporter.GetBoundingBox(((Transform)b.implementation[0]).children.nodelist[0], enclosing, null);
 			Assert.StartsWith("Box3{\npos 1 2 3#proto \nTransform { \r\n                translation 0 0 0 \r\n                scale 4 4 4", box);
 			Directory.Delete(dir, true);
+		}
+
+		static void Serve(IAsyncResult ar)
+		{
+			System.Net.HttpListenerContext context = ((System.Net.HttpListener)ar.AsyncState).EndGetContext(ar);
+			byte[] body = Encoding.ASCII.GetBytes("#VRML V2.0 utf8\nDEF T Transform { translation 1 2 3 }\n");
+			context.Response.OutputStream.Write(body, 0, body.Length);
+			context.Response.Close();
+		}
+
+		[Fact]
+		public void VrmlFileLoadsFromAnHttpUrl()
+		{
+			System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+			free.Start();
+			string url = "http://127.0.0.1:" + ((System.Net.IPEndPoint)free.LocalEndpoint).Port + "/";
+			free.Stop();
+			System.Net.HttpListener server = new System.Net.HttpListener();
+			server.Prefixes.Add(url);
+			server.Start();
+			server.BeginGetContext(Serve, server);
+			SceneGraph scene = new SceneGraph("World");
+			Assert.Equal(0, scene.ReadVRML(url + "w.wrl"));
+			server.Stop();
+			Assert.Equal(3, ((Transform)scene.GetNode("T")).translation.z);
 		}
 	}
 }

@@ -191,7 +191,7 @@ namespace Gardanor.X3d
 				}
 			}
 
-			if(Options.Exemplar.GetBool("ParsePrototypes") && other.World.ParsePrototypes)
+			if(Options.Exemplar.GetBool("ParsePrototypes") && (other.World==null || other.World.ParsePrototypes))
 			{
 				// Without a parsed XML body the stored VRML text is parsed, and implementation is
 				// left unset.
@@ -258,7 +258,7 @@ namespace Gardanor.X3d
 		/// </summary>
 		public ExternProtoType(SFNode predecessor,ParentNode World,string name):base(predecessor,World)
 		{
-			if(World.ExternProtos.ContainsKey(name))
+			if(World!=null && World.ExternProtos.ContainsKey(name))
 			{
 				ExternProtoType pt;
 				pt=(ExternProtoType)World.ExternProtos[name];
@@ -486,8 +486,8 @@ namespace Gardanor.X3d
 				{
 					t=m_sp.NextIdentifier();
 				}
-				// The loop exits only through a "]" break, since t is not updated inside it;
-				// missing "]" loops until the parser returns "]".
+				// The loop exits only through a break on "]" or on the end of input (an empty
+				// token), since t is not updated inside it.
 				do
 				{
 					string field;
@@ -499,7 +499,7 @@ namespace Gardanor.X3d
 						field=m_sp.NextIdentifier();
 					}
 						
-					if(field=="]")
+					if(field=="]" || field=="")
 					{
 						break;
 					}
@@ -555,7 +555,7 @@ namespace Gardanor.X3d
 					string idtype;
 					string name;
 					field=m_sp.NextIdentifier();
-					if(field=="]")
+					if(field=="]" || field=="")
 					{
 						break;
 					}

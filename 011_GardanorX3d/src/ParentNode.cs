@@ -174,7 +174,7 @@ namespace Gardanor.X3d
 					else if(OrigDataType!="")
 					{
 						newNode=NodeFactory.GetNode(OrigDataType,this,World);
-                        if (newNode == null)
+                        if (newNode == null && World != null)
                         {
                             // Falls back to a prototype clone from World, which searches its own
                             // Protos, then ExternProtos, then Universe; the copy lies under this

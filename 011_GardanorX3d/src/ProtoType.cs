@@ -67,7 +67,7 @@ using System.Xml;
             // Protos shown here have their bodies parsed only when both the global option and the
             // source world allow it. A source without an XML body is re-read from its scene text,
             // and in that case implementation is not reassigned to children.
-            if (Options.Exemplar.GetBool("ParsePrototypes") && other.World.ParsePrototypes) {
+            if (Options.Exemplar.GetBool("ParsePrototypes") && (other.World == null || other.World.ParsePrototypes)) {
 
                 if (other.ProtoBody == null) {
                     ReadVRMLfromString(other.StringRepraesentation);
@@ -550,8 +550,8 @@ using System.Xml;
 		}
 		/// <summary>
 		/// Reads an instance body in braces. A name that is declared gets its value, "ROUTE" stores
-		/// a link, and other tokens are skipped. Any exception stops reading at that point, but the
-		/// list/table sync at the end still runs.
+		/// a link, and other tokens are skipped. Any exception stops reading at that point and is
+		/// reported in the error list, but the list/table sync at the end still runs.
 		/// </summary>
 		public override void ReadFields(StringParser sp) {
 			Hashtable readedFields = new Hashtable();			
@@ -600,20 +600,10 @@ using System.Xml;
 									}
 									string nodeid = sp.NextIdentifier();
 									SFNode newnode = NodeFactory.GetNode(nodeid, this, World);
-									if(defname != ""){
-										localDefinitions[defname] = newnode;
-										if(World != (ParentNode)null){
-											World.localDefinitions[defname] = newnode;
-										}
-										if(Universe != (ParentNode)null){
-											Universe.localDefinitions[defname] = newnode;
-										}
-									}
-									if (newnode == (SFNode)null) {
-										// Unlike in AddField, this lookup uses World without a
-										// null check. In this else-if chain, when a name appears
-										// in both Protos and ExternProtos, the extern prototype is
-										// the one kept.
+									if (newnode == (SFNode)null && World != (ParentNode)null) {
+										// In this else-if chain, when a name appears in both
+										// Protos and ExternProtos, the extern prototype is the one
+										// kept.
 										if (World.Protos.ContainsKey(nodeid)) {
 											newnode = new ProtoType((ProtoType)World.Protos[nodeid]);
 										} if (World.ExternProtos.ContainsKey(nodeid)) {
@@ -625,6 +615,15 @@ using System.Xml;
 											newnode = new ProtoType((ProtoType)Universe.Protos[nodeid]);
 										} if (Universe.ExternProtos.ContainsKey(nodeid)) {
 											newnode = new ExternProtoType((ExternProtoType)Universe.ExternProtos[nodeid]);
+										}
+									}
+									if(defname != ""){
+										localDefinitions[defname] = newnode;
+										if(World != (ParentNode)null){
+											World.localDefinitions[defname] = newnode;
+										}
+										if(Universe != (ParentNode)null){
+											Universe.localDefinitions[defname] = newnode;
 										}
 									}
 									if (newnode != (SFNode)null) {											
@@ -694,8 +693,8 @@ using System.Xml;
 						}
 					}
 				}
-			} catch (Exception ) {
-				
+			} catch (Exception e) {
+				ErrorView.Exemplar.AddError("ProtoType.ReadFields", e.ToString());
 			}
 			// IS and USE handling replaces entries only in the Fields table. This pass copies
 			// those replacements back into FieldsAsArrayList so that ordered enumeration sees the

@@ -813,13 +813,10 @@ public class SFNode: VRMLDatatype
 			  });
 		_DefName = _DefName.TrimEnd(new char[] {'_'});
 			
-		if (p.localDefinitions != null)
-		while (p.localDefinitions.Contains(_DefName+"_"+c))
+		// A suffix is free only when neither table holds it.
+		while ((p.localDefinitions != null && p.localDefinitions.Contains(_DefName+"_"+c)) ||
+		       (p.Definitions != null && p.Definitions.Contains(_DefName+"_"+c)))
 			c++;
-					
-		if (p.Definitions != null)
-			while (p.Definitions.Contains(_DefName+"_"+c))
-				c++;
 					
 		DefName = _DefName+"_"+c;
 		// Registers in localDefinitions unguarded; a null table here throws.

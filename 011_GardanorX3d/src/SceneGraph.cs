@@ -316,14 +316,13 @@ namespace Gardanor.X3d
 				System.IO.IsolatedStorage.IsolatedStorageFileStream fs = new System.IO.IsolatedStorage.IsolatedStorageFileStream("tempFile.wrl", System.IO.FileMode.Create);
 				fs.Write(data, 0, data.Length);
 				fs.Close();
+				m_sp = new StringParser();
 				try 
 				{
 					istrm = new System.IO.IsolatedStorage.IsolatedStorageFileStream("tempFile.wrl", FileMode.Open, FileAccess.Read);
 					StreamReader sr = new StreamReader(istrm);
-					FileInfo fi = new FileInfo(file);
-					// m_sp is not created in this branch, so the download can only be parsed when
-					// a parser already exists from an earlier read.
-					m_sp.Read(sr, fi.Length);
+					// The length is that of the downloaded data; the url names no local file.
+					m_sp.Read(sr, data.Length);
 				}
 				catch (Exception)
 				{
@@ -552,6 +551,12 @@ namespace Gardanor.X3d
 			}
 			else
 			{
+				// Nothing is read, so the empty wrapper is taken out again and the scene keeps its
+				// own file name.
+				children.Remove(AppendNode);
+				Definitions.Remove(name);
+				AppendNode = null;
+				vrmlFile = org_file;
 				ErrorView.Exemplar.AddError("AppendVRML", "File "+file+" not found");
 			}
 			return -1;
@@ -622,9 +627,11 @@ namespace Gardanor.X3d
 							SceneLoaded d = new SceneLoaded(mSceneGraphClient.SceneIsLoaded);
 							cTrl.Invoke(d);
 						}
-						if(tView != null)
-							tView.Suspend();
-						return -1;
+						// The view is closed and the client told here, so the end below only
+						// releases the file, the parser and the append target.
+						mInfoViewHandler = null;
+						cTrl = null;
+						break;
 					}
 					// A token starting with '#' marks the rest of the line as a comment; a newline
 					// token resets skip_line.

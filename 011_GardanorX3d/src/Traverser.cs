@@ -148,8 +148,8 @@ public class Traverser
 
   }
   /// <summary>
-  /// Only grouping-type nodes are walked into. Any exception stops the walk of this subtree without
-  /// a message.
+  /// Only grouping-type nodes are walked into. Any exception stops the walk of this subtree and is
+  /// reported in the error list.
   /// </summary>
   protected virtual void OnNode(SFNode sfnode)
   {
@@ -294,7 +294,7 @@ public class Traverser
       }
       return;
     }
-    catch (Exception) { }
+    catch (Exception e) { ErrorView.Exemplar.AddError("Traverser.OnNode", e.ToString()); }
 
   }
 }
