@@ -1,4 +1,7 @@
+using System.Globalization;
 using System.IO;
+using System.Text;
+using System.Threading;
 using Gardanor.X3d;
 using Xunit;
 
@@ -157,6 +160,83 @@ namespace Gardanor.Tests
 			SFImage image = new SFImage();
 			image.FieldString = "3 1 1 10 20 30";
 			Assert.Equal("3 1 1 10 20 30 ", image.FieldString);
+			image.FieldString = "2 1 3 0xFF0000 0x00FF00";
+			Assert.Equal("2 1 3 16711680 65280 ", image.FieldString);
+		}
+
+		[Fact]
+		public void FieldsWriteX3dNumbersUnderACommaCulture()
+		{
+			CultureInfo old = Thread.CurrentThread.CurrentCulture;
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+			try
+			{
+				MFColor colors = new MFColor();
+				colors.FieldString = "[ 0.5 0.25 1 ]";
+				Assert.Equal("[ 0.5 0.25 1]", colors.FieldString);
+				SFColor color = new SFColor();
+				color.FieldString = "0.5 0.25 1";
+				Assert.Equal("0.5 0.25 1", color.FieldString);
+				MFVec2f scale = new MFVec2f();
+				scale.FieldString = "[ 0.5 0.25 ]";
+				Assert.Equal("[ 0.5 0.25]", scale.FieldString);
+				MFRotation keys = new MFRotation();
+				keys.FieldString = "[ 0 1 0 1.5 ]";
+				Assert.Equal("[ 0 1 0 1.5]", keys.FieldString);
+				SFRotation rotation = new SFRotation();
+				rotation.FieldString = "0 1 0 1.5";
+				Assert.Equal("0 1 0 1.5", rotation.FieldString);
+				MFVec3f points = new MFVec3f();
+				points.FieldString = "[ 0.5 0.25 1 ]";
+				Assert.Equal("[ 0.5 0.25 1]", points.FieldString);
+				MemoryStream stream = new MemoryStream();
+				StreamWriter writer = new StreamWriter(stream);
+				points.WriteFieldstringToStream(writer);
+				writer.Flush();
+				Assert.Equal("[ 0.5 0.25 1]", Encoding.UTF8.GetString(stream.ToArray()));
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = old;
+			}
+		}
+
+		[Fact]
+		public void CollisionCollidesAndBoundingBoxesSkipBadIndicesAndGeometry()
+		{
+			SceneGraph scene = new SceneGraph("World");
+			Assert.Equal(0, scene.ReadVRMLFromString(
+				"DEF C Collision { children [ DEF S Shape { geometry IndexedFaceSet {\n" +
+				"  coord Coordinate { point [ 0 0 0, 2 2 2 ] } coordIndex [ 5, 0, 1, -1 ] } } ] }\n"));
+			Assert.True(((Collision)scene.GetNode("C")).collide.flag);
+			Shape shape = (Shape)NodeFactory.GetNodeReference("S", scene);
+			Assert.Equal("[ 1 1 1, 2 2 2]", BoundingBoxUtil.GetBoundingBox(shape).FieldString);
+			shape.geometry = new Group(shape, scene);
+			Assert.Null(BoundingBoxUtil.GetBoundingBox(shape));
+		}
+
+		[Fact]
+		public void SubfieldsRouteWithoutGrowingAndCombineWithNullKeepsRotation()
+		{
+			SceneGraph scene = new SceneGraph("World");
+			Assert.Equal(0, scene.ReadVRMLFromString(
+				"DEF A Coordinate { point [ 0 0 0 ] }\nDEF B Coordinate { }\nROUTE A.point TO B.point\n"));
+			MFVec3f point = ((Coordinate)scene.GetNode("A")).point;
+			point.SetSubfield(0, "1 2 3");
+			Assert.Equal("[ 1 2 3]", ((Coordinate)scene.GetNode("B")).point.FieldString);
+			Assert.Equal("0 0 0", point.GetSubfield(1).FieldString);
+			point.GetSubfield(1, 0);
+			Assert.Equal(1, point.lenght);
+			MFVec2f scale = new MFVec2f();
+			scale.FieldString = "[ 1 1 ]";
+			scale.GetSubfield(1);
+			scale.GetSubfield(1, 0);
+			Assert.Equal(1, scale.lenght);
+
+			SFRotation rotation = new SFRotation();
+			rotation.FieldString = "0 1 0 1.5";
+			rotation.combine(null);
+			Assert.Equal("0 1 0 1.5", rotation.FieldString);
 		}
 	}
 }

@@ -36,7 +36,7 @@ namespace Gardanor.X3d
 			removeChildren.predecessor = this;
 			children.predecessor = this;
 
-			collide = new SFBool("exposedField", "collide", false, (SFNode)this);
+			collide = new SFBool("exposedField", "collide", true, (SFNode)this);
 			bboxCenter = new SFVec3f("field", "bboxCenter", 0, 0, 0, (SFNode)this);
 			// A size of -1,-1,-1 marks the bounding box as not given.
 			bboxSize = new SFVec3f("field", "bboxSize", -1, -1, -1, (SFNode)this);

@@ -51,14 +51,13 @@ namespace Gardanor.X3d
 			double maxx = 0, maxy = 0, maxz = 0;
 			bool first = true;
 
-			// When indices exist, only the points they reference count. The first index is used
-			// without a range check, while later ones are skipped when they are -1 (face
-			// separators) or out of range.
+			// When indices exist, only the points they reference count. Indices that are -1 (face
+			// separators) or out of range are skipped; the first valid one starts the box.
 			if ((coordIndex != null) && coordIndex.sfint32_list.Count > 0)
 			{
 				foreach (int a in coordIndex.sfint32_list)
 				{
-					if (first)
+					if (first && (a > -1) && (a < ((Coordinate)coord).point.vec3flist.Count))
 					{
 						minx = ((Coordinate)coord).point.vec3flist[a].x;
 						miny = ((Coordinate)coord).point.vec3flist[a].y;

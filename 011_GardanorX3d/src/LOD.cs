@@ -44,8 +44,9 @@ namespace Gardanor.X3d
 		public override VRMLDatatype FieldClone() {
 			LOD ret;
 			ret = (LOD) this.MemberwiseClone();
-			// Only level is deep copied; center and range remain shared with the original.
 			ret.level = (MFNode) level.FieldClone();
+			ret.center = (SFVec3f) center.FieldClone();
+			ret.range = (MFFloat) range.FieldClone();
 			// The copy gets a new unique name so it does not collide with the source node.
 			ret.UniqueName = VrmlUtil.GetUniqueName();
 			return ret;

@@ -76,7 +76,7 @@ namespace Gardanor.X3d
                             sb.Append("\n");
                             clength = 0;
                         }
-                       sb.Append(" " + c.red + " " + c.green + " " + c.blue);
+                       sb.Append(" " + c.red.ToString(SceneGraph.X3dNumberFormatInfo) + " " + c.green.ToString(SceneGraph.X3dNumberFormatInfo) + " " + c.blue.ToString(SceneGraph.X3dNumberFormatInfo));
                     }
                     return sb.ToString() + "]";
 

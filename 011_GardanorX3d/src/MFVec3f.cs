@@ -120,7 +120,7 @@ namespace Gardanor.X3d
 						i_Zeilenumbruch=0;
 					}
 						
-					sb.Append(" "+vec.x.ToString()+" "+vec.y.ToString()+" "+vec.z.ToString());
+					sb.Append(" "+vec.x.ToString(SceneGraph.X3dNumberFormatInfo)+" "+vec.y.ToString(SceneGraph.X3dNumberFormatInfo)+" "+vec.z.ToString(SceneGraph.X3dNumberFormatInfo));
 				}
 				sb.Append("]");
 				return(sb.ToString());
@@ -159,7 +159,7 @@ namespace Gardanor.X3d
 					i_Zeilenumbruch=0;
 				}
 							
-				sw.Write(" "+vec.x.ToString()+" "+vec.y.ToString()+" "+vec.z.ToString());
+				sw.Write(" "+vec.x.ToString(SceneGraph.X3dNumberFormatInfo)+" "+vec.y.ToString(SceneGraph.X3dNumberFormatInfo)+" "+vec.z.ToString(SceneGraph.X3dNumberFormatInfo));
 			}
 			sw.Write("]");
 		}
@@ -249,13 +249,10 @@ namespace Gardanor.X3d
 		/// <returns>Ergebnis</returns>
 		public override VRMLDatatype GetSubfield(int index)
 		{
-			// A negative index returns a fresh zero vector and leaves the list unchanged.
-			if(index<0)
+			// A negative index or one past the end returns a fresh zero vector and leaves the list
+			// unchanged.
+			if(index<0 || index>=this.vec3flist.Count)
 				return(new SFVec3f());
-			// Grows the list until it holds index, so reading index 2 of an empty list leaves
-			// three entries.
-			while(this.vec3flist.Count<=index)
-				this.vec3flist.Add(new SmallSFVec3f());
 			SFVec3f vec3=new SFVec3f((SmallSFVec3f)this.vec3flist[index]);
 			return(vec3);
 		}
@@ -268,8 +265,8 @@ namespace Gardanor.X3d
 		/// <returns>Ergebnis</returns>
 		public override VRMLDatatype GetSubfield(int index, int index2)
 		{
-			while(this.vec3flist.Count<=index)
-				this.vec3flist.Add(new SmallSFVec3f());
+			if(index>=this.vec3flist.Count)
+				return(new SFFloat());
 			SmallSFVec3f vec=(SmallSFVec3f)this.vec3flist[index];
 			SFFloat value=new SFFloat();
 			if(index2==0) value.value=vec.x;
@@ -305,6 +302,8 @@ namespace Gardanor.X3d
 				temVec3.FieldString=o.ToString();
 				this.vec3flist[index]=temVec3.ToSmallSFVec3f();
 			}
+			this.Changed=true;
+			this.UseRoutes();
 		}
 
 		/// <summary>

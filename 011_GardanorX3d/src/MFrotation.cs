@@ -69,7 +69,7 @@ namespace Gardanor.X3d
                         else
                             first = false;
 
-                        sb.Append(" " + r.x + " " + r.y + " " + r.z + " " + r.angle); 
+                        sb.Append(" " + r.x.ToString(SceneGraph.X3dNumberFormatInfo) + " " + r.y.ToString(SceneGraph.X3dNumberFormatInfo) + " " + r.z.ToString(SceneGraph.X3dNumberFormatInfo) + " " + r.angle.ToString(SceneGraph.X3dNumberFormatInfo)); 
                         clength++;
                         // After every 1001 rotations a line break is inserted to keep the text
                         // lines bounded; clength counts entries, not characters.

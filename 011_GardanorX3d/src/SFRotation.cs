@@ -158,13 +158,13 @@ namespace Gardanor.X3d
     public override String FieldString
     {
       // Returns "IS name" for a proto-linked field; otherwise the axis then the angle in the
-      // current culture's number format.
+      // X3D number format.
       get
       {
         if (isflag)
           return "IS " + isname;
         else
-          return x.ToString() + " " + y.ToString() + " " + z.ToString() + " " + angle.ToString();
+          return x.ToString(SceneGraph.X3dNumberFormatInfo) + " " + y.ToString(SceneGraph.X3dNumberFormatInfo) + " " + z.ToString(SceneGraph.X3dNumberFormatInfo) + " " + angle.ToString(SceneGraph.X3dNumberFormatInfo);
       }
       set
       {
@@ -264,10 +264,9 @@ namespace Gardanor.X3d
     /// <param name="r"></param>
     public void combine(SFRotation r)
     {
-      // Switches this object to quaternion form before the null check, so a null argument leaves
-      // the fields in quaternion form.
-      toQuaternion();
+      // A null argument leaves the rotation as it is.
       if (r == null) return;
+      toQuaternion();
 
       double qax, qay, qaz, qaw, qbx, qby, qbz, qbw;
 

@@ -51,7 +51,7 @@ namespace Gardanor.X3d
         GeometryNode geom = (GeometryNode)geometry;
         return geom.GetBoundingBox();
       }
-      catch { if (geometry != null) System.Diagnostics.Debug.WriteLine(geometry.Name + " " + ((GeometryNode)geometry).Name); }
+      catch { if (geometry != null) System.Diagnostics.Debug.WriteLine(geometry.Name + " " + geometry.GetType().Name); }
 
       return null;
     }

@@ -115,9 +115,8 @@ namespace Gardanor.X3d
 						sb.Append("\n");
 						i_Zeilenumbruch=0;
 					}
-					// Numbers are written with the current culture's ToString, while parsing uses
-					// SceneGraph.X3dNumberFormatInfo.
-					sb.Append(" "+vec.x.ToString()+" "+vec.y.ToString());
+					// Numbers are written in SceneGraph.X3dNumberFormatInfo, the format parsing uses.
+					sb.Append(" "+vec.x.ToString(SceneGraph.X3dNumberFormatInfo)+" "+vec.y.ToString(SceneGraph.X3dNumberFormatInfo));
 				}
 				sb.Append("]");
 				return(sb.ToString());
@@ -257,15 +256,9 @@ namespace Gardanor.X3d
 		/// <returns>Feld aus Index</returns>
 		public override VRMLDatatype GetSubfield(int index)
 		{
-			// Reading past the end also grows the list with zero vectors, so a read can change
-			// Count.
-			while(this.vec2f_list.Count<=index)
-			{
-				SmallSFVec2f tempVec = new SmallSFVec2f();
-				tempVec.x=0.0;
-				tempVec.y=0.0;
-				this.vec2f_list.Add(tempVec);
-			}
+			// Reading past the end returns a fresh zero vector and leaves the list unchanged.
+			if(index>=this.vec2f_list.Count)
+				return(new SFVec2f());
 			SFVec2f vec=new SFVec2f((SmallSFVec2f)this.vec2f_list[index]);
 			return(vec);
 		}
@@ -278,13 +271,8 @@ namespace Gardanor.X3d
 		/// <returns>Ergebnis</returns>
 		public override VRMLDatatype GetSubfield(int index, int index2)
 		{
-			while(this.vec2f_list.Count<=index)
-			{
-				SmallSFVec2f tempVec = new SmallSFVec2f();
-				tempVec.x=0.0;
-				tempVec.y=0.0;
-				this.vec2f_list.Add(tempVec);
-			}
+			if(index>=this.vec2f_list.Count)
+				return(new SFFloat());
 			SmallSFVec2f vec=(SmallSFVec2f)this.vec2f_list[index];
 			SFFloat value=new SFFloat();
 			if(index2==0) value.value=vec.x;

@@ -119,7 +119,7 @@ namespace Gardanor.X3d
 				if (isflag)
 					return "IS "+isname;
 				else
-					return red.ToString()+" "+green.ToString()+" "+blue.ToString();
+					return red.ToString(SceneGraph.X3dNumberFormatInfo)+" "+green.ToString(SceneGraph.X3dNumberFormatInfo)+" "+blue.ToString(SceneGraph.X3dNumberFormatInfo);
 			}
 			set 
 			{

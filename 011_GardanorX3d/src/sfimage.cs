@@ -73,8 +73,8 @@ namespace Gardanor.X3d
 			}
 		}
 		/// <summary>
-		/// Expected text: width, height, component count, then the pixel values, for example "2 1 3
-		/// a b c d e f".
+		/// Expected text: width, height, component count, then one value per pixel, decimal or
+		/// hexadecimal, for example "2 1 3 0xFF0000 0x00FF00".
 		/// </summary>
 		public override void FromStringParser(StringParser sp) 
 		{
@@ -94,7 +94,10 @@ namespace Gardanor.X3d
 				for (int i = 0;i<width*height;i++) 
 				{
 					txtsp = sp.NextIdentifier();
-					sfint32_list.Add(int.Parse(txtsp));
+					if (txtsp.StartsWith("0x") || txtsp.StartsWith("0X"))
+						sfint32_list.Add(Convert.ToInt32(txtsp, 16));
+					else
+						sfint32_list.Add(int.Parse(txtsp));
 				}
 			} 
 			catch (Exception) {}
