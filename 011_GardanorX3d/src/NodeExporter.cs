@@ -260,42 +260,42 @@ using System.Text ;
 			}
 				
 				
-				// Closing from the innermost node outward applies each Transform to the center and
-				// size, so they end up in scene coordinates; the translation is taken off the
-				// size, since a size is not moved by a translation.
-				while(myStack.Count>0)
-				{
+			// Closing from the innermost node outward applies each Transform to the center and
+			// size, so they end up in scene coordinates; the translation is taken off the
+			// size, since a size is not moved by a translation.
+			while(myStack.Count>0)
+			{
+			
+				nd=(SFNode)myStack.Pop();
 				
-					nd=(SFNode)myStack.Pop();
-					
-					if(nd is Transform)
+				if(nd is Transform)
+				{
+					if(CenterInScene!=null)
 					{
-						if(CenterInScene!=null)
-						{
-							Transform t=(Transform)nd;
-							SmallSFVec3f vec=CenterInScene.ToSmallSFVec3f();
-							vec=t.Apply(vec);
-							CenterInScene=new SFVec3f(vec);					
-						}
-						if(LastDimInScene!=null)
-						{
-							Transform t=(Transform)nd;
-							SmallSFVec3f vec=LastDimInScene.ToSmallSFVec3f();
-							vec=t.Apply(vec);
-							vec.x=vec.x-t.translation.x;
-							vec.y=vec.y-t.translation.y;
-							vec.z=vec.z-t.translation.z;
-							LastDimInScene=new SFVec3f(vec);
-							//muß hinzuaddiert werden, um eine Verschiebung um die skalierte Länge des baumes zu ermöglichen.
-							vec=transferedValues.ToSmallSFVec3f();
-							vec=t.Apply(vec);
-							transferedValues=new SFVec3f(vec);
-						}
+						Transform t=(Transform)nd;
+						SmallSFVec3f vec=CenterInScene.ToSmallSFVec3f();
+						vec=t.Apply(vec);
+						CenterInScene=new SFVec3f(vec);					
 					}
-					
-					result.Append(Tail(nd));
-
+					if(LastDimInScene!=null)
+					{
+						Transform t=(Transform)nd;
+						SmallSFVec3f vec=LastDimInScene.ToSmallSFVec3f();
+						vec=t.Apply(vec);
+						vec.x=vec.x-t.translation.x;
+						vec.y=vec.y-t.translation.y;
+						vec.z=vec.z-t.translation.z;
+						LastDimInScene=new SFVec3f(vec);
+						//muß hinzuaddiert werden, um eine Verschiebung um die skalierte Länge des baumes zu ermöglichen.
+						vec=transferedValues.ToSmallSFVec3f();
+						vec=t.Apply(vec);
+						transferedValues=new SFVec3f(vec);
+					}
 				}
+				
+				result.Append(Tail(nd));
+
+			}
 		
 
 
