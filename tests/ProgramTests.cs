@@ -13,7 +13,7 @@ namespace Gardanor.Tests
 	{
 		static string Sample([CallerFilePath] string source = "")
 		{
-			return Path.Combine(Path.GetDirectoryName(source), "..", "002_DemoApplication", "sample");
+			return Path.Combine(Path.GetDirectoryName(source), "..", "DemoApplication", "sample");
 		}
 
 		[Fact]
