@@ -28,14 +28,14 @@ namespace zalmeFen {
       /// adds cannot both initialise.
       /// </summary>
       private void Init() {
-         System.Runtime.InteropServices.UCOMIConnectionPoint tmp;
+         System.Runtime.InteropServices.UCOMIConnectionPoint connectionPoint;
          // The 16 bytes are the interface id in System.Guid byte-array order. FindConnectionPoint
          // matches it against the outgoing interfaces the container exposes.
          System.Guid guid = new System.Guid(new byte[] { 18, 48, 110, 75, 69, 110, 208, 17, 147, 9, 0, 32, 175, 224, 92, 200 });
          // If the container has no such interface, the failure HRESULT surfaces as an exception.
          // Both fields then stay unchanged, so a later add runs Init again.
-         m_ConnectionPointContainer.FindConnectionPoint(ref guid, out tmp);
-         m_ConnectionPoint = (System.Runtime.InteropServices.UCOMIConnectionPoint)tmp;
+         m_ConnectionPointContainer.FindConnectionPoint(ref guid, out connectionPoint);
+         m_ConnectionPoint = connectionPoint;
          m_aEventSinkHelpers = new System.Collections.ArrayList();
       }
 
@@ -54,7 +54,7 @@ namespace zalmeFen {
             int cookie = 0;
             // The helper joins the list only after Advise returns. If Advise throws, nothing is
             // recorded and no cookie needs releasing.
-            m_ConnectionPoint.Advise((object)helper, out cookie);
+            m_ConnectionPoint.Advise(helper, out cookie);
             // The cookie is the only handle Unadvise accepts, so it must stay with the helper that
             // owns it.
             helper.m_dwCookie = cookie;
@@ -111,7 +111,7 @@ namespace zalmeFen {
 
             IevletroCC3DEvents_SinkHelper helper = new IevletroCC3DEvents_SinkHelper();
             int cookie = 0;
-            m_ConnectionPoint.Advise((object)helper, out cookie);
+            m_ConnectionPoint.Advise(helper, out cookie);
             helper.m_dwCookie = cookie;
             helper.m_OnAvatarMoveDelegate = handler;
             m_aEventSinkHelpers.Add(helper);
@@ -147,7 +147,7 @@ namespace zalmeFen {
 
             IevletroCC3DEvents_SinkHelper helper = new IevletroCC3DEvents_SinkHelper();
             int cookie = 0;
-            m_ConnectionPoint.Advise((object)helper, out cookie);
+            m_ConnectionPoint.Advise(helper, out cookie);
             helper.m_dwCookie = cookie;
             helper.m_OnAvatarVisibleDelegate = handler;
             m_aEventSinkHelpers.Add(helper);
@@ -183,7 +183,7 @@ namespace zalmeFen {
 
             IevletroCC3DEvents_SinkHelper helper = new IevletroCC3DEvents_SinkHelper();
             int cookie = 0;
-            m_ConnectionPoint.Advise((object)helper, out cookie);
+            m_ConnectionPoint.Advise(helper, out cookie);
             helper.m_dwCookie = cookie;
             helper.m_OnAvatarLoadedDelegate = handler;
             m_aEventSinkHelpers.Add(helper);
@@ -219,7 +219,7 @@ namespace zalmeFen {
 
             IevletroCC3DEvents_SinkHelper helper = new IevletroCC3DEvents_SinkHelper();
             int cookie = 0;
-            m_ConnectionPoint.Advise((object)helper, out cookie);
+            m_ConnectionPoint.Advise(helper, out cookie);
             helper.m_dwCookie = cookie;
             helper.m_OnAvatarMouseClickDelegate = handler;
             m_aEventSinkHelpers.Add(helper);
@@ -251,7 +251,7 @@ namespace zalmeFen {
 
             IevletroCC3DEvents_SinkHelper helper = new IevletroCC3DEvents_SinkHelper();
             int cookie = 0;
-            m_ConnectionPoint.Advise((object)helper, out cookie);
+            m_ConnectionPoint.Advise(helper, out cookie);
             helper.m_dwCookie = cookie;
             helper.m_OnSceneDeleteDelegate = handler;
             m_aEventSinkHelpers.Add(helper);
@@ -283,7 +283,7 @@ namespace zalmeFen {
 
             IevletroCC3DEvents_SinkHelper helper = new IevletroCC3DEvents_SinkHelper();
             int cookie = 0;
-            m_ConnectionPoint.Advise((object)helper, out cookie);
+            m_ConnectionPoint.Advise(helper, out cookie);
             helper.m_dwCookie = cookie;
             helper.m_OnSceneNewDelegate = handler;
             m_aEventSinkHelpers.Add(helper);
@@ -315,7 +315,7 @@ namespace zalmeFen {
 
             IevletroCC3DEvents_SinkHelper helper = new IevletroCC3DEvents_SinkHelper();
             int cookie = 0;
-            m_ConnectionPoint.Advise((object)helper, out cookie);
+            m_ConnectionPoint.Advise(helper, out cookie);
             helper.m_dwCookie = cookie;
             helper.m_OnReconnectDelegate = handler;
             m_aEventSinkHelpers.Add(helper);
@@ -350,7 +350,7 @@ namespace zalmeFen {
 
             IevletroCC3DEvents_SinkHelper helper = new IevletroCC3DEvents_SinkHelper();
             int cookie = 0;
-            m_ConnectionPoint.Advise((object)helper, out cookie);
+            m_ConnectionPoint.Advise(helper, out cookie);
             helper.m_dwCookie = cookie;
             helper.m_OnConnectDelegate = handler;
             m_aEventSinkHelpers.Add(helper);
@@ -386,7 +386,7 @@ namespace zalmeFen {
 
             IevletroCC3DEvents_SinkHelper helper = new IevletroCC3DEvents_SinkHelper();
             int cookie = 0;
-            m_ConnectionPoint.Advise((object)helper, out cookie);
+            m_ConnectionPoint.Advise(helper, out cookie);
             helper.m_dwCookie = cookie;
             helper.m_OnPrivateTextDelegate = handler;
             m_aEventSinkHelpers.Add(helper);
@@ -418,7 +418,7 @@ namespace zalmeFen {
 
             IevletroCC3DEvents_SinkHelper helper = new IevletroCC3DEvents_SinkHelper();
             int cookie = 0;
-            m_ConnectionPoint.Advise((object)helper, out cookie);
+            m_ConnectionPoint.Advise(helper, out cookie);
             helper.m_dwCookie = cookie;
             helper.m_OnPrivateEventDelegate = handler;
             m_aEventSinkHelpers.Add(helper);
@@ -453,7 +453,7 @@ namespace zalmeFen {
 
             IevletroCC3DEvents_SinkHelper helper = new IevletroCC3DEvents_SinkHelper();
             int cookie = 0;
-            m_ConnectionPoint.Advise((object)helper, out cookie);
+            m_ConnectionPoint.Advise(helper, out cookie);
             helper.m_dwCookie = cookie;
             helper.m_OnErrorDelegate = handler;
             m_aEventSinkHelpers.Add(helper);
@@ -489,7 +489,7 @@ namespace zalmeFen {
 
             IevletroCC3DEvents_SinkHelper helper = new IevletroCC3DEvents_SinkHelper();
             int cookie = 0;
-            m_ConnectionPoint.Advise((object)helper, out cookie);
+            m_ConnectionPoint.Advise(helper, out cookie);
             helper.m_dwCookie = cookie;
             helper.m_OnSharedEventDelegate = handler;
             m_aEventSinkHelpers.Add(helper);
@@ -521,7 +521,7 @@ namespace zalmeFen {
 
             IevletroCC3DEvents_SinkHelper helper = new IevletroCC3DEvents_SinkHelper();
             int cookie = 0;
-            m_ConnectionPoint.Advise((object)helper, out cookie);
+            m_ConnectionPoint.Advise(helper, out cookie);
             helper.m_dwCookie = cookie;
             helper.m_OnTextDelegate = handler;
             m_aEventSinkHelpers.Add(helper);
@@ -553,7 +553,7 @@ namespace zalmeFen {
 
             IevletroCC3DEvents_SinkHelper helper = new IevletroCC3DEvents_SinkHelper();
             int cookie = 0;
-            m_ConnectionPoint.Advise((object)helper, out cookie);
+            m_ConnectionPoint.Advise(helper, out cookie);
             helper.m_dwCookie = cookie;
             helper.m_OnGroupLeaveDelegate = handler;
             m_aEventSinkHelpers.Add(helper);
@@ -585,7 +585,7 @@ namespace zalmeFen {
 
             IevletroCC3DEvents_SinkHelper helper = new IevletroCC3DEvents_SinkHelper();
             int cookie = 0;
-            m_ConnectionPoint.Advise((object)helper, out cookie);
+            m_ConnectionPoint.Advise(helper, out cookie);
             helper.m_dwCookie = cookie;
             helper.m_OnGroupJoinDelegate = handler;
             m_aEventSinkHelpers.Add(helper);
@@ -617,7 +617,7 @@ namespace zalmeFen {
 
             IevletroCC3DEvents_SinkHelper helper = new IevletroCC3DEvents_SinkHelper();
             int cookie = 0;
-            m_ConnectionPoint.Advise((object)helper, out cookie);
+            m_ConnectionPoint.Advise(helper, out cookie);
             helper.m_dwCookie = cookie;
             helper.m_OnAvatarDeleteDelegate = handler;
             m_aEventSinkHelpers.Add(helper);
@@ -649,7 +649,7 @@ namespace zalmeFen {
 
             IevletroCC3DEvents_SinkHelper helper = new IevletroCC3DEvents_SinkHelper();
             int cookie = 0;
-            m_ConnectionPoint.Advise((object)helper, out cookie);
+            m_ConnectionPoint.Advise(helper, out cookie);
             helper.m_dwCookie = cookie;
             helper.m_OnAvatarNewDelegate = handler;
             m_aEventSinkHelpers.Add(helper);
@@ -681,7 +681,7 @@ namespace zalmeFen {
 
             IevletroCC3DEvents_SinkHelper helper = new IevletroCC3DEvents_SinkHelper();
             int cookie = 0;
-            m_ConnectionPoint.Advise((object)helper, out cookie);
+            m_ConnectionPoint.Advise(helper, out cookie);
             helper.m_dwCookie = cookie;
             helper.m_OnFieldChangedDelegate = handler;
             m_aEventSinkHelpers.Add(helper);
@@ -717,7 +717,7 @@ namespace zalmeFen {
 
             IevletroCC3DEvents_SinkHelper helper = new IevletroCC3DEvents_SinkHelper();
             int cookie = 0;
-            m_ConnectionPoint.Advise((object)helper, out cookie);
+            m_ConnectionPoint.Advise(helper, out cookie);
             helper.m_dwCookie = cookie;
             helper.m_OnEventDelegate = handler;
             m_aEventSinkHelpers.Add(helper);
@@ -753,7 +753,7 @@ namespace zalmeFen {
 
             IevletroCC3DEvents_SinkHelper helper = new IevletroCC3DEvents_SinkHelper();
             int cookie = 0;
-            m_ConnectionPoint.Advise((object)helper, out cookie);
+            m_ConnectionPoint.Advise(helper, out cookie);
             helper.m_dwCookie = cookie;
             helper.m_OnSceneChangedDelegate = handler;
             m_aEventSinkHelpers.Add(helper);
@@ -788,7 +788,7 @@ namespace zalmeFen {
 
             IevletroCC3DEvents_SinkHelper helper = new IevletroCC3DEvents_SinkHelper();
             int cookie = 0;
-            m_ConnectionPoint.Advise((object)helper, out cookie);
+            m_ConnectionPoint.Advise(helper, out cookie);
             helper.m_dwCookie = cookie;
             helper.m_ReadyStateChangeDelegate = handler;
             m_aEventSinkHelpers.Add(helper);
