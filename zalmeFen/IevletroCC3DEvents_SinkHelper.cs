@@ -46,11 +46,11 @@ namespace zalmeFen
         /// raised the event. Exceptions from the handler are not caught here, so they propagate
         /// back to whoever called the interface method.
         /// </summary>
-        public void OnProgress(int a)
+        public void OnProgress(int amount)
         {
             if (null != m_OnProgressDelegate)
             {
-                m_OnProgressDelegate(a);
+                m_OnProgressDelegate(amount);
                 return;
             }
         }
@@ -60,155 +60,155 @@ namespace zalmeFen
         /// mismatch between this signature and the delegate's order would swap values without any
         /// compile error.
         /// </summary>
-        public void OnAvatarMove(string a, float b, float c, float d, float e, float f, float g, float h)
+        public void OnAvatarMove(string nickname, float x, float y, float z, float a, float b, float c, float d)
         {
             if (null != m_OnAvatarMoveDelegate)
             {
-                m_OnAvatarMoveDelegate(a, b, c, d, e, f, g, h);
+                m_OnAvatarMoveDelegate(nickname, x, y, z, a, b, c, d);
                 return;
             }
         }
 
-        public void OnAvatarVisible(string a, bool b)
+        public void OnAvatarVisible(string nickname, bool visible)
         {
             if (null != m_OnAvatarVisibleDelegate)
             {
-                m_OnAvatarVisibleDelegate(a, b);
+                m_OnAvatarVisibleDelegate(nickname, visible);
                 return;
             }
         }
 
-        public void OnAvatarLoaded(string a, string b)
+        public void OnAvatarLoaded(string nickname, string url)
         {
             if (null != m_OnAvatarLoadedDelegate)
             {
-                m_OnAvatarLoadedDelegate(a, b);
+                m_OnAvatarLoadedDelegate(nickname, url);
                 return;
             }
         }
 
-        public void OnAvatarMouseClick(string a)
+        public void OnAvatarMouseClick(string nickname)
         {
             if (null != m_OnAvatarMouseClickDelegate)
             {
-                m_OnAvatarMouseClickDelegate(a);
+                m_OnAvatarMouseClickDelegate(nickname);
                 return;
             }
         }
 
-        public void OnSceneDelete(string a)
+        public void OnSceneDelete(string scenename)
         {
             if (null != m_OnSceneDeleteDelegate)
             {
-                m_OnSceneDeleteDelegate(a);
+                m_OnSceneDeleteDelegate(scenename);
                 return;
             }
         }
 
-        public void OnSceneNew(string a)
+        public void OnSceneNew(string scenename)
         {
             if (null != m_OnSceneNewDelegate)
             {
-                m_OnSceneNewDelegate(a);
+                m_OnSceneNewDelegate(scenename);
                 return;
             }
         }
 
-        public void OnReconnect(string a)
+        public void OnReconnect(string groupname)
         {
             if (null != m_OnReconnectDelegate)
             {
-                m_OnReconnectDelegate(a);
+                m_OnReconnectDelegate(groupname);
                 return;
             }
         }
 
-        public void OnConnect(string a)
+        public void OnConnect(string groupname)
         {
             if (null != m_OnConnectDelegate)
             {
-                m_OnConnectDelegate(a);
+                m_OnConnectDelegate(groupname);
                 return;
             }
         }
 
-        public void OnPrivateText(string a, string b, string c)
+        public void OnPrivateText(string nickname, string text, string flagword)
         {
             if (null != m_OnPrivateTextDelegate)
             {
-                m_OnPrivateTextDelegate(a, b, c);
+                m_OnPrivateTextDelegate(nickname, text, flagword);
                 return;
             }
         }
 
-        public void OnPrivateEvent(string a, string b)
+        public void OnPrivateEvent(string name, string code)
         {
             if (null != m_OnPrivateEventDelegate)
             {
-                m_OnPrivateEventDelegate(a, b);
+                m_OnPrivateEventDelegate(name, code);
                 return;
             }
         }
 
-        public void OnError(string a)
+        public void OnError(string code)
         {
             if (null != m_OnErrorDelegate)
             {
-                m_OnErrorDelegate(a);
+                m_OnErrorDelegate(code);
                 return;
             }
         }
 
-        public void OnSharedEvent(string a, string b, string c)
+        public void OnSharedEvent(string nickname, string tag, string value)
         {
             if (null != m_OnSharedEventDelegate)
             {
-                m_OnSharedEventDelegate(a, b, c);
+                m_OnSharedEventDelegate(nickname, tag, value);
                 return;
             }
         }
 
-        public void OnText(string a, string b, string c, string d)
+        public void OnText(string nickname, string text, string flagword, string groupname)
         {
             if (null != m_OnTextDelegate)
             {
-                m_OnTextDelegate(a, b, c, d);
+                m_OnTextDelegate(nickname, text, flagword, groupname);
                 return;
             }
         }
 
-        public void OnGroupLeave(string a, string b, string c)
+        public void OnGroupLeave(string nickname, string attribute, string groupname)
         {
             if (null != m_OnGroupLeaveDelegate)
             {
-                m_OnGroupLeaveDelegate(a, b, c);
+                m_OnGroupLeaveDelegate(nickname, attribute, groupname);
                 return;
             }
         }
 
-        public void OnGroupJoin(string a, string b, string c)
+        public void OnGroupJoin(string nickname, string attribute, string groupname)
         {
             if (null != m_OnGroupJoinDelegate)
             {
-                m_OnGroupJoinDelegate(a, b, c);
+                m_OnGroupJoinDelegate(nickname, attribute, groupname);
                 return;
             }
         }
 
-        public void OnAvatarDelete(string a, string b)
+        public void OnAvatarDelete(string name, string attribute)
         {
             if (null != m_OnAvatarDeleteDelegate)
             {
-                m_OnAvatarDeleteDelegate(a, b);
+                m_OnAvatarDeleteDelegate(name, attribute);
                 return;
             }
         }
 
-        public void OnAvatarNew(string a, string b)
+        public void OnAvatarNew(string nickname, string attributes)
         {
             if (null != m_OnAvatarNewDelegate)
             {
-                m_OnAvatarNewDelegate(a, b);
+                m_OnAvatarNewDelegate(nickname, attributes);
                 return;
             }
         }
@@ -217,29 +217,29 @@ namespace zalmeFen
         /// The object arguments are passed to the handler exactly as received, with no conversion
         /// here.
         /// </summary>
-        public void OnFieldChanged(object a, string b, object c, object d)
+        public void OnFieldChanged(object node, string fieldName, object field, object userData)
         {
             if (null != m_OnFieldChangedDelegate)
             {
-                m_OnFieldChangedDelegate(a, b, c, d);
+                m_OnFieldChangedDelegate(node, fieldName, field, userData);
                 return;
             }
         }
 
-        public void OnEvent(string a, string b, double c)
+        public void OnEvent(string name, string value, double timeStamp)
         {
             if (null != m_OnEventDelegate)
             {
-                m_OnEventDelegate(a, b, c);
+                m_OnEventDelegate(name, value, timeStamp);
                 return;
             }
         }
 
-        public void OnSceneChanged(string a)
+        public void OnSceneChanged(string url)
         {
             if (null != m_OnSceneChangedDelegate)
             {
-                m_OnSceneChangedDelegate(a);
+                m_OnSceneChangedDelegate(url);
                 return;
             }
         }
