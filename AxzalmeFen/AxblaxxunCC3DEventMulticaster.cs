@@ -17,113 +17,91 @@ namespace AxzalmeFen {
         }
         
         public virtual void ReadyStateChange() {
-            System.EventArgs readystatechangeEvent = new System.EventArgs();
-            this.parent.RaiseOnReadyStateChange(this.parent, readystatechangeEvent);
+            this.parent.RaiseOnReadyStateChange(this.parent, new System.EventArgs());
         }
         
         public virtual void OnProgress(int amount) {
-            AxzalmeFen.IblaxxunCC3DEvents_OnProgressEvent onprogressEvent = new AxzalmeFen.IblaxxunCC3DEvents_OnProgressEvent(amount);
-            this.parent.RaiseOnOnProgress(this.parent, onprogressEvent);
+            this.parent.RaiseOnOnProgress(this.parent, new AxzalmeFen.IblaxxunCC3DEvents_OnProgressEvent(amount));
         }
         
         public virtual void OnAvatarMove(string nickname, float x, float y, float z, float a, float b, float c, float d) {
-            AxzalmeFen.IblaxxunCC3DEvents_OnAvatarMoveEvent onavatarmoveEvent = new AxzalmeFen.IblaxxunCC3DEvents_OnAvatarMoveEvent(nickname, x, y, z, a, b, c, d);
-            this.parent.RaiseOnOnAvatarMove(this.parent, onavatarmoveEvent);
+            this.parent.RaiseOnOnAvatarMove(this.parent, new AxzalmeFen.IblaxxunCC3DEvents_OnAvatarMoveEvent(nickname, x, y, z, a, b, c, d));
         }
         
         public virtual void OnAvatarVisible(string nickname, bool visible) {
-            AxzalmeFen.IblaxxunCC3DEvents_OnAvatarVisibleEvent onavatarvisibleEvent = new AxzalmeFen.IblaxxunCC3DEvents_OnAvatarVisibleEvent(nickname, visible);
-            this.parent.RaiseOnOnAvatarVisible(this.parent, onavatarvisibleEvent);
+            this.parent.RaiseOnOnAvatarVisible(this.parent, new AxzalmeFen.IblaxxunCC3DEvents_OnAvatarVisibleEvent(nickname, visible));
         }
         
         public virtual void OnAvatarLoaded(string nickname, string url) {
-            AxzalmeFen.IblaxxunCC3DEvents_OnAvatarLoadedEvent onavatarloadedEvent = new AxzalmeFen.IblaxxunCC3DEvents_OnAvatarLoadedEvent(nickname, url);
-            this.parent.RaiseOnOnAvatarLoaded(this.parent, onavatarloadedEvent);
+            this.parent.RaiseOnOnAvatarLoaded(this.parent, new AxzalmeFen.IblaxxunCC3DEvents_OnAvatarLoadedEvent(nickname, url));
         }
         
         public virtual void OnAvatarMouseClick(string nickname) {
-            AxzalmeFen.IblaxxunCC3DEvents_OnAvatarMouseClickEvent onavatarmouseclickEvent = new AxzalmeFen.IblaxxunCC3DEvents_OnAvatarMouseClickEvent(nickname);
-            this.parent.RaiseOnOnAvatarMouseClick(this.parent, onavatarmouseclickEvent);
+            this.parent.RaiseOnOnAvatarMouseClick(this.parent, new AxzalmeFen.IblaxxunCC3DEvents_OnAvatarMouseClickEvent(nickname));
         }
         
         public virtual void OnSceneDelete(string scenename) {
-            AxzalmeFen.IblaxxunCC3DEvents_OnSceneDeleteEvent onscenedeleteEvent = new AxzalmeFen.IblaxxunCC3DEvents_OnSceneDeleteEvent(scenename);
-            this.parent.RaiseOnOnSceneDelete(this.parent, onscenedeleteEvent);
+            this.parent.RaiseOnOnSceneDelete(this.parent, new AxzalmeFen.IblaxxunCC3DEvents_OnSceneDeleteEvent(scenename));
         }
         
         public virtual void OnSceneNew(string scenename) {
-            AxzalmeFen.IblaxxunCC3DEvents_OnSceneNewEvent onscenenewEvent = new AxzalmeFen.IblaxxunCC3DEvents_OnSceneNewEvent(scenename);
-            this.parent.RaiseOnOnSceneNew(this.parent, onscenenewEvent);
+            this.parent.RaiseOnOnSceneNew(this.parent, new AxzalmeFen.IblaxxunCC3DEvents_OnSceneNewEvent(scenename));
         }
         
         public virtual void OnReconnect(string groupname) {
-            AxzalmeFen.IblaxxunCC3DEvents_OnReconnectEvent onreconnectEvent = new AxzalmeFen.IblaxxunCC3DEvents_OnReconnectEvent(groupname);
-            this.parent.RaiseOnOnReconnect(this.parent, onreconnectEvent);
+            this.parent.RaiseOnOnReconnect(this.parent, new AxzalmeFen.IblaxxunCC3DEvents_OnReconnectEvent(groupname));
         }
         
         public virtual void OnConnect(string groupname) {
-            AxzalmeFen.IblaxxunCC3DEvents_OnConnectEvent onconnectEvent = new AxzalmeFen.IblaxxunCC3DEvents_OnConnectEvent(groupname);
-            this.parent.RaiseOnOnConnect(this.parent, onconnectEvent);
+            this.parent.RaiseOnOnConnect(this.parent, new AxzalmeFen.IblaxxunCC3DEvents_OnConnectEvent(groupname));
         }
         
         public virtual void OnPrivateText(string nickname, string text, string flagword) {
-            AxzalmeFen.IblaxxunCC3DEvents_OnPrivateTextEvent onprivatetextEvent = new AxzalmeFen.IblaxxunCC3DEvents_OnPrivateTextEvent(nickname, text, flagword);
-            this.parent.RaiseOnOnPrivateText(this.parent, onprivatetextEvent);
+            this.parent.RaiseOnOnPrivateText(this.parent, new AxzalmeFen.IblaxxunCC3DEvents_OnPrivateTextEvent(nickname, text, flagword));
         }
         
         public virtual void OnPrivateEvent(string name, string code) {
-            AxzalmeFen.IblaxxunCC3DEvents_OnPrivateEventEvent onprivateeventEvent = new AxzalmeFen.IblaxxunCC3DEvents_OnPrivateEventEvent(name, code);
-            this.parent.RaiseOnOnPrivateEvent(this.parent, onprivateeventEvent);
+            this.parent.RaiseOnOnPrivateEvent(this.parent, new AxzalmeFen.IblaxxunCC3DEvents_OnPrivateEventEvent(name, code));
         }
         
         public virtual void OnError(string code) {
-            AxzalmeFen.IblaxxunCC3DEvents_OnErrorEvent onerrorEvent = new AxzalmeFen.IblaxxunCC3DEvents_OnErrorEvent(code);
-            this.parent.RaiseOnOnError(this.parent, onerrorEvent);
+            this.parent.RaiseOnOnError(this.parent, new AxzalmeFen.IblaxxunCC3DEvents_OnErrorEvent(code));
         }
         
         public virtual void OnSharedEvent(string nickname, string tag, string value) {
-            AxzalmeFen.IblaxxunCC3DEvents_OnSharedEventEvent onsharedeventEvent = new AxzalmeFen.IblaxxunCC3DEvents_OnSharedEventEvent(nickname, tag, value);
-            this.parent.RaiseOnOnSharedEvent(this.parent, onsharedeventEvent);
+            this.parent.RaiseOnOnSharedEvent(this.parent, new AxzalmeFen.IblaxxunCC3DEvents_OnSharedEventEvent(nickname, tag, value));
         }
         
         public virtual void OnText(string nickname, string text, string flagword, string groupname) {
-            AxzalmeFen.IblaxxunCC3DEvents_OnTextEvent ontextEvent = new AxzalmeFen.IblaxxunCC3DEvents_OnTextEvent(nickname, text, flagword, groupname);
-            this.parent.RaiseOnOnText(this.parent, ontextEvent);
+            this.parent.RaiseOnOnText(this.parent, new AxzalmeFen.IblaxxunCC3DEvents_OnTextEvent(nickname, text, flagword, groupname));
         }
         
         public virtual void OnGroupLeave(string nickname, string attribute, string groupname) {
-            AxzalmeFen.IblaxxunCC3DEvents_OnGroupLeaveEvent ongroupleaveEvent = new AxzalmeFen.IblaxxunCC3DEvents_OnGroupLeaveEvent(nickname, attribute, groupname);
-            this.parent.RaiseOnOnGroupLeave(this.parent, ongroupleaveEvent);
+            this.parent.RaiseOnOnGroupLeave(this.parent, new AxzalmeFen.IblaxxunCC3DEvents_OnGroupLeaveEvent(nickname, attribute, groupname));
         }
         
         public virtual void OnGroupJoin(string nickname, string attribute, string groupname) {
-            AxzalmeFen.IblaxxunCC3DEvents_OnGroupJoinEvent ongroupjoinEvent = new AxzalmeFen.IblaxxunCC3DEvents_OnGroupJoinEvent(nickname, attribute, groupname);
-            this.parent.RaiseOnOnGroupJoin(this.parent, ongroupjoinEvent);
+            this.parent.RaiseOnOnGroupJoin(this.parent, new AxzalmeFen.IblaxxunCC3DEvents_OnGroupJoinEvent(nickname, attribute, groupname));
         }
         
         public virtual void OnAvatarDelete(string name, string attribute) {
-            AxzalmeFen.IblaxxunCC3DEvents_OnAvatarDeleteEvent onavatardeleteEvent = new AxzalmeFen.IblaxxunCC3DEvents_OnAvatarDeleteEvent(name, attribute);
-            this.parent.RaiseOnOnAvatarDelete(this.parent, onavatardeleteEvent);
+            this.parent.RaiseOnOnAvatarDelete(this.parent, new AxzalmeFen.IblaxxunCC3DEvents_OnAvatarDeleteEvent(name, attribute));
         }
         
         public virtual void OnAvatarNew(string nickname, string attributes) {
-            AxzalmeFen.IblaxxunCC3DEvents_OnAvatarNewEvent onavatarnewEvent = new AxzalmeFen.IblaxxunCC3DEvents_OnAvatarNewEvent(nickname, attributes);
-            this.parent.RaiseOnOnAvatarNew(this.parent, onavatarnewEvent);
+            this.parent.RaiseOnOnAvatarNew(this.parent, new AxzalmeFen.IblaxxunCC3DEvents_OnAvatarNewEvent(nickname, attributes));
         }
         
         public virtual void OnFieldChanged(object node, string fieldName, object field, object userData) {
-            AxzalmeFen.IblaxxunCC3DEvents_OnFieldChangedEvent onfieldchangedEvent = new AxzalmeFen.IblaxxunCC3DEvents_OnFieldChangedEvent(node, fieldName, field, userData);
-            this.parent.RaiseOnOnFieldChanged(this.parent, onfieldchangedEvent);
+            this.parent.RaiseOnOnFieldChanged(this.parent, new AxzalmeFen.IblaxxunCC3DEvents_OnFieldChangedEvent(node, fieldName, field, userData));
         }
         
         public virtual void OnEvent(string name, string value, double timeStamp) {
-            AxzalmeFen.IblaxxunCC3DEvents_OnEventEvent oneventEvent = new AxzalmeFen.IblaxxunCC3DEvents_OnEventEvent(name, value, timeStamp);
-            this.parent.RaiseOnOnEvent(this.parent, oneventEvent);
+            this.parent.RaiseOnOnEvent(this.parent, new AxzalmeFen.IblaxxunCC3DEvents_OnEventEvent(name, value, timeStamp));
         }
         
         public virtual void OnSceneChanged(string url) {
-            AxzalmeFen.IblaxxunCC3DEvents_OnSceneChangedEvent onscenechangedEvent = new AxzalmeFen.IblaxxunCC3DEvents_OnSceneChangedEvent(url);
-            this.parent.RaiseOnOnSceneChanged(this.parent, onscenechangedEvent);
+            this.parent.RaiseOnOnSceneChanged(this.parent, new AxzalmeFen.IblaxxunCC3DEvents_OnSceneChangedEvent(url));
         }
     }
     
