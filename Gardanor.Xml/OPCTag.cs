@@ -176,11 +176,11 @@ namespace Gardanor.Xml
                         {
                             if (n.Attributes != null)
                             {
-                                XmlNode iTransform = n.Attributes.GetNamedItem("name");
+                                XmlNode nameAttribute = n.Attributes.GetNamedItem("name");
                                 
-                                if (iTransform != null)
+                                if (nameAttribute != null)
                                 {
-                                    string transformName = iTransform.Value;
+                                    string transformName = nameAttribute.Value;
                                     // A transform whose name no add-in supplies is dropped without
                                     // notice and the field loads without it. This needs the global
                                     // plugin collection to exist already.

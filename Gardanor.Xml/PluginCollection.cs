@@ -84,15 +84,15 @@ namespace Gardanor.Xml
                             {
                                 bool IsDataPool = false;
                                 bool IsTransform = false;
-                                foreach (Type t2 in t.GetInterfaces())
+                                foreach (Type implementedInterface in t.GetInterfaces())
                                 {
                                     // Interfaces are matched by full name, so a type that declares
                                     // both interfaces is instantiated once for each.
-                                    if (t2.ToString() == "Gardanor.EPluginLib.ITagPool")
+                                    if (implementedInterface.ToString() == "Gardanor.EPluginLib.ITagPool")
                                     {
                                         IsDataPool = true;
                                     }
-                                    if (t2.ToString() == "Gardanor.EPluginLib.ITagTransform")
+                                    if (implementedInterface.ToString() == "Gardanor.EPluginLib.ITagTransform")
                                     {
                                         IsTransform = true;
                                     }
