@@ -131,40 +131,40 @@ namespace Gardanor.Xml
 				sn.Attributes.Append(structinfo);
 
 				structinfo=doc.CreateAttribute("Description");		
-				string description2 = "";
+				string description = "";
 				// The summary comes from the node's info string. If it is empty, prototype notes
 				// are added, and only if all of these are empty is a generic text used.
-				NodeInfo nodeinfo2 = new NodeInfo(VrmlUtil.GetInfoString(sfnode));
-				if (nodeinfo2.Summary != "")
+				NodeInfo nodeInfo = new NodeInfo(VrmlUtil.GetInfoString(sfnode));
+				if (nodeInfo.Summary != "")
 				{
-					description2 = nodeinfo2.Summary;
+					description = nodeInfo.Summary;
 				}
 
 				if (sfnode.VrmlDatatype==VRMLDatatype.eProtoType)
 				{
 					ProtoType protonode=(ProtoType) sfnode;
-					if (description2!="")
+					if (description!="")
 					{
-						description2+="\n";
+						description+="\n";
 					}
-					description2=description2+Dict.Get("Bezug auf den in dieser Datei definierten Prototypen ")+protonode.Name;
+					description=description+Dict.Get("Bezug auf den in dieser Datei definierten Prototypen ")+protonode.Name;
 				}				
 
 				if (sfnode.VrmlDatatype==VRMLDatatype.eExternProtoType)
 				{
 					ExternProtoType protonode=(ExternProtoType) sfnode;
-					if (description2!="")
+					if (description!="")
 					{
-						description2+="\n";
+						description+="\n";
 					}
-					description2=description2+Dict.Get("Bezug auf den in ")+protonode.url+Dict.Get(" definierten Prototypen ")+protonode.external_name;
+					description=description+Dict.Get("Bezug auf den in ")+protonode.url+Dict.Get(" definierten Prototypen ")+protonode.external_name;
 				}				
 	
-				if (description2=="")
+				if (description=="")
 				{
-					description2=Dict.Get("Der Vrml-Datentyp des Knotens");
+					description=Dict.Get("Der Vrml-Datentyp des Knotens");
 				}
-				structinfo.Value = description2;
+				structinfo.Value = description;
 				sn.Attributes.Append(structinfo);
 
 				structinfo=doc.CreateAttribute("ReadOnly");
@@ -200,10 +200,10 @@ namespace Gardanor.Xml
 						sn.Attributes.Append(structinfo);
 
 						structinfo=doc.CreateAttribute("Description");						
-						nodeinfo2 = new NodeInfo(VrmlUtil.GetInfoString(sfnode, entry.Key));
-						if (nodeinfo2.Summary != "")
+						nodeInfo = new NodeInfo(VrmlUtil.GetInfoString(sfnode, entry.Key));
+						if (nodeInfo.Summary != "")
 						{
-							structinfo.Value = nodeinfo2.Summary;
+							structinfo.Value = nodeInfo.Summary;
 						}
 						else
 						{
@@ -327,7 +327,7 @@ namespace Gardanor.Xml
 			{
 				// The field's description is looked up from its owning node, which may be null
 				// here.
-				NodeInfo nodeinfo2 = new NodeInfo(VrmlUtil.GetInfoString(field.predecessor, field.Name));
+				NodeInfo nodeInfo = new NodeInfo(VrmlUtil.GetInfoString(field.predecessor, field.Name));
 				XmlNode properties=doc.CreateNode(XmlNodeType.Element, ("Properties"), "");
 				node.AppendChild(properties);
 
@@ -342,7 +342,7 @@ namespace Gardanor.Xml
 				string description = "";
 				if (field.predecessor!=null)
 				{
-					string methodname = nodeinfo2.Name;
+					string methodname = nodeInfo.Name;
 					if (methodname != "")
 					{
 						description = " Im Steuerelement erscheint hier "+methodname+".";
@@ -413,9 +413,9 @@ namespace Gardanor.Xml
 
 				structinfo=doc.CreateAttribute("Description");
 				structinfo.Value = Dict.Get("Der Inhalt des Feldes als String.");
-				if (nodeinfo2.Summary!="")
+				if (nodeInfo.Summary!="")
 				{
-					structinfo.Value = nodeinfo2.Summary;
+					structinfo.Value = nodeInfo.Summary;
 				}
 				sn.Attributes.Append(structinfo);
 
