@@ -36,9 +36,8 @@ namespace Gardanor.Xml
 			this.scene=scene;
 			this.sceneControl=sceneControl;
 			
-			TimerCallback callb=new TimerCallback(oneStep);
 			// The callback gets this instance as its state because oneStep is static.
-			tmr=new Timer(callb, this, 100, 100);
+			tmr=new Timer(new TimerCallback(oneStep), this, 100, 100);
 		}
 
         /// <summary>

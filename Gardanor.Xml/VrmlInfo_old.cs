@@ -1,4 +1,3 @@
-using System.Collections;
 using System.Xml;
 using Gardanor.X3d;
 
@@ -185,8 +184,7 @@ namespace Gardanor.Xml
 				XmlNode fields=doc.CreateNode(XmlNodeType.Element, ("Fields"), "");
 				node.AppendChild(fields);
 
-				ArrayList array=sfnode.ToArrayList();
-				foreach(FieldListEntry entry in array)
+				foreach(FieldListEntry entry in sfnode.ToArrayList())
 				{
 					// Child nodes and node lists are left out here, so only scalar fields become
 					// editable entries.
