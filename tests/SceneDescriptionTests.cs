@@ -119,7 +119,7 @@ namespace Gardanor.Tests
 			ITagPool pool = (ITagPool)plugins.InstalledPlugins["EventLogPlugin"];
 			Assert.Equal("EventLogPlugin.EventLogPluginPool", pool.GetType().FullName);
 			Assert.Equal("", plugins.GetLibNameFromTransformName("Scale"));
-			// The first commit ships no tag transform: the tests' own ones stand in a library here.
+			// The program's plug-ins bring no tag transform, so this test library is copied in to supply its own.
 			File.Copy(typeof(SceneDescriptionTests).Assembly.Location, AppHelper.Path + "/Plugin/TestTransforms.dll", true);
 			plugins = new PluginCollection();
 			File.Delete(AppHelper.Path + "/Plugin/TestTransforms.dll");
