@@ -48,7 +48,7 @@ namespace DemoApplication
               return System.Convert.ToString(ver.ProductMajorPart)+"."+ver.ProductMinorPart+"."+ver.ProductBuildPart;
            }
 
-           return System.Convert.ToString( Application.ProductVersion);
+           return Application.ProductVersion;
        } 
     }
 }
