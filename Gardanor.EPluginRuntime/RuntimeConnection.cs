@@ -171,13 +171,12 @@ namespace Gardanor.EPluginRuntime
 
             if (sourcePool == null)
             {
-                Assembly asb = null;
-                asb = Assembly.LoadFrom(AppHelper.Path + "/Plugin/" + serverName + ".dll");
-                Type[] vMTypes = asb.GetTypes();
-                foreach (Type tt in vMTypes)
+                Assembly pluginAssembly = Assembly.LoadFrom(AppHelper.Path + "/Plugin/" + serverName + ".dll");
+                Type[] types = pluginAssembly.GetTypes();
+                foreach (Type type in types)
                 {
                     bool implementsInterface = false;
-                    Type[] theInterfaces = tt.GetInterfaces();
+                    Type[] theInterfaces = type.GetInterfaces();
                     foreach (Type intface in theInterfaces)
                     {
                         // Matching on the interface name rather than the type finds the interface
@@ -192,14 +191,13 @@ namespace Gardanor.EPluginRuntime
                     {
                         // Every matching type is instantiated. With a second match, the Add call
                         // throws on the duplicate key.
-                        sourcePool = (ITagPool)asb.CreateInstance(tt.ToString());
+                        sourcePool = (ITagPool)pluginAssembly.CreateInstance(type.ToString());
                         mInstalledPlugins.Add(serverName, sourcePool);
                     }
                 }
             }
             // Throws if no type in the DLL implements ITagPool, because sourcePool is still null.
-            int connectionResult = sourcePool.Connect();
-            if (connectionResult != -1)
+            if (sourcePool.Connect() != -1)
             {
                 if (sourcePool.Subscribe() == -1)
                 {
@@ -286,10 +284,10 @@ namespace Gardanor.EPluginRuntime
                             ContactComLib.Node bNode = mBrowser.GetNode(fTag.NodeName);
                             if (bNode != null)
                             {
-                                ContactComLib.EventOut lastValue = bNode.getEventOut(fTag.FieldName);
-                                if (lastValue != null)
+                                ContactComLib.EventOut eventOut = bNode.getEventOut(fTag.FieldName);
+                                if (eventOut != null)
                                 {
-                                    bME.LastValue = lastValue.toString();
+                                    bME.LastValue = eventOut.toString();
                                 }
                                 bME.Event = bNode.getEventIn(fTag.FieldName);
 
@@ -307,16 +305,16 @@ namespace Gardanor.EPluginRuntime
                             VRMLEvents[fTag.NodeName + "." + fTag.FieldName] = bME;
                         }
 
-                        BManagementEvent bme = (BManagementEvent)VRMLEvents[fTag.NodeName + "." + fTag.FieldName];
+                        BManagementEvent cachedEvent = (BManagementEvent)VRMLEvents[fTag.NodeName + "." + fTag.FieldName];
                         // A cached entry with no input event is skipped silently on every later
                         // value.
-                        if (bme.Event != null)
+                        if (cachedEvent.Event != null)
                         {
-                            if (!TagTransformHelper.Transform(bme, fTag, ti))
+                            if (!TagTransformHelper.Transform(cachedEvent, fTag, ti))
                             {
                                 if (ctList != null)
                                 {
-                                    ctList.Add(ti.StringVal, fTag.TagTransform, ti, bme, fTag);
+                                    ctList.Add(ti.StringVal, fTag.TagTransform, ti, cachedEvent, fTag);
                                 }
                             }
                         }
