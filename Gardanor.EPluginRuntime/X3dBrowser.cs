@@ -4,7 +4,7 @@ namespace Gardanor.X3dViewer
 {
 	/// <summary>
 	/// The 3D view: holds the loaded scene, whose nodes the runtime reaches through the viewer's
-	/// scene-access library. The renderer is not rebuilt, so the surface stays blank.
+	/// scene-access library. Nothing draws the scene into it, so the surface stays blank.
 	/// </summary>
 	public class X3dBrowser : BrowserBase, I3DControl
 	{
