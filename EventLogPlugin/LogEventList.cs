@@ -61,7 +61,7 @@ namespace EventLogPlugin
 				return EventList[currentIndex];
 		}
 
-		public void Read(string logFile, EventLogPluginPool mPool)
+		public void Read(string logFile, EventLogPluginPool pool)
 		{
 			XmlDocument xmlDocument = new XmlDocument();
 			// A null resolver keeps external DTDs and entities from being fetched while loading.
@@ -78,7 +78,7 @@ namespace EventLogPlugin
 						{
 							// Records without a name child look up the pool's own name prefixed
 							// with a dot.
-							string name = "."+mPool.Name;
+							string name = "."+pool.Name;
 							string value = "";
 							long time = 0;
 							foreach(XmlNode attnode in childnode)
@@ -107,7 +107,7 @@ namespace EventLogPlugin
 									isForceMode = false;
 								}
 
-								ITagElement tagElement = mPool.GetTag(name);
+								ITagElement tagElement = pool.GetTag(name);
 								// Records whose name matches no tag in the pool are dropped
 								// silently.
 								if(tagElement != null)
