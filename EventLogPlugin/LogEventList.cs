@@ -112,8 +112,7 @@ namespace EventLogPlugin
 								// silently.
 								if(tagElement != null)
 								{
-									EventListEntry item = new EventListEntry(tagElement, time, value,isForceMode);
-									this.Add(item);
+									this.Add(new EventListEntry(tagElement, time, value,isForceMode));
 								}
 							}
 						}
