@@ -41,9 +41,9 @@ namespace Gardanor.X3d
         public void Add(decimal red, decimal green, decimal blue)
         {
             SmallSFColor c;
-            c.red = (decimal)red;
-            c.green = (decimal)green;
-            c.blue = (decimal)blue;
+            c.red = red;
+            c.green = green;
+            c.blue = blue;
             colorlist.Add(c);
         }
         
@@ -92,9 +92,9 @@ namespace Gardanor.X3d
         public override void FromStringParser(StringParser sp)
         {
             string t;
-            decimal red = (decimal)0;
-            decimal green = (decimal)0;
-            decimal blue = (decimal)0;
+            decimal red = 0;
+            decimal green = 0;
+            decimal blue = 0;
             int mode = 1;
             colorlist.Clear();
 

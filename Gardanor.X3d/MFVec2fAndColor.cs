@@ -235,7 +235,7 @@ namespace Gardanor.X3d
 				this.vec2f_list.Add(new SmallSFVec2f());
 			try
 			{
-				SmallSFVec2f vec=(SmallSFVec2f)this.vec2f_list[index];
+				SmallSFVec2f vec=this.vec2f_list[index];
 				if(index2==0)
 					vec.x=Double.Parse(o.ToString(),SceneGraph.X3dNumberFormatInfo);
 				else
@@ -259,7 +259,7 @@ namespace Gardanor.X3d
 			// Reading past the end returns a fresh zero vector and leaves the list unchanged.
 			if(index>=this.vec2f_list.Count)
 				return(new SFVec2f());
-			SFVec2f vec=new SFVec2f((SmallSFVec2f)this.vec2f_list[index]);
+			SFVec2f vec=new SFVec2f(this.vec2f_list[index]);
 			return(vec);
 		}
 
@@ -273,7 +273,7 @@ namespace Gardanor.X3d
 		{
 			if(index>=this.vec2f_list.Count)
 				return(new SFFloat());
-			SmallSFVec2f vec=(SmallSFVec2f)this.vec2f_list[index];
+			SmallSFVec2f vec=this.vec2f_list[index];
 			SFFloat value=new SFFloat();
 			if(index2==0) value.value=vec.x;
 			else if(index2==1) value.value=vec.y;

@@ -253,7 +253,7 @@ namespace Gardanor.X3d
 			// unchanged.
 			if(index<0 || index>=this.vec3flist.Count)
 				return(new SFVec3f());
-			SFVec3f vec3=new SFVec3f((SmallSFVec3f)this.vec3flist[index]);
+			SFVec3f vec3=new SFVec3f(this.vec3flist[index]);
 			return(vec3);
 		}
 
@@ -267,7 +267,7 @@ namespace Gardanor.X3d
 		{
 			if(index>=this.vec3flist.Count)
 				return(new SFFloat());
-			SmallSFVec3f vec=(SmallSFVec3f)this.vec3flist[index];
+			SmallSFVec3f vec=this.vec3flist[index];
 			SFFloat value=new SFFloat();
 			if(index2==0) value.value=vec.x;
 			else if(index2==1) value.value=vec.y;
@@ -320,7 +320,7 @@ namespace Gardanor.X3d
 				this.vec3flist.Add(new SmallSFVec3f());
 			try
 			{
-				SmallSFVec3f vec3=(SmallSFVec3f)this.vec3flist[index];
+				SmallSFVec3f vec3=this.vec3flist[index];
 				if(index2==0)
 					vec3.x=Double.Parse(o.ToString(),SceneGraph.X3dNumberFormatInfo);
 				else if(index2==1)

@@ -55,7 +55,7 @@ namespace Gardanor.X3d {
         public Quaternion(Quaternion q) {
             // Copies the four values into this instance's own array, so later changes to q do not
             // reach this one.
-            double[] q_v = (double[])q.val;
+            double[] q_v = q.val;
 
             val[0] = q_v[0];
             val[1] = q_v[1];
@@ -193,7 +193,7 @@ namespace Gardanor.X3d {
         /// of PI/2. Expects w in [-1, 1], or Acos returns NaN.
         /// </summary>
         public double[] getAxisAngle() {
-            double[] rot_val = { (double)0.0, (double)0.0, (double)0.0, (double)0.0 };
+            double[] rot_val = { 0.0, 0.0, 0.0, 0.0 };
             double theta = Math.Acos(val[3]);
             float scale = (float)Math.Sin(theta);
             // Prevent divide by zero
@@ -247,8 +247,8 @@ namespace Gardanor.X3d {
 
             double[] result = new double[4];
 
-            double[] this_val = (double[])q0.val;
-            double[] q1_val = (double[])q1.val;
+            double[] this_val = q0.val;
+            double[] q1_val = q1.val;
 
             double this_s = q0.val[3];
             double q1_s = q1.val[3];
@@ -331,7 +331,7 @@ namespace Gardanor.X3d {
         public double[] transformAxis(int num) {
             double[] axis = { 0.0f, 0.0f, 0.0f };
 
-            double[] this_val = (double[])val;
+            double[] this_val = val;
 
             double s = val[3];
 
@@ -373,7 +373,7 @@ namespace Gardanor.X3d {
 
             double[] result = new double[3];
 
-            double[] this_val = (double[])this.val;
+            double[] this_val = this.val;
 
             double qs = this.val[3];
             double s = 2.0 * qs;
@@ -420,13 +420,13 @@ namespace Gardanor.X3d {
             double[] result = new double[4];
 
             int i, j, k;
-            int[] nxt = { (int)1, (int)2, (int)0 };
+            int[] nxt = { 1, 2, 0 };
 
             // The product of the diagonal entries is used as a sign test. When it is negative, the
             // matrix m passed in is negated in place, and the caller sees that change.
             double dtrace = (double)(m[0][0] * m[1][1] * m[2][2]);
 
-            if (dtrace < (double)0.0) {
+            if (dtrace < 0.0) {
                 for (i = 0; i < 3; i++)
                     for (j = 0; j < 3; j++)
                         m[i][j] = (float)(m[i][j] * -1.0);
@@ -437,9 +437,9 @@ namespace Gardanor.X3d {
             // has trace 3, so w = 1.
             if (trace > 0.0) {
 
-                double s = (double)Math.Sqrt(trace + (double)1.0);
-                result[3] = s / (double)2.0;
-                s = (double)0.5 / s;
+                double s = Math.Sqrt(trace + 1.0);
+                result[3] = s / 2.0;
+                s = 0.5 / s;
 
                 result[0] = (m[1][2] - m[2][1]) * s;
                 result[1] = (m[2][0] - m[0][2]) * s;
@@ -458,14 +458,14 @@ namespace Gardanor.X3d {
                 j = nxt[i];
                 k = nxt[j];
 
-                scale = (double)Math.Sqrt((double)(m[i][i] - (m[j][j]
+                scale = Math.Sqrt((double)(m[i][i] - (m[j][j]
                                                 + m[k][k]) + 1.0f));
 
-                result[i] = (double)scale * 0.5;
+                result[i] = scale * 0.5;
 
                 // Guards against dividing by a zero scale. In that case the other components come
                 // out as zero.
-                if (scale != (double)0.0) scale = (double)0.5 / scale;
+                if (scale != 0.0) scale = 0.5 / scale;
 
                 result[3] = (m[j][k] - m[k][j]) * scale;
                 result[j] = (m[i][j] + m[j][i]) * scale;

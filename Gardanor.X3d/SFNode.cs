@@ -93,7 +93,7 @@ public class SFNode: VRMLDatatype
 		if (VrmlDatatype == VrmlDef.ProtoType || 
 		    VrmlDatatype == VrmlDef.ExternProtoType || VrmlDatatype == VrmlDef.Script)
 		{
-			ProtoType proto = (ProtoType)(object) this;
+			ProtoType proto = (ProtoType) this;
 			if (proto.Fields.Contains(fieldname))
 				return (VRMLDatatype) proto.Fields[fieldname];
 				
@@ -368,7 +368,7 @@ public class SFNode: VRMLDatatype
 					VRMLDatatype datatype = null;
 					try
 					{
-						object o = (object) fi1.GetValue (this);
+						object o = fi1.GetValue (this);
 						if (o is VRMLDatatype)
 						{
 							datatype =  (VRMLDatatype)o;

@@ -211,22 +211,22 @@ namespace Gardanor.X3d
       qax = x * insina;
       qay = y * insina;
       qaz = z * insina;
-      qaw = (double)Math.Cos(angle / 2);
+      qaw = Math.Cos(angle / 2);
 
-      outx = qaw * qaw * (double)p1.x + 2 * qay * qaw * (double)p1.z - 2 * qaz * qaw * (double)p1.y +
-             qax * qax * (double)p1.x + 2 * qay * qax * (double)p1.y + 2 * qaz * qax * (double)p1.z -
-             qaz * qaz * (double)p1.x - qay * qay * (double)p1.x;
+      outx = qaw * qaw * p1.x + 2 * qay * qaw * p1.z - 2 * qaz * qaw * p1.y +
+             qax * qax * p1.x + 2 * qay * qax * p1.y + 2 * qaz * qax * p1.z -
+             qaz * qaz * p1.x - qay * qay * p1.x;
 
-      outy = 2 * qax * qay * (double)p1.x + qay * qay * (double)p1.y + 2 * qaz * qay * (double)p1.z + 2 * qaw * qaz * (double)p1.x - qaz * qaz * (double)p1.y
-             + qaw * qaw * (double)p1.y - 2 * qax * qaw * (double)p1.z - qax * qax * (double)p1.y;
+      outy = 2 * qax * qay * p1.x + qay * qay * p1.y + 2 * qaz * qay * p1.z + 2 * qaw * qaz * p1.x - qaz * qaz * p1.y
+             + qaw * qaw * p1.y - 2 * qax * qaw * p1.z - qax * qax * p1.y;
 
-      outz = 2 * qax * qaz * (double)p1.x + 2 * qay * qaz * (double)p1.y + qaz * qaz * (double)p1.z - 2 * qaw * qay * (double)p1.x - qay * qay * (double)p1.z +
-      2 * qaw * qax * (double)p1.y - qax * qax * (double)p1.z + qaw * qaw * (double)p1.z;
+      outz = 2 * qax * qaz * p1.x + 2 * qay * qaz * p1.y + qaz * qaz * p1.z - 2 * qaw * qay * p1.x - qay * qay * p1.z +
+      2 * qaw * qax * p1.y - qax * qax * p1.z + qaw * qaw * p1.z;
 
       SmallSFVec3f p2;
-      p2.x = (double)outx;
-      p2.y = (double)outy;
-      p2.z = (double)outz;
+      p2.x = outx;
+      p2.y = outy;
+      p2.z = outz;
       return p2;
     }
 
@@ -240,20 +240,20 @@ namespace Gardanor.X3d
     {
       // Assuming the angles are in radians.
 
-      double c1 = (double)Math.Cos(heading / 2);
-      double s1 = (double)Math.Sin(heading / 2);
-      double c2 = (double)Math.Cos(attitude / 2);
-      double s2 = (double)Math.Sin(attitude / 2);
-      double c3 = (double)Math.Cos(bank / 2);
-      double s3 = (double)Math.Sin(bank / 2);
+      double c1 = Math.Cos(heading / 2);
+      double s1 = Math.Sin(heading / 2);
+      double c2 = Math.Cos(attitude / 2);
+      double s2 = Math.Sin(attitude / 2);
+      double c3 = Math.Cos(bank / 2);
+      double s3 = Math.Sin(bank / 2);
 
       double c1c2 = c1 * c2;
       double s1s2 = s1 * s2;
       // The quaternion w value is held in angle until toAxisAngle turns it back.
-      this.angle = (double)(c1c2 * c3 + s1s2 * s3);
-      this.x = (double)(c1c2 * s3 - s1s2 * c3);
-      this.y = (double)(c1 * s2 * c3 + s1 * c2 * s3);
-      this.z = (double)(s1 * c2 * c3 - c1 * s2 * s3);
+      this.angle = c1c2 * c3 + s1s2 * s3;
+      this.x = c1c2 * s3 - s1s2 * c3;
+      this.y = c1 * s2 * c3 + s1 * c2 * s3;
+      this.z = s1 * c2 * c3 - c1 * s2 * s3;
 
       toAxisAngle();
     }
@@ -281,13 +281,13 @@ namespace Gardanor.X3d
       qbx = r.x * insina;
       qby = r.y * insina;
       qbz = r.z * insina;
-      qbw = (double)Math.Cos(r.angle / 2);
+      qbw = Math.Cos(r.angle / 2);
 
       // Quaternion product this * r; swapping the order gives a different rotation.
-      angle = (double)(qaw * qbw - qax * qbx - qay * qby - qaz * qbz);
-      x = (double)(qax * qbw + qaw * qbx + qay * qbz - qaz * qby);
-      y = (double)(qaw * qby - qax * qbz + qay * qbw + qaz * qbx);
-      z = (double)(qaw * qbz + qax * qby - qay * qbx + qaz * qbw);
+      angle = qaw * qbw - qax * qbx - qay * qby - qaz * qbz;
+      x = qax * qbw + qaw * qbx + qay * qbz - qaz * qby;
+      y = qaw * qby - qax * qbz + qay * qbw + qaz * qbx;
+      z = qaw * qbz + qax * qby - qay * qbx + qaz * qbw;
 
       toAxisAngle();
     }
@@ -302,12 +302,12 @@ namespace Gardanor.X3d
     {
       // Assuming the angles are in radians.
       
-      double c1 = (double)Math.Cos(heading / 2);
-      double s1 = (double)Math.Sin(heading / 2);
-      double c2 = (double)Math.Cos(attitude / 2);
-      double s2 = (double)Math.Sin(attitude / 2);
-      double c3 = (double)Math.Cos(bank / 2);
-      double s3 = (double)Math.Sin(bank / 2);
+      double c1 = Math.Cos(heading / 2);
+      double s1 = Math.Sin(heading / 2);
+      double c2 = Math.Cos(attitude / 2);
+      double s2 = Math.Sin(attitude / 2);
+      double c3 = Math.Cos(bank / 2);
+      double s3 = Math.Sin(bank / 2);
 
       double c1c2 = c1 * c2;
       double s1s2 = s1 * s2;
@@ -329,10 +329,10 @@ namespace Gardanor.X3d
       qaz = z;
       qaw = angle;
 
-      angle = (double)(qaw * nangle - qax * nx - qay * ny - qaz * nz);
-      x = (double)(qax * nangle + qaw * nx + qay * nz - qaz * ny);
-      y = (double)(qaw * ny - qax * nz + qay * nangle + qaz * nx);
-      z = (double)(qaw * nz + qax * ny - qay * nx + qaz * nangle);
+      angle = qaw * nangle - qax * nx - qay * ny - qaz * nz;
+      x = qax * nangle + qaw * nx + qay * nz - qaz * ny;
+      y = qaw * ny - qax * nz + qay * nangle + qaz * nx;
+      z = qaw * nz + qax * ny - qay * nx + qaz * nangle;
 
       toAxisAngle();
     }
@@ -344,16 +344,16 @@ namespace Gardanor.X3d
     {
       // sin(angle/2) rebuilt from w; near zero rotation the scale is set to 1 to avoid dividing by
       // about zero. Example: w=0.7071 gives scale 0.7071 and an angle of pi/2.
-      double scale = (double)Math.Sqrt(1 - angle * angle);
+      double scale = Math.Sqrt(1 - angle * angle);
       if (Math.Abs(scale) < 0.001)
         scale = 1;
 
       // Math.Acos returns NaN if w drifts above 1 from rounding.
-      angle = (double)(2 * Math.Acos(angle));
+      angle = 2 * Math.Acos(angle);
 
-      x = (double)(x / scale);
-      y = (double)(y / scale);
-      z = (double)(z / scale);
+      x = x / scale;
+      y = y / scale;
+      z = z / scale;
     }
 
     /// <summary>
@@ -363,11 +363,11 @@ namespace Gardanor.X3d
     {
       double insina;
 
-      insina = (double)Math.Sin(angle / 2);
-      x = (double)(x * insina);
-      y = (double)(y * insina);
-      z = (double)(z * insina);
-      angle = (double)Math.Cos(angle / 2);
+      insina = Math.Sin(angle / 2);
+      x = x * insina;
+      y = y * insina;
+      z = z * insina;
+      angle = Math.Cos(angle / 2);
     }
 
     /// <summary>
@@ -381,11 +381,11 @@ namespace Gardanor.X3d
     {
       double insina;
 
-      insina = (double)Math.Sin(angle / 2);
-      qax = (double)(x * insina);
-      qay = (double)(y * insina);
-      qaz = (double)(z * insina);
-      qaw = (double)Math.Cos(angle / 2);
+      insina = Math.Sin(angle / 2);
+      qax = x * insina;
+      qay = y * insina;
+      qaz = z * insina;
+      qaw = Math.Cos(angle / 2);
     }
 
     /// <summary>
@@ -429,12 +429,12 @@ namespace Gardanor.X3d
       // Only the upper bound is clamped; a value below -1 makes Asin return NaN.
       double test = 2 * pw * py - 2 * px * pz;
       if (test > 1.0)
-        attitude = (double)Math.Asin(1.0);
+        attitude = Math.Asin(1.0);
       else
-        attitude = (double)Math.Asin(2 * pw * py - 2 * px * pz);
+        attitude = Math.Asin(2 * pw * py - 2 * px * pz);
 
-      heading = (double)Math.Atan2(2 * pw * pz + 2 * px * py, pw * pw + px * px - py * py - pz * pz);
-      bank = (double)Math.Atan2(2 * pw * px + 2 * py * pz, pw * pw - px * px - py * py + pz * pz);
+      heading = Math.Atan2(2 * pw * pz + 2 * px * py, pw * pw + px * px - py * py - pz * pz);
+      bank = Math.Atan2(2 * pw * px + 2 * py * pz, pw * pw - px * px - py * py + pz * pz);
       // Restores axis-angle form; the fields must not be read between toQuaternion and this call.
       toAxisAngle();
     }

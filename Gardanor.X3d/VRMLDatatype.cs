@@ -256,7 +256,7 @@ public class VRMLDatatype : Gardanor.Scripting.TransferType
 		// For a script node, the incoming value is passed to the script function of the same name.
 		if (predecessor != null && predecessor.VrmlDatatype == VrmlDef.Script)
 		{
-			Script sc = (Script)(object)predecessor;
+			Script sc = (Script)predecessor;
 			sc.CallFunction(Name,this);
 		}
 	}
