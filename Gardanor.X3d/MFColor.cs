@@ -171,8 +171,7 @@ namespace Gardanor.X3d
                 t.blue = 0;
                 colorlist.Add(t);
             }
-            SFColor l1 = new SFColor(colorlist[index]);
-            return l1;
+            return new SFColor(colorlist[index]);
         }
         public override int lenght { get { return colorlist.Count; } }
     }

@@ -45,7 +45,6 @@ namespace Gardanor.X3d
 				else
 				{
 					bool isFirst = true;
-					long count = 0;
 
 					System.Text.StringBuilder rets = new System.Text.StringBuilder();
 					rets.Append("[");
@@ -53,7 +52,6 @@ namespace Gardanor.X3d
 						int a = 0;
 						foreach (Object s in sfint32_list)
 						{
-							count++;
 							if (!isFirst)
 								rets.Append(", ");
 							else
@@ -88,14 +86,12 @@ namespace Gardanor.X3d
 			{
 
 				bool isFirst = true;
-				long count = 0;
 
 				sw.Write("[");
 				{
 					int a = 0;
 					foreach (Object s in sfint32_list)
 					{
-						count++;
 						if (!isFirst)
 						{
 							sw.Write(", ");
@@ -164,14 +160,12 @@ namespace Gardanor.X3d
 			// Reading past the end grows the list with zeros, so a read also changes the field.
 			while (sfint32_list.Count <= index)
 			{
-				int a = 0;
-				sfint32_list.Add(a);
+				sfint32_list.Add(0);
 			}
 			SFInt32 f = new SFInt32();
 			try
 			{
-				int fl = (sfint32_list[index]);
-				f.value = fl;
+				f.value = sfint32_list[index];
 			}
 			catch (Exception e)
 			{
@@ -183,8 +177,7 @@ namespace Gardanor.X3d
 		{
 			while (sfint32_list.Count <= index)
 			{
-				int a = 0;
-				sfint32_list.Add(a);
+				sfint32_list.Add(0);
 			}
 			bool parseError = false;
 			try
@@ -219,11 +212,9 @@ namespace Gardanor.X3d
 			MFInt32 rv = (MFInt32)MemberwiseClone();
             rv.sfint32_list = new List<int>();
 			{
-                int tempint;
 				foreach (int f in sfint32_list)
 				{
-                    tempint = f;
-                    rv.sfint32_list.Add(tempint);
+                    rv.sfint32_list.Add(f);
 				}
 			}
 			return rv;

@@ -93,8 +93,7 @@ namespace Gardanor.X3d
             dt.rotationlist = new List<SFRotation>();
             foreach (SFRotation l in this.rotationlist)
             {
-                SFRotation t = new SFRotation(l);
-                dt.rotationlist.Add(t);
+                dt.rotationlist.Add(new SFRotation(l));
             }
             return dt;
 
@@ -180,14 +179,11 @@ namespace Gardanor.X3d
         /// </summary>
         public override VRMLDatatype GetSubfield(int index)
         {
-            SFRotation t;
             while (rotationlist.Count <= index)
             {
-                t = new SFRotation();
-                rotationlist.Add(t);
+                rotationlist.Add(new SFRotation());
             }
-            SFRotation l1 = rotationlist[index];
-            return l1;
+            return rotationlist[index];
         }
  
         public override void SetSubfield(int index, object o)
@@ -197,8 +193,7 @@ namespace Gardanor.X3d
             // Grows the list with default rotations until it holds index.
             while (rotationlist.Count <= index)
             {
-                SFRotation t = new SFRotation();
-                rotationlist.Add(t);
+                rotationlist.Add(new SFRotation());
             }
             // If o is not an SFRotation, its text is parsed into the existing entry instead.
             try
@@ -223,8 +218,7 @@ namespace Gardanor.X3d
                 return;
             while (rotationlist.Count <= index)
             {
-                SFRotation t = new SFRotation();
-                rotationlist.Add(t);
+                rotationlist.Add(new SFRotation());
             }
             // A value that does not parse leaves that component unchanged, but routes are still
             // fired.

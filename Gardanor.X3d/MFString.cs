@@ -167,12 +167,10 @@ namespace Gardanor.X3d {
 
 		
 		public override VRMLDatatype GetSubfield(int index) {
-			string s;
 			// Reading past the end pads the list with empty strings, so reading grows the
 			// collection.
 			while (sfstringlist.Count<=index) {
-				s="";
-				sfstringlist.Add(s);
+				sfstringlist.Add("");
 			}
 			SFString sfs= new SFString();
 			sfs.value=sfstringlist[index].ToString();
@@ -184,11 +182,9 @@ namespace Gardanor.X3d {
 		}
 
 		public override void SetSubfield(int index, object o) {
-			string s;
 			// Pads with empty strings until the list holds index.
 			while (sfstringlist.Count<=index) {
-				s = "";
-				sfstringlist.Add(s);
+				sfstringlist.Add("");
 			}
 			bool flag=false;
 			try {

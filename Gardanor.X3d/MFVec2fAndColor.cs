@@ -259,8 +259,7 @@ namespace Gardanor.X3d
 			// Reading past the end returns a fresh zero vector and leaves the list unchanged.
 			if(index>=this.vec2f_list.Count)
 				return(new SFVec2f());
-			SFVec2f vec=new SFVec2f(this.vec2f_list[index]);
-			return(vec);
+			return(new SFVec2f(this.vec2f_list[index]));
 		}
 
 		/// <summary>
@@ -292,8 +291,7 @@ namespace Gardanor.X3d
 			mfvec2.vec2f_list= new List<SmallSFVec2f>();
 			foreach(SmallSFVec2f vec2 in this.vec2f_list)
 			{
-				SmallSFVec2f tempVec2f=new SmallSFVec2f(vec2);
-				mfvec2.vec2f_list.Add(tempVec2f);
+				mfvec2.vec2f_list.Add(new SmallSFVec2f(vec2));
 			}
 			return(mfvec2);
 		}

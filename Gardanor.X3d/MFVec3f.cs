@@ -253,8 +253,7 @@ namespace Gardanor.X3d
 			// unchanged.
 			if(index<0 || index>=this.vec3flist.Count)
 				return(new SFVec3f());
-			SFVec3f vec3=new SFVec3f(this.vec3flist[index]);
-			return(vec3);
+			return(new SFVec3f(this.vec3flist[index]));
 		}
 
 		/// <summary>
@@ -348,8 +347,7 @@ namespace Gardanor.X3d
 			mfvec3.vec3flist= new List<SmallSFVec3f>();
 			foreach(SmallSFVec3f vec3 in this.vec3flist)
 			{
-				SmallSFVec3f tempVec3f=new SmallSFVec3f(vec3);
-				mfvec3.vec3flist.Add(tempVec3f);
+				mfvec3.vec3flist.Add(new SmallSFVec3f(vec3));
 			}
 			return(mfvec3);
 		}

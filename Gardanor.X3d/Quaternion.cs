@@ -108,8 +108,7 @@ namespace Gardanor.X3d {
         }
 
         public float[] staticRotationAxisToVector(int num, float x, float y, float z) {
-            float[] val = { x, y, z };
-            return rotationAxisToVector(num, val);
+            return rotationAxisToVector(num, new float[] { x, y, z });
         }
 
         private static float[] rotationBetweenVectorsInternal(Vector rotaxis, double dotpr, Vector b) {
@@ -415,8 +414,6 @@ namespace Gardanor.X3d {
         }
 
         public static Quaternion Matrix2Quaternion(float[][] m) {
-            Quaternion q;
-
             double[] result = new double[4];
 
             int i, j, k;
@@ -472,9 +469,7 @@ namespace Gardanor.X3d {
                 result[k] = (m[i][k] + m[k][i]) * scale;
             }
 
-            q = new Quaternion(result);
-
-            return q;
+            return new Quaternion(result);
         }
     }
 }

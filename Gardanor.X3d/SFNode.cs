@@ -285,7 +285,6 @@ public class SFNode: VRMLDatatype
 	public virtual long AddSubNode(SFNode subNode, string subNodeName)
 	{
 		subNode.Changed = true;
-		FieldInfo lastFi = null;
 
 		Type t1 = this.GetType();
 		FieldInfo fi1 = t1.GetField(subNodeName, BindingFlags.Instance |
@@ -325,8 +324,7 @@ public class SFNode: VRMLDatatype
 			}
 			if (datatype is SFNode)
 			{
-				lastFi = fi1;
-				lastFi.SetValue(this, subNode);
+				fi1.SetValue(this, subNode);
 				subNode.predecessor = this;
 				return 0L;
 			}

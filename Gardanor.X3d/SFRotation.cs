@@ -508,8 +508,7 @@ namespace Gardanor.X3d
     public override VRMLDatatype FieldClone()
     {
       // Shallow copy; the parent reference is shared with the original.
-      SFRotation cl = (SFRotation)this.MemberwiseClone();
-      return cl;
+      return (SFRotation)this.MemberwiseClone();
     }
 
   }//~SFRotation()

@@ -198,8 +198,7 @@ public class VRMLDatatype : Gardanor.Scripting.TransferType
 	{
 		// Shallow copy: reference members such as RouteTargets and predecessor stay shared with
 		// the source.
-		VRMLDatatype v = (VRMLDatatype) MemberwiseClone();
-		return v;
+		return (VRMLDatatype) MemberwiseClone();
 	}
 
 	/// <summary>reads an object from an other native object.</summary>
