@@ -55,22 +55,22 @@ namespace Gardanor.X3d
 		public override void FromStringParser(StringParser sp)
 		{
 			sffloatlist.Clear();
-			string old = sp.NextIdentifier();
+			string token = sp.NextIdentifier();
 			// A single value may appear without brackets. A value that fails to parse leaves the
 			// list truncated at that point, and no error is reported.
 			try
 			{
-				if (old != "[")
+				if (token != "[")
 				{
-					sffloatlist.Add(double.Parse(old, SceneGraph.X3dNumberFormatInfo));
+					sffloatlist.Add(double.Parse(token, SceneGraph.X3dNumberFormatInfo));
 				}
 				else
 				{
-					old = sp.NextIdentifier();
-					while ((old != "") && (old != "]"))
+					token = sp.NextIdentifier();
+					while ((token != "") && (token != "]"))
 					{
-						sffloatlist.Add(double.Parse(old, SceneGraph.X3dNumberFormatInfo));
-						old = sp.NextIdentifier();
+						sffloatlist.Add(double.Parse(token, SceneGraph.X3dNumberFormatInfo));
+						token = sp.NextIdentifier();
 					}
 				}
 			}

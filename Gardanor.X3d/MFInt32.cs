@@ -49,19 +49,19 @@ namespace Gardanor.X3d
 					System.Text.StringBuilder rets = new System.Text.StringBuilder();
 					rets.Append("[");
 					{
-						int a = 0;
+						int valuesOnLine = 0;
 						foreach (Object s in sfint32_list)
 						{
 							if (!isFirst)
 								rets.Append(", ");
 							else
 								isFirst = false;
-							if (a > 1000)
+							if (valuesOnLine > 1000)
 							{
 								rets.Append("\n");
-								a = 0;
+								valuesOnLine = 0;
 							}
-							a++;
+							valuesOnLine++;
 							rets.Append(s.ToString());
 						}
 					}
@@ -89,7 +89,7 @@ namespace Gardanor.X3d
 
 				sw.Write("[");
 				{
-					int a = 0;
+					int valuesOnLine = 0;
 					foreach (Object s in sfint32_list)
 					{
 						if (!isFirst)
@@ -98,12 +98,12 @@ namespace Gardanor.X3d
 						}
 						else
 							isFirst = false;
-						if (a > 1000)
+						if (valuesOnLine > 1000)
 						{
 							sw.Write("\n");
-							a = 0;
+							valuesOnLine = 0;
 						}
-						a++;
+						valuesOnLine++;
 						sw.Write(s.ToString());
 					}
 				}
@@ -114,15 +114,15 @@ namespace Gardanor.X3d
 		{
 
 			sfint32_list.Clear();
-			string old = sp.NextIdentifier();
+			string token = sp.NextIdentifier();
 			// A single value may appear without brackets. A value that fails to parse leaves the
 			// list empty or truncated at that point, and no error is reported.
-			if (old != "[")
+			if (token != "[")
 			{
 				try
 				{
 					// 1 Element
-					sfint32_list.Add(int.Parse(old));
+					sfint32_list.Add(int.Parse(token));
 				}
 				catch (Exception e)
 				{
@@ -131,18 +131,18 @@ namespace Gardanor.X3d
 			}
 			else
 			{
-				old = sp.NextIdentifier();
+				token = sp.NextIdentifier();
 
 				try
 				{
 					// mehrere Elemente
-					while ((old != "") && (old != "]"))
+					while ((token != "") && (token != "]"))
 					{
-						if (old != "," && old != "[" && old != "]")
+						if (token != "," && token != "[" && token != "]")
 						{
-							sfint32_list.Add(int.Parse(old));
+							sfint32_list.Add(int.Parse(token));
 						}
-						old = sp.NextIdentifier();
+						token = sp.NextIdentifier();
 					}
 				}
 				catch (Exception e)

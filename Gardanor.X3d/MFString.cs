@@ -60,18 +60,18 @@ namespace Gardanor.X3d {
 				// A field bound by IS is written as the reference, not as its values.
 				if(isflag) 
 					return "IS " + isname;
-				bool flag=true;
+				bool first=true;
 				sb.Append("[");
 				
 				foreach(string s in sfstringlist) {
-					if (!flag) sb.Append(",");
+					if (!first) sb.Append(",");
 					// Entries already containing a quote are written unchanged; all others are
 					// wrapped in quotes.
 					if (s.IndexOf("\"")!=-1)
 						sb.Append(s);
 					else
 						sb.Append("\"" + s + "\"");
-					flag=false;
+					first=false;
 				}
 				sb.Append("]");
 				return sb.ToString();
@@ -186,15 +186,15 @@ namespace Gardanor.X3d {
 			while (sfstringlist.Count<=index) {
 				sfstringlist.Add("");
 			}
-			bool flag=false;
+			bool castFailed=false;
 			try {
 				sfstringlist[index] = (string) o;
 			} catch (Exception) {
-				flag=true;
+				castFailed=true;
 			}
 			// A non-string value falls back to its ToString form; if that fails too, the entry
 			// keeps its old value.
-			if (flag) {
+			if (castFailed) {
 				try {
 					sfstringlist[index] = o.ToString();
 				} catch (Exception) {}

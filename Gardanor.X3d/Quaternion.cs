@@ -246,27 +246,27 @@ namespace Gardanor.X3d {
 
             double[] result = new double[4];
 
-            double[] this_val = q0.val;
+            double[] q0_val = q0.val;
             double[] q1_val = q1.val;
 
-            double this_s = q0.val[3];
+            double q0_s = q0.val[3];
             double q1_s = q1.val[3];
 
             // Hamilton product: scalars scale the other vector, plus the cross product of the two
             // vector parts.
-            result[0] = (this_s * q1_val[0] + q1_s * this_val[0] +
-                         this_val[1] * q1_val[2] - this_val[2] * q1_val[1]);
-            result[1] = (this_s * q1_val[1] + q1_s * this_val[1] +
-                         this_val[2] * q1_val[0] - this_val[0] * q1_val[2]);
-            result[2] = (this_s * q1_val[2] + q1_s * this_val[2] +
-                         this_val[0] * q1_val[1] - this_val[1] * q1_val[0]);
+            result[0] = (q0_s * q1_val[0] + q1_s * q0_val[0] +
+                         q0_val[1] * q1_val[2] - q0_val[2] * q1_val[1]);
+            result[1] = (q0_s * q1_val[1] + q1_s * q0_val[1] +
+                         q0_val[2] * q1_val[0] - q0_val[0] * q1_val[2]);
+            result[2] = (q0_s * q1_val[2] + q1_s * q0_val[2] +
+                         q0_val[0] * q1_val[1] - q0_val[1] * q1_val[0]);
 
             // The scalar part is the product of the scalars minus the dot product of the vector
             // parts.
-            result[3] = (this_s * q1_s - (
-                          this_val[0] * q1_val[0] +
-                          this_val[1] * q1_val[1] +
-                          this_val[2] * q1_val[2]));
+            result[3] = (q0_s * q1_s - (
+                          q0_val[0] * q1_val[0] +
+                          q0_val[1] * q1_val[1] +
+                          q0_val[2] * q1_val[2]));
 
             return new Quaternion(result);
         }

@@ -65,8 +65,8 @@ namespace Gardanor.X3d {
 		/// </summary>
 		public string AsVrmlString() {
 			System.Text.StringBuilder result = new System.Text.StringBuilder();
-			foreach(string a in To)    {
-				result.Append("ROUTE "+From+" TO "+a+"\n");
+			foreach(string target in To)    {
+				result.Append("ROUTE "+From+" TO "+target+"\n");
 			}
 			return result.ToString();
 		}
@@ -92,8 +92,8 @@ namespace Gardanor.X3d {
 		public bool IsValid(SceneGraph scene) {
 			SFNode node = GetSFNode (GetNode(From), scene);
 			if (node == null) return false;
-			foreach(string b in To)  {
-				SFNode toNode = GetSFNode (GetNode(b), scene);
+			foreach(string target in To)  {
+				SFNode toNode = GetSFNode (GetNode(target), scene);
 				if (toNode == null) return false;
 			}
 			return true;

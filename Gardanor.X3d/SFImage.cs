@@ -61,10 +61,10 @@ namespace Gardanor.X3d
 					ret =	width.ToString()	+ " " +
 							height.ToString()	+ " " +
 							numComponents.ToString() + " ";
-					System.Text.StringBuilder rett = new System.Text.StringBuilder();
+					System.Text.StringBuilder values = new System.Text.StringBuilder();
 					foreach (int i in sfint32_list) 
-						rett.Append(i.ToString()+ " ");
-					return ret += rett.ToString();
+						values.Append(i.ToString()+ " ");
+					return ret += values.ToString();
 				}
 			}
 			set 

@@ -423,7 +423,7 @@ public class SFNode: VRMLDatatype
 					}
 						if (fi1.FieldType == System.Type.GetType("Gardanor.X3d.SFNode"))
 						{
-							string s4 = "";
+							string defName = "";
 
 							s2 = sp.NextIdentifier();
 							if (s2 != "NULL")
@@ -432,18 +432,18 @@ public class SFNode: VRMLDatatype
 							// new node gets registered below.
 							if (s2 == "DEF")
 							{
-								s4 = sp.NextIdentifier();
+								defName = sp.NextIdentifier();
 								s2 = sp.NextIdentifier();
 								if (World != null)
-									World.localDefinitions[s4] = (SFNode) v1;
+									World.localDefinitions[defName] = (SFNode) v1;
 							}
 	
 							
 							if (s2 == "USE")
 							{
-							    string s3 = sp.NextIdentifier();
+							    string useName = sp.NextIdentifier();
 
-								SFNode o = NodeFactory.GetNodeReference(s3,this);
+								SFNode o = NodeFactory.GetNodeReference(useName,this);
 								if (o!=null)
 								{ 
 								   if (o.Predecessors == null)
@@ -454,8 +454,8 @@ public class SFNode: VRMLDatatype
 							}
 							else if (s2 == "IS")
 							{
-								string s5 = sp.NextIdentifier();
-								SFNode o = NodeFactory.GetNodeReference(s5,this);
+								string sourceName = sp.NextIdentifier();
+								SFNode o = NodeFactory.GetNodeReference(sourceName,this);
 								if (o!=null)
 								{ 
 									if (o.Predecessors == null)
@@ -479,31 +479,31 @@ public class SFNode: VRMLDatatype
 									// of the predecessor node
 									// for allways available references (useful with
 									// ProtoTypes) : global defintion
-									if (s4 != "")
+									if (defName != "")
 										{
 											if (World!=null)
 											{
 												// Both branches assign, so a later DEF of the same
 												// name always replaces the earlier one, in the world
 												// and in each ancestor up to it.
-												if (!World.localDefinitions.Contains(s4))
-													World.localDefinitions[s4] = o;
+												if (!World.localDefinitions.Contains(defName))
+													World.localDefinitions[defName] = o;
 												else
-													World.localDefinitions[s4] = o;
+													World.localDefinitions[defName] = o;
 											}
 											SFNode p1 = Predecessor;
 											while (p1!=null && p1!=World)
 											{
 												if (p1.localDefinitions!=null)
 												{
-													if (!p1.localDefinitions.Contains(s4))
-														p1.localDefinitions[s4] = o;
+													if (!p1.localDefinitions.Contains(defName))
+														p1.localDefinitions[defName] = o;
 													else
-														p1.localDefinitions[s4] = o;
+														p1.localDefinitions[defName] = o;
 												}
 												p1 = p1.Predecessor;
 											}
-											o.DefName = s4;
+											o.DefName = defName;
 										}
 										o.ReadFields(sp);
 								}	
@@ -543,9 +543,9 @@ public class SFNode: VRMLDatatype
 									else if (sp.TestNextIdentifier() == "USE")
 									{
 										sp.NextIdentifier();
-										string s3 = sp.NextIdentifier();
+										string useName = sp.NextIdentifier();
 										mfNode.nodelist.Clear();
-										SFNode o = NodeFactory.GetNodeReference(s3,this);
+										SFNode o = NodeFactory.GetNodeReference(useName,this);
 										if (o!=null)
 										{ 
 											if (o.Predecessors == null)
@@ -574,8 +574,8 @@ public class SFNode: VRMLDatatype
 						 else if (sp.TestNextIdentifier() == "USE")
 						 {
 							     sp.NextIdentifier();
-							     string s5 = sp.NextIdentifier();
-								 SFNode o = NodeFactory.GetNodeReference(s5,this);
+							     string useName = sp.NextIdentifier();
+								 SFNode o = NodeFactory.GetNodeReference(useName,this);
 								 // Only a field whose type takes the node gets it.
 								 if (o!=null && fi1.FieldType.IsInstanceOfType(o))
 								 { 
