@@ -9,7 +9,7 @@ public class VRMLDatatype : Gardanor.Scripting.TransferType
 {
 	public SFNode predecessor;
 	public VrmlDef VrmlDatatype = VrmlDef.Undefined;
-	// Old names of VrmlDef values, used by 012 VrmlInfo_old.cs.
+	// Old names of VrmlDef values, used by VrmlInfo_old.cs in Gardanor.Xml.
 	public const VrmlDef eNode = VrmlDef.SFNode;
 	public const VrmlDef eHTMLNode = VrmlDef.SceneGraph;
 	public const VrmlDef eMFNode = VrmlDef.MFNode;
