@@ -143,22 +143,22 @@ public class SFNode: VRMLDatatype
 				}
 				if (fi != null)
 				{
-					VRMLDatatype v1 = null;
+					VRMLDatatype fieldValue = null;
 					try
 					{
-						v1 = (VRMLDatatype) fi.GetValue(this);
+						fieldValue = (VRMLDatatype) fi.GetValue(this);
 					}
 					catch (Exception)
 					{
 					}
 					// Node fields are filled from child elements, not attributes; MF values get
 					// brackets so the text parser sees a list, "1 2 3" becoming "[ 1 2 3 ]".
-					if (v1 != null && v1.VrmlDatatype != VrmlDef.SFNode && v1.VrmlDatatype != VrmlDef.MFNode)
+					if (fieldValue != null && fieldValue.VrmlDatatype != VrmlDef.SFNode && fieldValue.VrmlDatatype != VrmlDef.MFNode)
 					{
-						if ((v1.VrmlDatatype & VrmlDef.MFDatatype) == VrmlDef.MFDatatype)
-							v1.FieldString = "[ "+xN.Value+" ]";
+						if ((fieldValue.VrmlDatatype & VrmlDef.MFDatatype) == VrmlDef.MFDatatype)
+							fieldValue.FieldString = "[ "+xN.Value+" ]";
 						else					
-							v1.FieldString = xN.Value;
+							fieldValue.FieldString = xN.Value;
 					}
 				}
 			}
@@ -225,10 +225,10 @@ public class SFNode: VRMLDatatype
 	{ 
 		if (xNode.Attributes == null)
 			return null;
-		XmlNode xN1 = xNode.Attributes.GetNamedItem("USE");
-		if (xN1 != null)
+		XmlNode useAttribute = xNode.Attributes.GetNamedItem("USE");
+		if (useAttribute != null)
 		{
-			SFNode sfn = NodeFactory.GetNodeReference(xN1.Value,this);
+			SFNode sfn = NodeFactory.GetNodeReference(useAttribute.Value,this);
 			if (sfn != null)
 			{ 
 				// Each USE site is recorded so the shared node knows all parents that refer to it.
@@ -250,16 +250,16 @@ public class SFNode: VRMLDatatype
 		
 		if (sfn == null && xNode.Name == "ProtoInstance")
 		{
-			XmlNode xN1 = xNode.Attributes.GetNamedItem("name");
-			if (xN1 != null)
+			XmlNode nameAttribute = xNode.Attributes.GetNamedItem("name");
+			if (nameAttribute != null)
 			{
 				// When both tables hold the name, the extern prototype wins because it is checked
 				// last.
-				if (World.Protos.ContainsKey(xN1.Value))
-				  sfn = new ProtoType((ProtoType)World.Protos[xN1.Value]);
+				if (World.Protos.ContainsKey(nameAttribute.Value))
+				  sfn = new ProtoType((ProtoType)World.Protos[nameAttribute.Value]);
 				
-				if (World.ExternProtos.ContainsKey(xN1.Value))
-					sfn = new ExternProtoType ((ExternProtoType)World.ExternProtos[xN1.Value]);
+				if (World.ExternProtos.ContainsKey(nameAttribute.Value))
+					sfn = new ExternProtoType ((ExternProtoType)World.ExternProtos[nameAttribute.Value]);
 			}
 		}
 					
@@ -413,10 +413,10 @@ public class SFNode: VRMLDatatype
 				                       BindingFlags.Public | BindingFlags.NonPublic);
 				if (fi1 != null)
 				{
-					VRMLDatatype v1 = null;
+					VRMLDatatype fieldValue = null;
 					try
 					{
-						v1 = (VRMLDatatype) fi1.GetValue(this);
+						fieldValue = (VRMLDatatype) fi1.GetValue(this);
 					}
 					catch (Exception)
 					{
@@ -435,7 +435,7 @@ public class SFNode: VRMLDatatype
 								defName = sp.NextIdentifier();
 								s2 = sp.NextIdentifier();
 								if (World != null)
-									World.localDefinitions[defName] = (SFNode) v1;
+									World.localDefinitions[defName] = (SFNode) fieldValue;
 							}
 	
 							
@@ -523,7 +523,7 @@ public class SFNode: VRMLDatatype
 									 || VrmlDatatype == VrmlDef.Billboard || VrmlDatatype == VrmlDef.Collision
 									 || VrmlDatatype == VrmlDef.Anchor))
 						 {
-							        MFNode mfNode = (MFNode) v1;
+							        MFNode mfNode = (MFNode) fieldValue;
 									if (sp.TestNextIdentifier() == "[")
 									{
 										// A bracketed list replaces the children instead of adding
@@ -587,12 +587,12 @@ public class SFNode: VRMLDatatype
 						 }
 						 else
 						 {
-							    if (v1!=null)
-									v1.FromStringParser(sp);
+							    if (fieldValue!=null)
+									fieldValue.FromStringParser(sp);
 						 }
-					if (v1!=null)
+					if (fieldValue!=null)
 					{
-						v1.Changed = true;
+						fieldValue.Changed = true;
 					}
 					
 				}
