@@ -45,25 +45,23 @@ namespace Gardanor.X3d
 				else
 				{
 					bool isFirst = true;
-					long count = 0;
 
 					System.Text.StringBuilder rets = new System.Text.StringBuilder();
 					rets.Append("[");
 					{
-						int a = 0;
+						int valuesOnLine = 0;
 						foreach (Object s in sfint32_list)
 						{
-							count++;
 							if (!isFirst)
 								rets.Append(", ");
 							else
 								isFirst = false;
-							if (a > 1000)
+							if (valuesOnLine > 1000)
 							{
 								rets.Append("\n");
-								a = 0;
+								valuesOnLine = 0;
 							}
-							a++;
+							valuesOnLine++;
 							rets.Append(s.ToString());
 						}
 					}
@@ -88,26 +86,24 @@ namespace Gardanor.X3d
 			{
 
 				bool isFirst = true;
-				long count = 0;
 
 				sw.Write("[");
 				{
-					int a = 0;
+					int valuesOnLine = 0;
 					foreach (Object s in sfint32_list)
 					{
-						count++;
 						if (!isFirst)
 						{
 							sw.Write(", ");
 						}
 						else
 							isFirst = false;
-						if (a > 1000)
+						if (valuesOnLine > 1000)
 						{
 							sw.Write("\n");
-							a = 0;
+							valuesOnLine = 0;
 						}
-						a++;
+						valuesOnLine++;
 						sw.Write(s.ToString());
 					}
 				}
@@ -118,15 +114,15 @@ namespace Gardanor.X3d
 		{
 
 			sfint32_list.Clear();
-			string old = sp.NextIdentifier();
+			string token = sp.NextIdentifier();
 			// A single value may appear without brackets. A value that fails to parse leaves the
 			// list empty or truncated at that point, and no error is reported.
-			if (old != "[")
+			if (token != "[")
 			{
 				try
 				{
 					// 1 Element
-					sfint32_list.Add(int.Parse(old));
+					sfint32_list.Add(int.Parse(token));
 				}
 				catch (Exception e)
 				{
@@ -135,18 +131,18 @@ namespace Gardanor.X3d
 			}
 			else
 			{
-				old = sp.NextIdentifier();
+				token = sp.NextIdentifier();
 
 				try
 				{
 					// mehrere Elemente
-					while ((old != "") && (old != "]"))
+					while ((token != "") && (token != "]"))
 					{
-						if (old != "," && old != "[" && old != "]")
+						if (token != "," && token != "[" && token != "]")
 						{
-							sfint32_list.Add(int.Parse(old));
+							sfint32_list.Add(int.Parse(token));
 						}
-						old = sp.NextIdentifier();
+						token = sp.NextIdentifier();
 					}
 				}
 				catch (Exception e)
@@ -164,14 +160,12 @@ namespace Gardanor.X3d
 			// Reading past the end grows the list with zeros, so a read also changes the field.
 			while (sfint32_list.Count <= index)
 			{
-				int a = 0;
-				sfint32_list.Add(a);
+				sfint32_list.Add(0);
 			}
 			SFInt32 f = new SFInt32();
 			try
 			{
-				int fl = (sfint32_list[index]);
-				f.value = fl;
+				f.value = sfint32_list[index];
 			}
 			catch (Exception e)
 			{
@@ -183,8 +177,7 @@ namespace Gardanor.X3d
 		{
 			while (sfint32_list.Count <= index)
 			{
-				int a = 0;
-				sfint32_list.Add(a);
+				sfint32_list.Add(0);
 			}
 			bool parseError = false;
 			try
@@ -219,11 +212,9 @@ namespace Gardanor.X3d
 			MFInt32 rv = (MFInt32)MemberwiseClone();
             rv.sfint32_list = new List<int>();
 			{
-                int tempint;
 				foreach (int f in sfint32_list)
 				{
-                    tempint = f;
-                    rv.sfint32_list.Add(tempint);
+                    rv.sfint32_list.Add(f);
 				}
 			}
 			return rv;

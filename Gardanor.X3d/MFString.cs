@@ -60,18 +60,18 @@ namespace Gardanor.X3d {
 				// A field bound by IS is written as the reference, not as its values.
 				if(isflag) 
 					return "IS " + isname;
-				bool flag=true;
+				bool first=true;
 				sb.Append("[");
 				
 				foreach(string s in sfstringlist) {
-					if (!flag) sb.Append(",");
+					if (!first) sb.Append(",");
 					// Entries already containing a quote are written unchanged; all others are
 					// wrapped in quotes.
 					if (s.IndexOf("\"")!=-1)
 						sb.Append(s);
 					else
 						sb.Append("\"" + s + "\"");
-					flag=false;
+					first=false;
 				}
 				sb.Append("]");
 				return sb.ToString();
@@ -167,12 +167,10 @@ namespace Gardanor.X3d {
 
 		
 		public override VRMLDatatype GetSubfield(int index) {
-			string s;
 			// Reading past the end pads the list with empty strings, so reading grows the
 			// collection.
 			while (sfstringlist.Count<=index) {
-				s="";
-				sfstringlist.Add(s);
+				sfstringlist.Add("");
 			}
 			SFString sfs= new SFString();
 			sfs.value=sfstringlist[index].ToString();
@@ -184,21 +182,19 @@ namespace Gardanor.X3d {
 		}
 
 		public override void SetSubfield(int index, object o) {
-			string s;
 			// Pads with empty strings until the list holds index.
 			while (sfstringlist.Count<=index) {
-				s = "";
-				sfstringlist.Add(s);
+				sfstringlist.Add("");
 			}
-			bool flag=false;
+			bool castFailed=false;
 			try {
 				sfstringlist[index] = (string) o;
 			} catch (Exception) {
-				flag=true;
+				castFailed=true;
 			}
 			// A non-string value falls back to its ToString form; if that fails too, the entry
 			// keeps its old value.
-			if (flag) {
+			if (castFailed) {
 				try {
 					sfstringlist[index] = o.ToString();
 				} catch (Exception) {}

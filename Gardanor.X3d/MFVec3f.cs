@@ -253,8 +253,7 @@ namespace Gardanor.X3d
 			// unchanged.
 			if(index<0 || index>=this.vec3flist.Count)
 				return(new SFVec3f());
-			SFVec3f vec3=new SFVec3f((SmallSFVec3f)this.vec3flist[index]);
-			return(vec3);
+			return(new SFVec3f(this.vec3flist[index]));
 		}
 
 		/// <summary>
@@ -267,7 +266,7 @@ namespace Gardanor.X3d
 		{
 			if(index>=this.vec3flist.Count)
 				return(new SFFloat());
-			SmallSFVec3f vec=(SmallSFVec3f)this.vec3flist[index];
+			SmallSFVec3f vec=this.vec3flist[index];
 			SFFloat value=new SFFloat();
 			if(index2==0) value.value=vec.x;
 			else if(index2==1) value.value=vec.y;
@@ -320,7 +319,7 @@ namespace Gardanor.X3d
 				this.vec3flist.Add(new SmallSFVec3f());
 			try
 			{
-				SmallSFVec3f vec3=(SmallSFVec3f)this.vec3flist[index];
+				SmallSFVec3f vec3=this.vec3flist[index];
 				if(index2==0)
 					vec3.x=Double.Parse(o.ToString(),SceneGraph.X3dNumberFormatInfo);
 				else if(index2==1)
@@ -348,8 +347,7 @@ namespace Gardanor.X3d
 			mfvec3.vec3flist= new List<SmallSFVec3f>();
 			foreach(SmallSFVec3f vec3 in this.vec3flist)
 			{
-				SmallSFVec3f tempVec3f=new SmallSFVec3f(vec3);
-				mfvec3.vec3flist.Add(tempVec3f);
+				mfvec3.vec3flist.Add(new SmallSFVec3f(vec3));
 			}
 			return(mfvec3);
 		}

@@ -93,7 +93,7 @@ public class SFNode: VRMLDatatype
 		if (VrmlDatatype == VrmlDef.ProtoType || 
 		    VrmlDatatype == VrmlDef.ExternProtoType || VrmlDatatype == VrmlDef.Script)
 		{
-			ProtoType proto = (ProtoType)(object) this;
+			ProtoType proto = (ProtoType) this;
 			if (proto.Fields.Contains(fieldname))
 				return (VRMLDatatype) proto.Fields[fieldname];
 				
@@ -143,22 +143,22 @@ public class SFNode: VRMLDatatype
 				}
 				if (fi != null)
 				{
-					VRMLDatatype v1 = null;
+					VRMLDatatype fieldValue = null;
 					try
 					{
-						v1 = (VRMLDatatype) fi.GetValue(this);
+						fieldValue = (VRMLDatatype) fi.GetValue(this);
 					}
 					catch (Exception)
 					{
 					}
 					// Node fields are filled from child elements, not attributes; MF values get
 					// brackets so the text parser sees a list, "1 2 3" becoming "[ 1 2 3 ]".
-					if (v1 != null && v1.VrmlDatatype != VrmlDef.SFNode && v1.VrmlDatatype != VrmlDef.MFNode)
+					if (fieldValue != null && fieldValue.VrmlDatatype != VrmlDef.SFNode && fieldValue.VrmlDatatype != VrmlDef.MFNode)
 					{
-						if ((v1.VrmlDatatype & VrmlDef.MFDatatype) == VrmlDef.MFDatatype)
-							v1.FieldString = "[ "+xN.Value+" ]";
+						if ((fieldValue.VrmlDatatype & VrmlDef.MFDatatype) == VrmlDef.MFDatatype)
+							fieldValue.FieldString = "[ "+xN.Value+" ]";
 						else					
-							v1.FieldString = xN.Value;
+							fieldValue.FieldString = xN.Value;
 					}
 				}
 			}
@@ -225,10 +225,10 @@ public class SFNode: VRMLDatatype
 	{ 
 		if (xNode.Attributes == null)
 			return null;
-		XmlNode xN1 = xNode.Attributes.GetNamedItem("USE");
-		if (xN1 != null)
+		XmlNode useAttribute = xNode.Attributes.GetNamedItem("USE");
+		if (useAttribute != null)
 		{
-			SFNode sfn = NodeFactory.GetNodeReference(xN1.Value,this);
+			SFNode sfn = NodeFactory.GetNodeReference(useAttribute.Value,this);
 			if (sfn != null)
 			{ 
 				// Each USE site is recorded so the shared node knows all parents that refer to it.
@@ -250,16 +250,16 @@ public class SFNode: VRMLDatatype
 		
 		if (sfn == null && xNode.Name == "ProtoInstance")
 		{
-			XmlNode xN1 = xNode.Attributes.GetNamedItem("name");
-			if (xN1 != null)
+			XmlNode nameAttribute = xNode.Attributes.GetNamedItem("name");
+			if (nameAttribute != null)
 			{
 				// When both tables hold the name, the extern prototype wins because it is checked
 				// last.
-				if (World.Protos.ContainsKey(xN1.Value))
-				  sfn = new ProtoType((ProtoType)World.Protos[xN1.Value]);
+				if (World.Protos.ContainsKey(nameAttribute.Value))
+				  sfn = new ProtoType((ProtoType)World.Protos[nameAttribute.Value]);
 				
-				if (World.ExternProtos.ContainsKey(xN1.Value))
-					sfn = new ExternProtoType ((ExternProtoType)World.ExternProtos[xN1.Value]);
+				if (World.ExternProtos.ContainsKey(nameAttribute.Value))
+					sfn = new ExternProtoType ((ExternProtoType)World.ExternProtos[nameAttribute.Value]);
 			}
 		}
 					
@@ -285,7 +285,6 @@ public class SFNode: VRMLDatatype
 	public virtual long AddSubNode(SFNode subNode, string subNodeName)
 	{
 		subNode.Changed = true;
-		FieldInfo lastFi = null;
 
 		Type t1 = this.GetType();
 		FieldInfo fi1 = t1.GetField(subNodeName, BindingFlags.Instance |
@@ -325,8 +324,7 @@ public class SFNode: VRMLDatatype
 			}
 			if (datatype is SFNode)
 			{
-				lastFi = fi1;
-				lastFi.SetValue(this, subNode);
+				fi1.SetValue(this, subNode);
 				subNode.predecessor = this;
 				return 0L;
 			}
@@ -368,7 +366,7 @@ public class SFNode: VRMLDatatype
 					VRMLDatatype datatype = null;
 					try
 					{
-						object o = (object) fi1.GetValue (this);
+						object o = fi1.GetValue (this);
 						if (o is VRMLDatatype)
 						{
 							datatype =  (VRMLDatatype)o;
@@ -415,17 +413,17 @@ public class SFNode: VRMLDatatype
 				                       BindingFlags.Public | BindingFlags.NonPublic);
 				if (fi1 != null)
 				{
-					VRMLDatatype v1 = null;
+					VRMLDatatype fieldValue = null;
 					try
 					{
-						v1 = (VRMLDatatype) fi1.GetValue(this);
+						fieldValue = (VRMLDatatype) fi1.GetValue(this);
 					}
 					catch (Exception)
 					{
 					}
 						if (fi1.FieldType == System.Type.GetType("Gardanor.X3d.SFNode"))
 						{
-							string s4 = "";
+							string defName = "";
 
 							s2 = sp.NextIdentifier();
 							if (s2 != "NULL")
@@ -434,18 +432,18 @@ public class SFNode: VRMLDatatype
 							// new node gets registered below.
 							if (s2 == "DEF")
 							{
-								s4 = sp.NextIdentifier();
+								defName = sp.NextIdentifier();
 								s2 = sp.NextIdentifier();
 								if (World != null)
-									World.localDefinitions[s4] = (SFNode) v1;
+									World.localDefinitions[defName] = (SFNode) fieldValue;
 							}
 	
 							
 							if (s2 == "USE")
 							{
-							    string s3 = sp.NextIdentifier();
+							    string useName = sp.NextIdentifier();
 
-								SFNode o = NodeFactory.GetNodeReference(s3,this);
+								SFNode o = NodeFactory.GetNodeReference(useName,this);
 								if (o!=null)
 								{ 
 								   if (o.Predecessors == null)
@@ -456,8 +454,8 @@ public class SFNode: VRMLDatatype
 							}
 							else if (s2 == "IS")
 							{
-								string s5 = sp.NextIdentifier();
-								SFNode o = NodeFactory.GetNodeReference(s5,this);
+								string sourceName = sp.NextIdentifier();
+								SFNode o = NodeFactory.GetNodeReference(sourceName,this);
 								if (o!=null)
 								{ 
 									if (o.Predecessors == null)
@@ -481,31 +479,31 @@ public class SFNode: VRMLDatatype
 									// of the predecessor node
 									// for allways available references (useful with
 									// ProtoTypes) : global defintion
-									if (s4 != "")
+									if (defName != "")
 										{
 											if (World!=null)
 											{
 												// Both branches assign, so a later DEF of the same
 												// name always replaces the earlier one, in the world
 												// and in each ancestor up to it.
-												if (!World.localDefinitions.Contains(s4))
-													World.localDefinitions[s4] = o;
+												if (!World.localDefinitions.Contains(defName))
+													World.localDefinitions[defName] = o;
 												else
-													World.localDefinitions[s4] = o;
+													World.localDefinitions[defName] = o;
 											}
 											SFNode p1 = Predecessor;
 											while (p1!=null && p1!=World)
 											{
 												if (p1.localDefinitions!=null)
 												{
-													if (!p1.localDefinitions.Contains(s4))
-														p1.localDefinitions[s4] = o;
+													if (!p1.localDefinitions.Contains(defName))
+														p1.localDefinitions[defName] = o;
 													else
-														p1.localDefinitions[s4] = o;
+														p1.localDefinitions[defName] = o;
 												}
 												p1 = p1.Predecessor;
 											}
-											o.DefName = s4;
+											o.DefName = defName;
 										}
 										o.ReadFields(sp);
 								}	
@@ -525,7 +523,7 @@ public class SFNode: VRMLDatatype
 									 || VrmlDatatype == VrmlDef.Billboard || VrmlDatatype == VrmlDef.Collision
 									 || VrmlDatatype == VrmlDef.Anchor))
 						 {
-							        MFNode mfNode = (MFNode) v1;
+							        MFNode mfNode = (MFNode) fieldValue;
 									if (sp.TestNextIdentifier() == "[")
 									{
 										// A bracketed list replaces the children instead of adding
@@ -545,9 +543,9 @@ public class SFNode: VRMLDatatype
 									else if (sp.TestNextIdentifier() == "USE")
 									{
 										sp.NextIdentifier();
-										string s3 = sp.NextIdentifier();
+										string useName = sp.NextIdentifier();
 										mfNode.nodelist.Clear();
-										SFNode o = NodeFactory.GetNodeReference(s3,this);
+										SFNode o = NodeFactory.GetNodeReference(useName,this);
 										if (o!=null)
 										{ 
 											if (o.Predecessors == null)
@@ -576,8 +574,8 @@ public class SFNode: VRMLDatatype
 						 else if (sp.TestNextIdentifier() == "USE")
 						 {
 							     sp.NextIdentifier();
-							     string s5 = sp.NextIdentifier();
-								 SFNode o = NodeFactory.GetNodeReference(s5,this);
+							     string useName = sp.NextIdentifier();
+								 SFNode o = NodeFactory.GetNodeReference(useName,this);
 								 // Only a field whose type takes the node gets it.
 								 if (o!=null && fi1.FieldType.IsInstanceOfType(o))
 								 { 
@@ -589,12 +587,12 @@ public class SFNode: VRMLDatatype
 						 }
 						 else
 						 {
-							    if (v1!=null)
-									v1.FromStringParser(sp);
+							    if (fieldValue!=null)
+									fieldValue.FromStringParser(sp);
 						 }
-					if (v1!=null)
+					if (fieldValue!=null)
 					{
-						v1.Changed = true;
+						fieldValue.Changed = true;
 					}
 					
 				}

@@ -9,7 +9,7 @@ public class VRMLDatatype : Gardanor.Scripting.TransferType
 {
 	public SFNode predecessor;
 	public VrmlDef VrmlDatatype = VrmlDef.Undefined;
-	// Old names of VrmlDef values, used by 012 VrmlInfo_old.cs.
+	// Old names of VrmlDef values, used by VrmlInfo_old.cs in Gardanor.Xml.
 	public const VrmlDef eNode = VrmlDef.SFNode;
 	public const VrmlDef eHTMLNode = VrmlDef.SceneGraph;
 	public const VrmlDef eMFNode = VrmlDef.MFNode;
@@ -198,8 +198,7 @@ public class VRMLDatatype : Gardanor.Scripting.TransferType
 	{
 		// Shallow copy: reference members such as RouteTargets and predecessor stay shared with
 		// the source.
-		VRMLDatatype v = (VRMLDatatype) MemberwiseClone();
-		return v;
+		return (VRMLDatatype) MemberwiseClone();
 	}
 
 	/// <summary>reads an object from an other native object.</summary>
@@ -256,7 +255,7 @@ public class VRMLDatatype : Gardanor.Scripting.TransferType
 		// For a script node, the incoming value is passed to the script function of the same name.
 		if (predecessor != null && predecessor.VrmlDatatype == VrmlDef.Script)
 		{
-			Script sc = (Script)(object)predecessor;
+			Script sc = (Script)predecessor;
 			sc.CallFunction(Name,this);
 		}
 	}
