@@ -20,8 +20,7 @@ namespace Gardanor.Scripting
                     try
                     {
                         ttt = (TransferType)o;
-                        double ok = (double)double.Parse(ttt.ValueAsString());
-                        sffloat_list.Add(ok);
+                        sffloat_list.Add(double.Parse(ttt.ValueAsString()));
                     }
                     catch { ttt = null; };
                     // Fallback for non-TransferType arguments; anything unparseable is skipped
@@ -30,8 +29,7 @@ namespace Gardanor.Scripting
                     {
                         if (ttt == null)
                         {
-                            double notOk = (double)double.Parse(o.ToString());
-                            sffloat_list.Add(notOk);
+                            sffloat_list.Add(double.Parse(o.ToString()));
                         }
                     }
                     catch { };

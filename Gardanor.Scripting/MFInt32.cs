@@ -22,8 +22,7 @@ namespace Gardanor.Scripting
                         ttt = (TransferType)o;
                         // Parsed as double and then truncated toward zero, so "2.7" becomes 2 and
                         // "-2.7" becomes -2.
-                        int ok = (int)double.Parse(ttt.ValueAsString());
-                        sfint32_list.Add(ok);
+                        sfint32_list.Add((int)double.Parse(ttt.ValueAsString()));
                     }
                     catch { ttt = null; };
                     // Runs only when the argument is not a TransferType or its text failed to
@@ -32,8 +31,7 @@ namespace Gardanor.Scripting
                     {
                         if (ttt == null)
                         {
-                            int notOk = (int)double.Parse(o.ToString());
-                            sfint32_list.Add(notOk);
+                            sfint32_list.Add((int)double.Parse(o.ToString()));
                         }
                     }
                     catch { };

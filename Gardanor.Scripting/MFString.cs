@@ -20,16 +20,14 @@ namespace Gardanor.Scripting
                         ttt = (TransferType)o;
                         // Removes every double quote, including ones inside the text, since
                         // ValueAsString adds its own quotes.
-                        string ok = (string)(ttt.ValueAsString().Replace("\"", ""));
-                        sfstringList.Add(ok);
+                        sfstringList.Add(ttt.ValueAsString().Replace("\"", ""));
                     }
                     catch { ttt = null; };
                     try
                     {
                         if (ttt == null)
                         {
-                            string notOk = (string)o.ToString().Replace("\"", "");
-                            sfstringList.Add(notOk);
+                            sfstringList.Add(o.ToString().Replace("\"", ""));
                         }
                     }
                     catch { };

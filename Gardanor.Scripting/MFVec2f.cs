@@ -19,8 +19,7 @@ namespace Gardanor.Scripting
                     try
                     {
                         ttt = (TransferType)o;
-                        string ok = (string)ttt.ValueAsString();
-                        sfvec2f_list.Add(ok);
+                        sfvec2f_list.Add(ttt.ValueAsString());
                     }
                     catch { ttt = null; };
                 }

@@ -14,13 +14,13 @@ namespace Gardanor.Scripting
             {
                 try{
                     ttt = (TransferType)o1;
-                    x = (double)double.Parse(ttt.ValueAsString());                    
+                    x = double.Parse(ttt.ValueAsString());                    
                 }catch{ ttt = null; };
                 try
                 {
                     if (ttt == null)
                     {
-                        x = (double)double.Parse(o1.ToString());                        
+                        x = double.Parse(o1.ToString());                        
                     }
                 }
                 catch { };
@@ -32,13 +32,13 @@ namespace Gardanor.Scripting
             {
                 try{
                     ttt = (TransferType)o2;
-                    y = (double)double.Parse(ttt.ValueAsString());                    
+                    y = double.Parse(ttt.ValueAsString());                    
                 }catch { ttt = null; };
                 try
                 {
                     if (ttt == null)
                     {
-                        y = (double)double.Parse(o2.ToString());                        
+                        y = double.Parse(o2.ToString());                        
                     }
                 }
                 catch { };
@@ -48,13 +48,13 @@ namespace Gardanor.Scripting
             {
                 try{
                     ttt = (TransferType)o3;
-                    z = (double)double.Parse(ttt.ValueAsString());                    
+                    z = double.Parse(ttt.ValueAsString());                    
                 }catch{ ttt = null; };
                 try
                 {
                     if (ttt == null)
                     {
-                        z = (double)double.Parse(o3.ToString());                        
+                        z = double.Parse(o3.ToString());                        
                     }
                 }
                 catch { };

@@ -14,8 +14,7 @@ namespace Gardanor.Scripting
                 try
                 {
                     ttt = (TransferType)o;
-                    double ok = (double)double.Parse(ttt.ValueAsString());
-                    value = ok;
+                    value = double.Parse(ttt.ValueAsString());
                 }
                 catch { ttt = null; };
                 // Only tried when the TransferType path failed, so a bad value never overwrites a
@@ -24,8 +23,7 @@ namespace Gardanor.Scripting
                 {
                     if (ttt == null)
                     {
-                        double notOk = (double)double.Parse(o.ToString());
-                        value = notOk;
+                        value = double.Parse(o.ToString());
                     }
                 }
                 catch { };
