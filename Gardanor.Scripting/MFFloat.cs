@@ -12,22 +12,22 @@ namespace Gardanor.Scripting
         public MFFloat(params object[] os)
         {
             
-            TransferType ttt = null;
+            TransferType transferValue = null;
             foreach (object o in os)
             {
                 if (o != null)
                 {
                     try
                     {
-                        ttt = (TransferType)o;
-                        sffloat_list.Add(double.Parse(ttt.ValueAsString()));
+                        transferValue = (TransferType)o;
+                        sffloat_list.Add(double.Parse(transferValue.ValueAsString()));
                     }
-                    catch { ttt = null; };
+                    catch { transferValue = null; };
                     // Fallback for non-TransferType arguments; anything unparseable is skipped
                     // without an error.
                     try
                     {
-                        if (ttt == null)
+                        if (transferValue == null)
                         {
                             sffloat_list.Add(double.Parse(o.ToString()));
                         }

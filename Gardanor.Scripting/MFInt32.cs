@@ -12,24 +12,24 @@ namespace Gardanor.Scripting
         public MFInt32(params object[] os)
         {
             
-            TransferType ttt = null;
+            TransferType transferValue = null;
             foreach (object o in os)
             {
                 if (o != null)
                 {
                     try
                     {
-                        ttt = (TransferType)o;
+                        transferValue = (TransferType)o;
                         // Parsed as double and then truncated toward zero, so "2.7" becomes 2 and
                         // "-2.7" becomes -2.
-                        sfint32_list.Add((int)double.Parse(ttt.ValueAsString()));
+                        sfint32_list.Add((int)double.Parse(transferValue.ValueAsString()));
                     }
-                    catch { ttt = null; };
+                    catch { transferValue = null; };
                     // Runs only when the argument is not a TransferType or its text failed to
                     // parse; values that fail here are silently dropped.
                     try
                     {
-                        if (ttt == null)
+                        if (transferValue == null)
                         {
                             sfint32_list.Add((int)double.Parse(o.ToString()));
                         }

@@ -10,22 +10,22 @@ namespace Gardanor.Scripting
         public ArrayList sfstringList = new ArrayList();
         public MFString(params object[] os)
         {            
-            TransferType ttt = null;
+            TransferType transferValue = null;
             foreach (object o in os)
             {
                 if (o != null)
                 {
                     try
                     {
-                        ttt = (TransferType)o;
+                        transferValue = (TransferType)o;
                         // Removes every double quote, including ones inside the text, since
                         // ValueAsString adds its own quotes.
-                        sfstringList.Add(ttt.ValueAsString().Replace("\"", ""));
+                        sfstringList.Add(transferValue.ValueAsString().Replace("\"", ""));
                     }
-                    catch { ttt = null; };
+                    catch { transferValue = null; };
                     try
                     {
-                        if (ttt == null)
+                        if (transferValue == null)
                         {
                             sfstringList.Add(o.ToString().Replace("\"", ""));
                         }

@@ -11,17 +11,17 @@ namespace Gardanor.Scripting
         public ArrayList sfvec3f_list = new ArrayList();
         public MFVec3f(params object[] os)
         {
-            TransferType ttt = null;
+            TransferType transferValue = null;
             foreach (object o in os)
             {
                 if (o != null)
                 {
                     try
                     {
-                        ttt = (TransferType)o;
-                        sfvec3f_list.Add(ttt.ValueAsString());
+                        transferValue = (TransferType)o;
+                        sfvec3f_list.Add(transferValue.ValueAsString());
                     }
-                    catch { ttt = null; };
+                    catch { transferValue = null; };
                 }
             }      
         }

@@ -8,20 +8,20 @@ namespace Gardanor.Scripting
         public double value = 0;
         public SFFloat(object o)
         {            
-            TransferType ttt = null;
+            TransferType transferValue = null;
             if (o != null)
             {
                 try
                 {
-                    ttt = (TransferType)o;
-                    value = double.Parse(ttt.ValueAsString());
+                    transferValue = (TransferType)o;
+                    value = double.Parse(transferValue.ValueAsString());
                 }
-                catch { ttt = null; };
+                catch { transferValue = null; };
                 // Only tried when the TransferType path failed, so a bad value never overwrites a
                 // good one.
                 try
                 {
-                    if (ttt == null)
+                    if (transferValue == null)
                     {
                         value = double.Parse(o.ToString());
                     }

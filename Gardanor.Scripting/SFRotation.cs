@@ -9,16 +9,16 @@ namespace Gardanor.Scripting
         private double x, y, z, a;
         public SFRotation(object o1, object o2, object o3, object o4)
         {            
-            TransferType ttt = null;
+            TransferType transferValue = null;
             if (o1 != null)
             {
                 try{
-                    ttt = (TransferType)o1;
-                    x = double.Parse(ttt.ValueAsString());                    
-                }catch{ ttt = null; };
+                    transferValue = (TransferType)o1;
+                    x = double.Parse(transferValue.ValueAsString());                    
+                }catch{ transferValue = null; };
                 try
                 {
-                    if (ttt == null)
+                    if (transferValue == null)
                     {                        
                         x = double.Parse(o1.ToString());                        
                     }
@@ -26,48 +26,48 @@ namespace Gardanor.Scripting
                 catch { };
             }
             // Cleared before each argument so the earlier success does not skip this fallback.
-            ttt = null;
+            transferValue = null;
             if (o2 != null)
             {
                 try{
-                    ttt = (TransferType)o2;
-                    y = double.Parse(ttt.ValueAsString());                    
-                }catch{ ttt = null; };
+                    transferValue = (TransferType)o2;
+                    y = double.Parse(transferValue.ValueAsString());                    
+                }catch{ transferValue = null; };
                 try
                 {
-                    if (ttt == null)
+                    if (transferValue == null)
                     {                        
                         y = double.Parse(o2.ToString());                        
                     }
                 }
                 catch { };
             }
-            ttt = null;
+            transferValue = null;
             if (o3 != null)
             {
                 try{
-                    ttt = (TransferType)o3;
-                    z = double.Parse(ttt.ValueAsString());                    
-                }catch{ ttt = null; };
+                    transferValue = (TransferType)o3;
+                    z = double.Parse(transferValue.ValueAsString());                    
+                }catch{ transferValue = null; };
                 try
                 {
-                    if (ttt == null)
+                    if (transferValue == null)
                     {                        
                         z = double.Parse(o3.ToString());                        
                     }
                 }
                 catch { };
             }
-            ttt = null;
+            transferValue = null;
             if (o4 != null)
             {
                 try{
-                    ttt = (TransferType)o4;
-                    a = double.Parse(ttt.ValueAsString());                    
-                }catch{ ttt = null; };
+                    transferValue = (TransferType)o4;
+                    a = double.Parse(transferValue.ValueAsString());                    
+                }catch{ transferValue = null; };
                 try
                 {
-                    if (ttt == null)
+                    if (transferValue == null)
                     {                        
                         a = double.Parse(o4.ToString());                        
                     }

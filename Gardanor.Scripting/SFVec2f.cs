@@ -8,16 +8,16 @@ namespace Gardanor.Scripting
         private double x,y;
         public SFVec2f(object o1, object o2)
         {            
-            TransferType ttt = null;
+            TransferType transferValue = null;
             if (o1 != null)
             {
                 try{
-                    ttt = (TransferType)o1;
-                    x = double.Parse(ttt.ValueAsString());                    
-                }catch{ ttt = null; };
+                    transferValue = (TransferType)o1;
+                    x = double.Parse(transferValue.ValueAsString());                    
+                }catch{ transferValue = null; };
                 try
                 {
-                    if (ttt == null)
+                    if (transferValue == null)
                     {         
                         x = double.Parse(o1.ToString());                        
                     }
@@ -25,16 +25,16 @@ namespace Gardanor.Scripting
                 catch { };
             }
             // Reset per argument so the fallback parse still runs for the second component.
-            ttt = null;
+            transferValue = null;
             if (o2 != null)
             {
                 try{
-                    ttt = (TransferType)o2;
-                    y = double.Parse(ttt.ValueAsString());
-                }catch { ttt = null; };
+                    transferValue = (TransferType)o2;
+                    y = double.Parse(transferValue.ValueAsString());
+                }catch { transferValue = null; };
                 try
                 {
-                    if (ttt == null)
+                    if (transferValue == null)
                     {                        
                         y = double.Parse(o2.ToString());                        
                     }

@@ -8,18 +8,18 @@ namespace Gardanor.Scripting
         private double x, y, z;
         public SFVec3f(object o1, object o2, object o3)
         {
-            TransferType ttt = null;
+            TransferType transferValue = null;
             if (o1 != null)
             {
                 try
                 {
-                    ttt = (TransferType)o1;
-                    x = double.Parse(ttt.ValueAsString());
+                    transferValue = (TransferType)o1;
+                    x = double.Parse(transferValue.ValueAsString());
                 }
-                catch { ttt = null; };
+                catch { transferValue = null; };
                 try
                 {
-                    if (ttt == null)
+                    if (transferValue == null)
                     {                        
                         x = double.Parse(o1.ToString());
                     }
@@ -28,36 +28,36 @@ namespace Gardanor.Scripting
             }
             // Reset so a successful cast of the previous argument cannot suppress the fallback
             // parse of this one.
-            ttt = null;
+            transferValue = null;
             if (o2 != null)
             {
                 try
                 {
-                    ttt = (TransferType)o2;
-                    y = double.Parse(ttt.ValueAsString());
+                    transferValue = (TransferType)o2;
+                    y = double.Parse(transferValue.ValueAsString());
                 }
-                catch { ttt = null; };
+                catch { transferValue = null; };
                 try
                 {
-                    if (ttt == null)
+                    if (transferValue == null)
                     {                        
                         y = double.Parse(o2.ToString());
                     }                    
                 }
                 catch { };
             }
-            ttt = null;
+            transferValue = null;
             if (o3 != null)
             {
                 try
                 {
-                    ttt = (TransferType)o3;
-                    z = double.Parse(ttt.ValueAsString());
+                    transferValue = (TransferType)o3;
+                    z = double.Parse(transferValue.ValueAsString());
                 }
-                catch { ttt = null; };
+                catch { transferValue = null; };
                 try
                 {
-                    if (ttt == null)
+                    if (transferValue == null)
                     {                        
                         z = double.Parse(o3.ToString());
                     }
