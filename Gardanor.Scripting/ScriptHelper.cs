@@ -37,11 +37,11 @@ namespace Gardanor.Scripting
         /// </summary>
         public virtual void Format(RichTextBox rText)
         {
-            string tmp = rText.Text;
+            string text = rText.Text;
             rText.Text = "";
             StringBuilder sb = new StringBuilder();
 
-            StringParser sp = new StringParser(tmp);
+            StringParser sp = new StringParser(text);
 
             ArrayList lines = new ArrayList();
             sp.Init();
@@ -51,9 +51,9 @@ namespace Gardanor.Scripting
             // to avoid stopping at a blank line.
             while (read != "" || !sp.IsEnd())
             {
-                string t = read.TrimStart(' ', '\n', '\t', '\r').TrimEnd(' ', '\n', '\t', '\r');
-                if (t != "")
-                    lines.Add(t);
+                string trimmed = read.TrimStart(' ', '\n', '\t', '\r').TrimEnd(' ', '\n', '\t', '\r');
+                if (trimmed != "")
+                    lines.Add(trimmed);
                 read = sp.RestOfLine();
             }
 
@@ -80,12 +80,12 @@ namespace Gardanor.Scripting
                 // indent.
                 lvl -= decr;
 
-                StringBuilder linetmp = new StringBuilder();
+                StringBuilder indent = new StringBuilder();
                 for (int j = 0; j < lvl; j++)
                 {
-                    linetmp.Append("   ");
+                    indent.Append("   ");
                 }
-                sb.Append(linetmp.ToString() + line + "\n");
+                sb.Append(indent.ToString() + line + "\n");
                 lvl += incr;                
             }
             rText.Text = sb.ToString();

@@ -62,14 +62,14 @@ namespace Gardanor.Scripting
             // Skips colouring for text longer than 600 characters, because each token makes its
             // own selection and colour change.
             if (rText.TextLength > 600) return;
-            string tmp = rText.Text;
+            string text = rText.Text;
             int selectionStart = rText.SelectionStart;
             int selectionLength = rText.SelectionLength;
 
-            StringParser sp = new StringParser(tmp);            
+            StringParser sp = new StringParser(text);            
             // Resets everything to black monospace first, so stale colours from earlier edits are
             // cleared.
-            rText.Select(0, tmp.Length);
+            rText.Select(0, text.Length);
             rText.SelectionColor = Color.Black;
             rText.SelectionFont = monospaceFont;
 
