@@ -78,10 +78,10 @@ namespace Gardanor
 			// tables are never cleared, so a later file overrides only the keys it repeats.
 			if (root!=null) {
 				
-				foreach(XmlNode root2 in root.ChildNodes) {                
+				foreach(XmlNode node in root.ChildNodes) {                
 					
 					//Read one entry
-					if (root2.Name=="entry") {                              
+					if (node.Name=="entry") {                              
 		                // Child elements missing from an entry stay empty. An entry without a key
 		                // element is stored under the empty string.
 		                string key = "";                        
@@ -90,12 +90,12 @@ namespace Gardanor
 		                string spa = "";
 		                
 						//Get the data from one entry
-						foreach(XmlNode root1 in root2.ChildNodes) {                        
-							switch (root1.Name) {
-								case "key": key = root1.InnerText; break;
-								case "english": eng = root1.InnerText; break;
-								case "german": ger = root1.InnerText; break;
-								case "spanish": spa = root1.InnerText; break;
+						foreach(XmlNode child in node.ChildNodes) {                        
+							switch (child.Name) {
+								case "key": key = child.InnerText; break;
+								case "english": eng = child.InnerText; break;
+								case "german": ger = child.InnerText; break;
+								case "spanish": spa = child.InnerText; break;
 							}
 						}
 						
