@@ -65,7 +65,7 @@ namespace Gardanor
 			{
 				label3.Text = Dict.Get ("Copyright by gardanor GmbH\r\nExamplestraße 1\r\nD-00000 Exampletown\r\n\r\nTel. 0000 - 0000 - 000\r\nEmail: info@gardanor.example");
 			}
-			(label4).Text = Dict.Get ("Warning: this computer program is protected by copyright law.Unauthorized reproduction or distribution of this program, or any portion of it, may result in severe civil and criminal penalties.");
+			label4.Text = Dict.Get ("Warning: this computer program is protected by copyright law.Unauthorized reproduction or distribution of this program, or any portion of it, may result in severe civil and criminal penalties.");
 			button.Text = Dict.Get ("close");
 			groupBox.Text = Dict.Get ("Copyright");
 			// Runs after the product branches, so the edition suffix is also added to the winmod

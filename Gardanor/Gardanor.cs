@@ -457,8 +457,7 @@ namespace Gardanor
         {
             if (ChildNames.ContainsKey(name))
             {
-                TreeElement t=(TreeElement)ChildNames[name];
-                return t;
+                return (TreeElement)ChildNames[name];
             }
 
             return null;
@@ -671,8 +670,7 @@ namespace Gardanor
         {
             if (hTable.Contains(key))
             {
-                object o = hTable[key];
-                aList.Remove(o);
+                aList.Remove(hTable[key]);
                 hTable.Remove(key);
             }
             else
