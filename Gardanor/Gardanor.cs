@@ -489,21 +489,21 @@ namespace Gardanor
 		/// </summary>
 		virtual public void SortChildren()
 		{
-			System.Collections.Generic.SortedDictionary<string,TreeElement> endWithRoutes=new System.Collections.Generic.SortedDictionary<string,TreeElement>();
-			System.Collections.Generic.SortedDictionary<string,TreeElement> endWithoutRoutes=new System.Collections.Generic.SortedDictionary<string,TreeElement>();
+			System.Collections.Generic.SortedDictionary<string,TreeElement> leaves=new System.Collections.Generic.SortedDictionary<string,TreeElement>();
+			System.Collections.Generic.SortedDictionary<string,TreeElement> withSubnodes=new System.Collections.Generic.SortedDictionary<string,TreeElement>();
 			// Objekte sortieren
 			foreach(TreeElement te in Children)
 			{
 				if(te.Children.Count==0)
-					endWithRoutes.Add(te.Name,te);
+					leaves.Add(te.Name,te);
 				else
-					endWithoutRoutes.Add(te.Name,te);
+					withSubnodes.Add(te.Name,te);
 			}
 			Children.Clear();
 			// Objekte sortieren
-			foreach(System.Collections.Generic.KeyValuePair<string,TreeElement> kv in endWithRoutes)
+			foreach(System.Collections.Generic.KeyValuePair<string,TreeElement> kv in leaves)
 				Children.Add(kv.Value);
-			foreach(System.Collections.Generic.KeyValuePair<string,TreeElement> kv in endWithoutRoutes)
+			foreach(System.Collections.Generic.KeyValuePair<string,TreeElement> kv in withSubnodes)
 				Children.Add(kv.Value);
 		}
 	}
