@@ -12,26 +12,24 @@ namespace Gardanor.Scripting
         public MFFloat(params object[] os)
         {
             
-            TransferType ttt = null;
+            TransferType transferValue = null;
             foreach (object o in os)
             {
                 if (o != null)
                 {
                     try
                     {
-                        ttt = (TransferType)o;
-                        double ok = (double)double.Parse(ttt.ValueAsString());
-                        sffloat_list.Add(ok);
+                        transferValue = (TransferType)o;
+                        sffloat_list.Add(double.Parse(transferValue.ValueAsString()));
                     }
-                    catch { ttt = null; };
+                    catch { transferValue = null; };
                     // Fallback for non-TransferType arguments; anything unparseable is skipped
                     // without an error.
                     try
                     {
-                        if (ttt == null)
+                        if (transferValue == null)
                         {
-                            double notOk = (double)double.Parse(o.ToString());
-                            sffloat_list.Add(notOk);
+                            sffloat_list.Add(double.Parse(o.ToString()));
                         }
                     }
                     catch { };

@@ -11,18 +11,17 @@ namespace Gardanor.Scripting
         public ArrayList sfvec3f_list = new ArrayList();
         public MFVec3f(params object[] os)
         {
-            TransferType ttt = null;
+            TransferType transferValue = null;
             foreach (object o in os)
             {
                 if (o != null)
                 {
                     try
                     {
-                        ttt = (TransferType)o;
-                        string ok = (string)ttt.ValueAsString();
-                        sfvec3f_list.Add(ok);
+                        transferValue = (TransferType)o;
+                        sfvec3f_list.Add(transferValue.ValueAsString());
                     }
-                    catch { ttt = null; };
+                    catch { transferValue = null; };
                 }
             }      
         }

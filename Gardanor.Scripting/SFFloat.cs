@@ -8,24 +8,22 @@ namespace Gardanor.Scripting
         public double value = 0;
         public SFFloat(object o)
         {            
-            TransferType ttt = null;
+            TransferType transferValue = null;
             if (o != null)
             {
                 try
                 {
-                    ttt = (TransferType)o;
-                    double ok = (double)double.Parse(ttt.ValueAsString());
-                    value = ok;
+                    transferValue = (TransferType)o;
+                    value = double.Parse(transferValue.ValueAsString());
                 }
-                catch { ttt = null; };
+                catch { transferValue = null; };
                 // Only tried when the TransferType path failed, so a bad value never overwrites a
                 // good one.
                 try
                 {
-                    if (ttt == null)
+                    if (transferValue == null)
                     {
-                        double notOk = (double)double.Parse(o.ToString());
-                        value = notOk;
+                        value = double.Parse(o.ToString());
                     }
                 }
                 catch { };
