@@ -36,12 +36,12 @@ namespace Gardanor.X3d
 			removeChildren.predecessor = this;
 			children.predecessor = this;
 
-			collide = new SFBool("exposedField", "collide", true, (SFNode)this);
-			bboxCenter = new SFVec3f("field", "bboxCenter", 0, 0, 0, (SFNode)this);
+			collide = new SFBool("exposedField", "collide", true, this);
+			bboxCenter = new SFVec3f("field", "bboxCenter", 0, 0, 0, this);
 			// A size of -1,-1,-1 marks the bounding box as not given.
-			bboxSize = new SFVec3f("field", "bboxSize", -1, -1, -1, (SFNode)this);
+			bboxSize = new SFVec3f("field", "bboxSize", -1, -1, -1, this);
 			proxy = new SFNode("field", "proxy");
-			collideTime = new SFTime("eventOut", "collideTime", (SFNode)this);
+			collideTime = new SFTime("eventOut", "collideTime", this);
 		}
 
 		public override Hashtable ToCollection()

@@ -26,11 +26,11 @@ namespace Gardanor.X3d
 			// vector list.
 			name = "CoordinateInterpolator";
 			VrmlDatatype = VrmlDef.CoordinateInterpolator;
-			set_fraction = new SFFloat("eventIn", "set_fraction", (SFNode)this);
+			set_fraction = new SFFloat("eventIn", "set_fraction", this);
 
-			key = new MFFloat("exposedField", "key", (SFNode)this);
-			keyValue = new MFVec3f("exposedField", "keyValue", (SFNode)this);
-			value_changed = new MFVec3f("eventOut", "value_changed", (SFNode)this);
+			key = new MFFloat("exposedField", "key", this);
+			keyValue = new MFVec3f("exposedField", "keyValue", this);
+			value_changed = new MFVec3f("eventOut", "value_changed", this);
 		}
 		/// <summary>
 		/// Returns a new table on each call, keyed by field name.

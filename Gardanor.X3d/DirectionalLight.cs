@@ -21,11 +21,11 @@ namespace Gardanor.X3d {
         public void init() {
             name = "DirectionalLight";
 
-            ambientIntensity = new SFFloat("exposedField", "ambientIntensity", 0.0, (SFNode)this);
-            color = new SFColor("exposedField", "color", 1, 1, 1, (SFNode)this);
-            direction = new SFVec3f("exposedField", "direction", 0, 0, -1, (SFNode)this);
-            intensity = new SFFloat("exposedField", "intensity", 1, (SFNode)this);
-            on = new SFBool("exposedField", "on", true, (SFNode)this);
+            ambientIntensity = new SFFloat("exposedField", "ambientIntensity", 0.0, this);
+            color = new SFColor("exposedField", "color", 1, 1, 1, this);
+            direction = new SFVec3f("exposedField", "direction", 0, 0, -1, this);
+            intensity = new SFFloat("exposedField", "intensity", 1, this);
+            on = new SFBool("exposedField", "on", true, this);
 
             VrmlDatatype = VrmlDef.DirectionalLight;
 

@@ -21,11 +21,11 @@ namespace Gardanor.X3d
 		public virtual void init()
 		{
 
-			set_coordIndex = new MFInt32("eventIn", "set_coordIndex", (SFNode)this);
+			set_coordIndex = new MFInt32("eventIn", "set_coordIndex", this);
 			// Every indexed geometry starts with its own Coordinate node, so coord is non-null
 			// until it is replaced.
 			this.coord = new Coordinate(this, World);
-			coordIndex = new MFInt32("field", "coordIndex", (SFNode)this);
+			coordIndex = new MFInt32("field", "coordIndex", this);
 		}
 
 		/// <summary>

@@ -21,10 +21,10 @@ namespace Gardanor.X3d
 		{
 			VrmlDatatype = VrmlDef.PositionInterpolator;
 			name = "PositionInterpolator";
-			set_fraction = new SFFloat("eventIn", "set_fraction", (SFNode) this);
-			key = new MFFloat("exposedField", "key", (SFNode) this);
-			keyValue = new MFVec3f("exposedField", "keyValue", (SFNode) this);
-			value_changed = new SFVec3f("eventOut", "value_changed", (SFNode) this);
+			set_fraction = new SFFloat("eventIn", "set_fraction", this);
+			key = new MFFloat("exposedField", "key", this);
+			keyValue = new MFVec3f("exposedField", "keyValue", this);
+			value_changed = new SFVec3f("eventOut", "value_changed", this);
 		}
 
 		public override Hashtable ToCollection()

@@ -26,10 +26,10 @@ namespace Gardanor.X3d
 		{
 			VrmlDatatype = VrmlDef.ScalarInterpolator;
 			name = "ScalarInterpolator";
-			set_fraction = new SFFloat("eventIn", "set_fraction", (SFNode) this);
-			key = new MFFloat("exposedField", "key", (SFNode) this);
-			keyValue = new MFFloat("exposedField", "keyValue", (SFNode) this);
-			value_changed = new SFFloat("eventOut", "value_changed", (SFNode) this);
+			set_fraction = new SFFloat("eventIn", "set_fraction", this);
+			key = new MFFloat("exposedField", "key", this);
+			keyValue = new MFFloat("exposedField", "keyValue", this);
+			value_changed = new SFFloat("eventOut", "value_changed", this);
 		}
 
 		/// <summary>

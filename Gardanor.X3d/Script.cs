@@ -43,15 +43,15 @@ namespace Gardanor.X3d
 		{
 			name = "Script";
 
-			url = new MFString("exposedField", "url", (SFNode) this);
+			url = new MFString("exposedField", "url", this);
 
 			// init functions of script
 			Functions = new Hashtable();
 			ConvertedFunctions = new Hashtable();
 
 			// since X3DV 3.0
-			directOutput = new SFBool("field", "directOutput", false, (SFNode) this);
-			mustEvaluate = new SFBool("field", "mustEvaluate", false, (SFNode) this);
+			directOutput = new SFBool("field", "directOutput", false, this);
+			mustEvaluate = new SFBool("field", "mustEvaluate", false, this);
 
 			field_list = new ArrayList();
 			VrmlDatatype = VrmlDef.Script;
