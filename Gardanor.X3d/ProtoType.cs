@@ -127,7 +127,7 @@ using System.Xml;
 						VRMLDatatype last = NodeFactory.GetNodeField(tofield, tomodule, this);
 
 						if ((next != null) && (last != null)) {
-							if (next.RouteTargets == (ArrayList)null) {
+							if (next.RouteTargets == null) {
 								next.RouteTargets = new ArrayList();
 							}
 							// The Contains check means that reading the same route twice adds only
@@ -210,12 +210,12 @@ using System.Xml;
 			} else {
 				ht = snode.ToCollection();
 			}	
-			if (ht != (Hashtable)null) {				
+			if (ht != null) {				
 				IDictionaryEnumerator dict_enum = ht.GetEnumerator();
 				while (dict_enum.MoveNext()) {
 					VRMLDatatype field_datatype = (VRMLDatatype)dict_enum.Value;					
-					if(field_datatype != (VRMLDatatype)null){
-						if(snode.isSource != (Hashtable)null){
+					if(field_datatype != null){
+						if(snode.isSource != null){
 							if(snode.isSource.Contains(dict_enum.Key)){
 								NodeFactory.SetFieldReference(ref snode, dict_enum.Key.ToString(), (VRMLDatatype)this.Fields[snode.isSource[dict_enum.Key]]);
 							}
@@ -242,18 +242,18 @@ using System.Xml;
                     case "#whitespace":
                         continue;
 					case "fieldValue":
-						if (n.Attributes == (XmlAttributeCollection)null) {
+						if (n.Attributes == null) {
 							continue;
 						}
 						string name = "";
 						string str = "";
 						XmlNode an = n.Attributes.GetNamedItem("name");
-						if (an == (XmlNode)null) {
+						if (an == null) {
 							continue;
 						}
 						name = an.Value;
 						an = n.Attributes.GetNamedItem("value");
-						if (an == (XmlNode)null) {
+						if (an == null) {
 							continue;
 						}
 						str = an.Value;
@@ -273,7 +273,7 @@ using System.Xml;
 					case "field": {
 						string m_event = "field";
 						XmlNode inode1 = n.Attributes.GetNamedItem("accessType");
-						if (inode1 != (XmlNode)null) {
+						if (inode1 != null) {
 							string s;
 							switch (s = inode1.Value) {
 								case "inputOnly":
@@ -292,22 +292,22 @@ using System.Xml;
 						}
 						string dataType = "";
 						XmlNode inode2 = n.Attributes.GetNamedItem("name");
-						if (inode2 != (XmlNode)null) {
+						if (inode2 != null) {
 							dataType = inode2.Value;
 						}
 						// Attributes that are absent fall back to defaults: the access becomes
 						// "field", the type becomes SFBool and the name becomes empty.
 						string name2 = "SFBool";
 						XmlNode inode3 = n.Attributes.GetNamedItem("type");
-						if (inode3 != (XmlNode)null) {
+						if (inode3 != null) {
 							name2 = inode3.Value;
 						}
 						VRMLDatatype vrmlDatatype2 = NodeFactory.GetField(m_event, name2, dataType);
-						if (vrmlDatatype2 == (VRMLDatatype)null) {
+						if (vrmlDatatype2 == null) {
 							continue;
 						}
 						XmlNode inode4 = n.Attributes.GetNamedItem("value");
-						if (inode4 != (XmlNode)null) {
+						if (inode4 != null) {
 							if ((vrmlDatatype2.VrmlDatatype & VrmlDef.MFDatatype) == VrmlDef.MFDatatype) {
 								vrmlDatatype2.FieldString = "[ " + inode4.Value + " ]";
 							} else {
@@ -331,7 +331,7 @@ using System.Xml;
 		public override void ReadFields(XmlNode xNode) {
 			// An instance's DEF name is registered as SFNode.ReadFields registers it.
 			XmlNode def = xNode.Attributes.GetNamedItem("DEF");
-			if (def != (XmlNode)null) {
+			if (def != null) {
 				DefName = def.Value;
 				if (World != null && !World.Definitions.Contains(def.Value))
 					World.Definitions.Add(def.Value, this);
@@ -344,14 +344,14 @@ using System.Xml;
 					ProtoBody = n;
 				}
 				if (n.Name == "fieldValue") {
-					if (n.Attributes != (XmlAttributeCollection)null) {
+					if (n.Attributes != null) {
 						string name = "";
 						string str = "";
 						XmlNode an = n.Attributes.GetNamedItem("name");
-						if (an != (XmlNode)null) {
+						if (an != null) {
 							name = an.Value;
 							an = n.Attributes.GetNamedItem("value");
-							if (an != (XmlNode)null) {
+							if (an != null) {
 								str = an.Value;
 								if ((name != "") && this.Fields.ContainsKey(name)) {
 									VRMLDatatype vrmlDatatype = (VRMLDatatype)this.Fields[name];
@@ -399,7 +399,7 @@ using System.Xml;
 		public void AddField(string event_type, string data_type, string name) {
 			VRMLDatatype field = NodeFactory.GetField(event_type, data_type, name);
 			
-			if (field != (VRMLDatatype)null) {
+			if (field != null) {
 				field.predecessor = this;
 				if (!Fields.ContainsKey(name)) {
 					FieldsAsArrayList.Add(new FieldListEntry(name, field));
@@ -421,7 +421,7 @@ using System.Xml;
 			value.Trim();
 			VRMLDatatype field = NodeFactory.GetField(event_type, data_type, name);
 			
-			if (field != (VRMLDatatype)null) {
+			if (field != null) {
 				field.predecessor = this;
 				field.FieldString = value;
 				if (!Fields.ContainsKey(name)) {
@@ -456,7 +456,7 @@ using System.Xml;
 				return;
 			}
 			node = NodeFactory.GetField(event_type, data_type, name);
-			if (node != (VRMLDatatype)null) {
+			if (node != null) {
 				if ((node.VrmlDatatype & VrmlDef.MFNode) == VrmlDef.MFNode) {
 					MFNode mfnode = new MFNode("mfnode", name);
 					if (sp.TestNextIdentifier() == "[") {
@@ -467,7 +467,7 @@ using System.Xml;
 						string use = sp.NextIdentifier();
 						mfnode.nodelist.Clear();
 						SFNode n = NodeFactory.GetNodeReference(use, this);
-						if (n != (SFNode)null) {
+						if (n != null) {
 							VrmlUtil.AddParent(mfnode, this);
 						}
 						mfnode.nodelist.Add(n);
@@ -481,7 +481,7 @@ using System.Xml;
 					node = mfnode;
 				} else if ((node.VrmlDatatype & VrmlDef.SFNode) == VrmlDef.SFNode) {
 					SFNode n = NodeFactory.GetNode(sp.TestNextIdentifier(), this, World);
-					if (n != (VRMLDatatype)null) {
+					if (n != null) {
 						sp.NextIdentifier();
 						n.ReadFields(sp);
 						n.field = node.field;
@@ -498,14 +498,14 @@ using System.Xml;
 								proto = new ExternProtoType((ExternProtoType)World.ExternProtos[nodeid]);
 							}
 						}
-						if (proto == (ProtoType)null && Universe != null) {
+						if (proto == null && Universe != null) {
 							if (Universe.Protos.ContainsKey(nodeid)) {
 								proto = new ProtoType((ProtoType)Universe.Protos[nodeid]);
 							} else if (Universe.ExternProtos.ContainsKey(nodeid)) {
 								proto = new ExternProtoType((ExternProtoType)Universe.ExternProtos[nodeid]);
 							}
 						}
-						if (proto != (ProtoType)null) {
+						if (proto != null) {
 							sp.NextIdentifier();
 							proto.ReadFields(sp);
 							node = proto;
@@ -544,7 +544,7 @@ using System.Xml;
 					this.Comments[name] = comments;
 				}
 			}
-			if (node != (VRMLDatatype)null) {
+			if (node != null) {
 				node.predecessor = this;
 			}
 		}
@@ -600,7 +600,7 @@ using System.Xml;
 									}
 									string nodeid = sp.NextIdentifier();
 									SFNode newnode = NodeFactory.GetNode(nodeid, this, World);
-									if (newnode == (SFNode)null && World != (ParentNode)null) {
+									if (newnode == null && World != null) {
 										// In this else-if chain, when a name appears in both
 										// Protos and ExternProtos, the extern prototype is the one
 										// kept.
@@ -610,7 +610,7 @@ using System.Xml;
 											newnode = new ExternProtoType((ExternProtoType)World.ExternProtos[nodeid]);
 										}
 									}
-									if (newnode == (SFNode)null && Universe != (ParentNode)null) {
+									if (newnode == null && Universe != null) {
 										if (Universe.Protos.ContainsKey(nodeid)) {
 											newnode = new ProtoType((ProtoType)Universe.Protos[nodeid]);
 										} if (Universe.ExternProtos.ContainsKey(nodeid)) {
@@ -619,18 +619,18 @@ using System.Xml;
 									}
 									if(defname != ""){
 										localDefinitions[defname] = newnode;
-										if(World != (ParentNode)null){
+										if(World != null){
 											World.localDefinitions[defname] = newnode;
 										}
-										if(Universe != (ParentNode)null){
+										if(Universe != null){
 											Universe.localDefinitions[defname] = newnode;
 										}
 									}
-									if (newnode != (SFNode)null) {											
+									if (newnode != null) {											
 										newnode.ReadFields(sp);
 										if(defname != ""){
 											newnode.DefName = defname;
-											if(World.Definitions == (Hashtable)null){
+											if(World.Definitions == null){
 												World.Definitions = new Hashtable();
 											}
 											World.Definitions[defname] = newnode;
@@ -645,7 +645,7 @@ using System.Xml;
 									}
 								} else if (node.VrmlDatatype == VrmlDef.MFNode) {
 									MFNode mfnode = (MFNode)node;
-									if (Universe != (ParentNode)null) {
+									if (Universe != null) {
 										mfnode.AddNodes2(sp, this, Universe);
 									} else {
 										mfnode.AddNodes2(sp, this, World);
@@ -663,7 +663,7 @@ using System.Xml;
 							string nodename = sp.NextIdentifier();
 							sp.NextIdentifier();
 							string eventname = sp.NextIdentifier();								
-							if (Routes == (Hashtable)null) {
+							if (Routes == null) {
 								Routes = new Hashtable();
 							}
 							if (Routes.Contains(nodename)) {
@@ -688,7 +688,7 @@ using System.Xml;
                 while (fnum.MoveNext()) {
 					if (readedFields.Contains(fnum.Key)) {
 						VRMLDatatype n = (VRMLDatatype)fnum.Value;
-						if (n != (VRMLDatatype)null) {
+						if (n != null) {
 							n.Changed = true;
 						}
 					}
