@@ -90,50 +90,50 @@ using System.Xml;
 			if(implementation != null){
 				foreach (object n in implementation) {
 					if (n != null) {
-						SFNode s1 = (SFNode)n;
-						s1.predecessor = this;
-						CorrectIsStatement(s1);
+						SFNode implNode = (SFNode)n;
+						implNode.predecessor = this;
+						CorrectIsStatement(implNode);
 					}
 				}
 			}
 			if (Routes != null){
 				// Route keys and targets have the form "a.b". Text before the first dot is passed
-				// as the field argument and the rest as the module. An id with no dot, or with a
-				// dot at position 0, is passed whole as the field with an empty module.
+				// as the node name and the rest as the field name. An id with no dot, or with a
+				// dot at position 0, is passed whole as the node name with an empty field name.
 				foreach (DictionaryEntry dr in Routes) {
 					string id = dr.Key.ToString();
 					int point = id.IndexOf(".");
-					string fromfield = "";
-					string frommodule = "";
+					string fromNode = "";
+					string fromField = "";
 					if (point > 0) {
-						fromfield = id.Substring(0, point);
-						frommodule = id.Substring(point + 1);
+						fromNode = id.Substring(0, point);
+						fromField = id.Substring(point + 1);
 					} else {
-						fromfield = id;
+						fromNode = id;
 					}
 					RouteEntry re = (RouteEntry)dr.Value;
 					foreach (string toid in re.To) {
 						id = toid;
 						point = id.IndexOf(".");
-						string tofield = "";
-						string tomodule = "";
+						string toNode = "";
+						string toField = "";
 						if (point > 0) {
-							tofield = id.Substring(0, point);
-							tomodule = id.Substring(point + 1);
+							toNode = id.Substring(0, point);
+							toField = id.Substring(point + 1);
 						} else {
-							tofield = id;
+							toNode = id;
 						}
-						VRMLDatatype next = NodeFactory.GetNodeField(fromfield, frommodule, this);
-						VRMLDatatype last = NodeFactory.GetNodeField(tofield, tomodule, this);
+						VRMLDatatype source = NodeFactory.GetNodeField(fromNode, fromField, this);
+						VRMLDatatype target = NodeFactory.GetNodeField(toNode, toField, this);
 
-						if ((next != null) && (last != null)) {
-							if (next.RouteTargets == null) {
-								next.RouteTargets = new ArrayList();
+						if ((source != null) && (target != null)) {
+							if (source.RouteTargets == null) {
+								source.RouteTargets = new ArrayList();
 							}
 							// The Contains check means that reading the same route twice adds only
 							// one target link.
-							if (!next.RouteTargets.Contains(last)) {
-								next.RouteTargets.Add(last);
+							if (!source.RouteTargets.Contains(target)) {
+								source.RouteTargets.Add(target);
 							}
 						}
 					}
@@ -144,18 +144,18 @@ using System.Xml;
 			if (implementation != null) {
 				foreach (object node in implementation) {
 					if (node != null) {
-						SFNode l = (SFNode)node;
-						if (l.VrmlDatatype == VrmlDef.Script) {
-							Script node2 = (Script)l;
-							node2.CallInititialize();
+						SFNode implNode = (SFNode)node;
+						if (implNode.VrmlDatatype == VrmlDef.Script) {
+							Script script = (Script)implNode;
+							script.CallInititialize();
 						}
 					}
 				}
 			}
 			foreach (DictionaryEntry de in this.Fields) {
 				if (de.Value != null) {
-					VRMLDatatype new_node = (VRMLDatatype)de.Value;
-					new_node.Changed = false;
+					VRMLDatatype interfaceField = (VRMLDatatype)de.Value;
+					interfaceField.Changed = false;
 				}
 			}
 		}
@@ -271,55 +271,54 @@ using System.Xml;
 						vrmlDatatype.Changed = true;
 						continue;
 					case "field": {
-						string m_event = "field";
-						XmlNode inode1 = n.Attributes.GetNamedItem("accessType");
-						if (inode1 != null) {
-							string s;
-							switch (s = inode1.Value) {
+						string access = "field";
+						XmlNode accessNode = n.Attributes.GetNamedItem("accessType");
+						if (accessNode != null) {
+							switch (accessNode.Value) {
 								case "inputOnly":
-									m_event = "eventIn";
+									access = "eventIn";
 									break;
 								case "outputOnly":
-									m_event = "eventOut";
+									access = "eventOut";
 									break;
 								case "inputOutput":
-									m_event = "exposedField";
+									access = "exposedField";
 									break;
 								case "initializeOnly":
-									m_event = "field";
+									access = "field";
 									break;
 							}
 						}
-						string dataType = "";
-						XmlNode inode2 = n.Attributes.GetNamedItem("name");
-						if (inode2 != null) {
-							dataType = inode2.Value;
+						string fieldName = "";
+						XmlNode nameNode = n.Attributes.GetNamedItem("name");
+						if (nameNode != null) {
+							fieldName = nameNode.Value;
 						}
 						// Attributes that are absent fall back to defaults: the access becomes
 						// "field", the type becomes SFBool and the name becomes empty.
-						string name2 = "SFBool";
-						XmlNode inode3 = n.Attributes.GetNamedItem("type");
-						if (inode3 != null) {
-							name2 = inode3.Value;
+						string fieldType = "SFBool";
+						XmlNode typeNode = n.Attributes.GetNamedItem("type");
+						if (typeNode != null) {
+							fieldType = typeNode.Value;
 						}
-						VRMLDatatype vrmlDatatype2 = NodeFactory.GetField(m_event, name2, dataType);
-						if (vrmlDatatype2 == null) {
+						VRMLDatatype newField = NodeFactory.GetField(access, fieldType, fieldName);
+						if (newField == null) {
 							continue;
 						}
-						XmlNode inode4 = n.Attributes.GetNamedItem("value");
-						if (inode4 != null) {
-							if ((vrmlDatatype2.VrmlDatatype & VrmlDef.MFDatatype) == VrmlDef.MFDatatype) {
-								vrmlDatatype2.FieldString = "[ " + inode4.Value + " ]";
+						XmlNode valueNode = n.Attributes.GetNamedItem("value");
+						if (valueNode != null) {
+							if ((newField.VrmlDatatype & VrmlDef.MFDatatype) == VrmlDef.MFDatatype) {
+								newField.FieldString = "[ " + valueNode.Value + " ]";
 							} else {
-								vrmlDatatype2.FieldString = inode4.Value;
+								newField.FieldString = valueNode.Value;
 							}
 						}
 						// Fields and FieldsAsArrayList must hold the same keys. A new name is
 						// appended once, and a redeclared name only replaces the Hashtable entry.
-						if (!this.Fields.ContainsKey(dataType)) {
-							this.FieldsAsArrayList.Add(new FieldListEntry(dataType, vrmlDatatype2));
+						if (!this.Fields.ContainsKey(fieldName)) {
+							this.FieldsAsArrayList.Add(new FieldListEntry(fieldName, newField));
 						}
-						this.Fields[dataType] = vrmlDatatype2;
+						this.Fields[fieldName] = newField;
 						break;
 					}
 					default:
@@ -716,11 +715,11 @@ using System.Xml;
 		/// Returns a shallow copy: the field objects themselves are shared with the original.
 		/// </summary>
 		public Hashtable ToCollectionCopy() {
-			Hashtable fj = new Hashtable();
+			Hashtable copy = new Hashtable();
 			foreach (DictionaryEntry de in Fields) {
-				fj.Add(de.Key, de.Value);
+				copy.Add(de.Key, de.Value);
 			}
-			return fj;
+			return copy;
 		}
 		public void SetField(string name, VRMLDatatype field) {
 			for (int i = 0; i < FieldsAsArrayList.Count; i++) {
@@ -739,15 +738,15 @@ using System.Xml;
 			return new ProtoType(this);
 		}
 		public string DebugString() {
-			IDictionaryEnumerator num = this.Fields.GetEnumerator();
-			string str1 = " [\n";
+			IDictionaryEnumerator fieldEnum = this.Fields.GetEnumerator();
+			string text = " [\n";
 
-			while (num.MoveNext()) {
-				VRMLDatatype node = (VRMLDatatype)num.Value;
-				str1 = str1 + node.Type + " " + node.DataType + " " + num.Key.ToString() + " " + node.FieldString + "\n";
+			while (fieldEnum.MoveNext()) {
+				VRMLDatatype node = (VRMLDatatype)fieldEnum.Value;
+				text = text + node.Type + " " + node.DataType + " " + fieldEnum.Key.ToString() + " " + node.FieldString + "\n";
 			}
-			str1 = str1 + "]\n";
-			return str1;
+			text = text + "]\n";
+			return text;
 		}
 		/// <summary>
 		/// Returns 0 when the node is attached and -1 when no field has that name. An MFNode field
