@@ -25,25 +25,25 @@ namespace Gardanor.X3d {
                 string orig = name;
                 int index1 = -1;
                 int index2 = -1;
-                int p = name.IndexOf("[");
-                int o = -1;
-                if (p != -1) {
-                    o = name.IndexOf("]", p + 1);
-                    if (o != -1) {
+                int openBracket = name.IndexOf("[");
+                int closeBracket = -1;
+                if (openBracket != -1) {
+                    closeBracket = name.IndexOf("]", openBracket + 1);
+                    if (closeBracket != -1) {
                         try {
-                            index1 = (int)JSInterpreter.Interp(name.Substring(p + 1, o - p - 1) + ";");
+                            index1 = (int)JSInterpreter.Interp(name.Substring(openBracket + 1, closeBracket - openBracket - 1) + ";");
                         } catch (Exception) {
                         }
                     }
                     // Only the first bracket is cut from name. A second bracket pair is looked up
                     // in the untouched original string.
-                    name = name.Substring(0, p);
-                    p = orig.IndexOf("[", o + 1);
-                    if (p != -1) {
-                        o = orig.IndexOf("]", p + 1);
-                        if (o != -1) {
+                    name = name.Substring(0, openBracket);
+                    openBracket = orig.IndexOf("[", closeBracket + 1);
+                    if (openBracket != -1) {
+                        closeBracket = orig.IndexOf("]", openBracket + 1);
+                        if (closeBracket != -1) {
                             try {
-                                index2 = (int)JSInterpreter.Interp(orig.Substring(p + 1, o - p - 1) + ";");
+                                index2 = (int)JSInterpreter.Interp(orig.Substring(openBracket + 1, closeBracket - openBracket - 1) + ";");
                             } catch (Exception) {
                             }
                         }
@@ -72,7 +72,7 @@ namespace Gardanor.X3d {
                 }
                 if (Node.Fields.Contains(name)) {
                     VRMLDatatype data = null;
-                    bool isS = false;
+                    bool lookupFailed = false;
                     try {
                         if (subfield == "") {
                             // A field that is declared but empty gets a value on first read. It
@@ -89,8 +89,7 @@ namespace Gardanor.X3d {
                             // "length" is answered directly from the list field, so it never
                             // reaches the sub-node lookup.
                             if (subfield == "length") {
-                                MFDatatype datamf = (MFDatatype)Node.Fields[name];
-                                return datamf.lenght;
+                                return ((MFDatatype)Node.Fields[name]).lenght;
                             }
                             SFNode subfieldRef = (SFNode)Node.Fields[name];
                             if (subfieldRef != null) {
@@ -104,58 +103,49 @@ namespace Gardanor.X3d {
                     } catch (Exception) {
                         // If the field is not a node, the cast fails. The lookup then asks the
                         // field itself for a named property.
-                        isS = true;
+                        lookupFailed = true;
                         data = null;
                     }
-                    if (isS && subfield != "") {
-                        VRMLDatatype tmp = (VRMLDatatype)Node.Fields[name];
-                        return tmp.GetProperty(subfield);
+                    if (lookupFailed && subfield != "") {
+                        return ((VRMLDatatype)Node.Fields[name]).GetProperty(subfield);
                     }
                     if (index1 != -1 && data != null) {
                         if (index2 == -1) {
-                            VRMLDatatype subfieldValue = (VRMLDatatype)data.GetSubfield((int)index1);
+                            VRMLDatatype subfieldValue = data.GetSubfield(index1);
                             if (subfieldValue == null)
                                 return null;
                             // SFInt32 and SFFloat are unwrapped to plain int and double so scripts
                             // get numbers rather than field objects.
                             if (subfieldValue.DataType == "SFInt32") {
-                                int ret = ((SFInt32)subfieldValue).value;
-                                return ret;
+                                return ((SFInt32)subfieldValue).value;
                             } else if (subfieldValue.DataType == "SFFloat") {
-                                double ret = ((SFFloat)subfieldValue).value;
-                                return ret;
+                                return ((SFFloat)subfieldValue).value;
                             } else
                                 return subfieldValue;
                         } else {
-                            VRMLDatatype subfieldValue = (VRMLDatatype)data.GetSubfield((int)index1, (int)index2);
+                            VRMLDatatype subfieldValue = data.GetSubfield(index1, index2);
                             if (subfieldValue == null)
                                 return null;
                             if (subfieldValue.DataType == "SFInt32") {
-                                int ret = ((SFInt32)subfieldValue).value;
-                                return ret;
+                                return ((SFInt32)subfieldValue).value;
                             } else if (subfieldValue.DataType == "SFFloat") {
-                                double ret = ((SFFloat)subfieldValue).value;
-                                return ret;
+                                return ((SFFloat)subfieldValue).value;
                             } else
                                 return subfieldValue;
                         }
                     } else {
                         // A field that is not a VRMLDatatype is returned as stored.
                         if (data == null) {
-                            TransferType t = null;
                             try {
-                                t = (TransferType)Node.Fields[name];
-                                return t;
+                                return (TransferType)Node.Fields[name];
                             } catch {                                
                             }
                             return Node.Fields[name];
                         }
                         if (data.DataType == "SFInt32") {
-                            int ret = ((SFInt32)data).value;
-                            return ret;
+                            return ((SFInt32)data).value;
                         } else if (data.DataType == "SFFloat") {
-                            double ret = ((SFFloat)data).value;
-                            return ret;
+                            return ((SFFloat)data).value;
                         } else
                             return data;
                     }
@@ -173,25 +163,25 @@ namespace Gardanor.X3d {
                 string orig = name;
                 int index1 = -1;
                 int index2 = -1;
-                int p = name.IndexOf("[");
-                int o = -1;
-                if (p != -1) {
-                    o = name.IndexOf("]", p + 1);
-                    if (o != -1) {
+                int openBracket = name.IndexOf("[");
+                int closeBracket = -1;
+                if (openBracket != -1) {
+                    closeBracket = name.IndexOf("]", openBracket + 1);
+                    if (closeBracket != -1) {
                         try {
                             // This index goes through ToString and int.Parse. The second index and
                             // the getter use a direct cast instead.
-                            index1 = int.Parse(JSInterpreter.Interp(name.Substring(p + 1, o - p - 1) + ";").ToString());
+                            index1 = int.Parse(JSInterpreter.Interp(name.Substring(openBracket + 1, closeBracket - openBracket - 1) + ";").ToString());
                         } catch (Exception) {
                         }
                     }
-                    name = name.Substring(0, p);
-                    p = orig.IndexOf("[", o + 1);
-                    if (p != -1) {
-                        o = orig.IndexOf("]", p + 1);
-                        if (o != -1) {
+                    name = name.Substring(0, openBracket);
+                    openBracket = orig.IndexOf("[", closeBracket + 1);
+                    if (openBracket != -1) {
+                        closeBracket = orig.IndexOf("]", openBracket + 1);
+                        if (closeBracket != -1) {
                             try {
-                                index2 = (int)JSInterpreter.Interp(orig.Substring(p + 1, o - p - 1) + ";");
+                                index2 = (int)JSInterpreter.Interp(orig.Substring(openBracket + 1, closeBracket - openBracket - 1) + ";");
                             } catch (Exception) {
                             }
                         }
@@ -246,56 +236,56 @@ namespace Gardanor.X3d {
 
                     // The incoming value is tried first as TransferType, then as VRMLDatatype, and
                     // otherwise used as a plain value.
-                    TransferType Ow = null;
+                    TransferType transferValue = null;
                     try {
-                        Ow = (TransferType)value;
+                        transferValue = (TransferType)value;
                     } catch (Exception ) {
-                        Ow = null;
+                        transferValue = null;
                     }
 
-                    VRMLDatatype OwVRML = null;
-                    if (Ow == null) {
+                    VRMLDatatype vrmlValue = null;
+                    if (transferValue == null) {
                         try {
-                            OwVRML = (VRMLDatatype)value;
+                            vrmlValue = (VRMLDatatype)value;
                         } catch (Exception ) {
-                            OwVRML = null;
+                            vrmlValue = null;
                         }
                     }
                     try {
-                    if (OwVRML != null && data != null) {
+                    if (vrmlValue != null && data != null) {
                         if (index1 != -1) {
-                            (data.GetSubfield((int)index1)).FieldString = OwVRML.FieldString;
-                            (data.GetSubfield((int)index1)).Changed = true;
+                            data.GetSubfield(index1).FieldString = vrmlValue.FieldString;
+                            data.GetSubfield(index1).Changed = true;
                         }
                         else {
-                            data.FieldString = OwVRML.FieldString;
+                            data.FieldString = vrmlValue.FieldString;
                         }
                         data.Changed = true;
-                    } else if (Ow != null && data != null) {
+                    } else if (transferValue != null && data != null) {
                         if (index1 != -1) {
                             if (index2 == -1)
-                                ((data)).SetSubfield((int)(index1), Ow.ValueAsString());
+                                data.SetSubfield(index1, transferValue.ValueAsString());
                             else
-                                ((data)).SetSubfield((int)(index1), (int)(index2), Ow.ValueAsString());
+                                data.SetSubfield(index1, index2, transferValue.ValueAsString());
                         } else {
                             if (data.DataType == "MFNode")
-                                data.FromObject(Ow);
+                                data.FromObject(transferValue);
                             else
-                                data.FieldString = Ow.ValueAsString();
+                                data.FieldString = transferValue.ValueAsString();
                         }
                         data.Changed = true;
-                    } else if (Ow == null && data != null) {
+                    } else if (transferValue == null && data != null) {
                         if (index1 != -1) {
                             if (index2 == -1)
-                                data.SetSubfield((int)(index1), value.ToString().Replace(",", "."));
+                                data.SetSubfield(index1, value.ToString().Replace(",", "."));
                             else
-                                data.SetSubfield((int)(index1), (int)(index2), value.ToString().Replace(",", "."));
+                                data.SetSubfield(index1, index2, value.ToString().Replace(",", "."));
                         }
                         else {
                             data.FieldString = Convert.ToString(value, SceneGraph.X3dNumberFormatInfo);
                         }
                         data.Changed = true;
-                    } else if ((data == null) && (Ow == null) && subfield == "") {
+                    } else if ((data == null) && (transferValue == null) && subfield == "") {
                         SFFloat f = new SFFloat();
                         f.value = double.Parse(Convert.ToString(value, SceneGraph.X3dNumberFormatInfo), SceneGraph.X3dNumberFormatInfo);
                         Node.Fields[name] = f;
@@ -310,8 +300,7 @@ namespace Gardanor.X3d {
 
         public override TransferType CloneNode(object o) {
             try {
-                VRMLDatatype o1 = (VRMLDatatype)o;
-                return o1;
+                return (VRMLDatatype)o;
             } catch {
             }
             try {
