@@ -137,20 +137,20 @@ namespace Gardanor.X3d
 					return -1;
 				m_sp=new StringParser(text);
 
-				string ad=m_sp.NextIdentifier();
+				string token=m_sp.NextIdentifier();
 				do
 				{
 					string			def_name="";
 					newNode=null;
 					OrigDataType="";
-					if(ad=="DEF")
+					if(token=="DEF")
 					{
 						def_name=m_sp.NextIdentifier();
                         OrigDataType=m_sp.NextIdentifier();
 					}
 					else 
 					{
-						if(ad=="ROUTE")
+						if(token=="ROUTE")
 						{
 							// ROUTE node1.touchTime TO node3.set_startTime
 							string eventout_name=m_sp.NextIdentifier();
@@ -162,7 +162,7 @@ namespace Gardanor.X3d
 						}
 						else
 						{
-							OrigDataType=ad;
+							OrigDataType=token;
 						}
 					}
 					// A PROTO declaration consumes its own header and body and creates no node
@@ -248,9 +248,9 @@ namespace Gardanor.X3d
 					}
 		
 					// Parsing stops at end of input or when no further identifier is found.
-					ad=m_sp.NextIdentifier();
+					token=m_sp.NextIdentifier();
 				
-				}while((!m_sp.IsEnd()) && (ad!=""));
+				}while((!m_sp.IsEnd()) && (token!=""));
 			}
             catch(Exception)
             {
@@ -393,11 +393,11 @@ namespace Gardanor.X3d
 				proto.AddComment(string.Format("0"),m_sp.PopComment());
 				do
 				{
-					string fv=m_sp.NextIdentifier();
+					string access=m_sp.NextIdentifier();
 					// The Trim results are discarded, so tokens are compared as returned by the
 					// parser.
-					fv.Trim();
-					if(fv=="]" || fv=="") 
+					access.Trim();
+					if(access=="]" || access=="") 
 						break;
 					string type1=m_sp.NextIdentifier();
 					type1.Trim();
@@ -409,13 +409,13 @@ namespace Gardanor.X3d
 						break;
 					// Only field and exposedField declarations carry a default value, so only
 					// those pass the parser on to read it.
-					if((fv=="exposedField") || (fv=="field"))
+					if((access=="exposedField") || (access=="field"))
 					{	
-						proto.AddField(fv,type1,name1,m_sp);
+						proto.AddField(access,type1,name1,m_sp);
 					}
 					else
 					{
-						proto.AddField(fv,type1,name1);
+						proto.AddField(access,type1,name1);
 					}	
 				}while((s!="]")&&(s!=""));
 
@@ -464,20 +464,20 @@ namespace Gardanor.X3d
 				externproto.AddComment(string.Format("0"),m_sp.PopComment());
 				do
 				{
-					string fv=m_sp.NextIdentifier();
+					string access=m_sp.NextIdentifier();
 					// Skips an optional comma separator between interface declarations.
-					if(fv==",")
-						fv=m_sp.NextIdentifier();
-					fv.Trim();
-					if(fv=="]" || fv=="") break;
+					if(access==",")
+						access=m_sp.NextIdentifier();
+					access.Trim();
+					if(access=="]" || access=="") break;
 					string type1=m_sp.NextIdentifier();
 					type1.Trim();
 					if(type1=="]") break;
 					string name1=m_sp.NextIdentifier();
 					name1.Trim();
-					fv.Trim();
+					access.Trim();
 					if(name1=="]") break;
-					externproto.AddField(fv,type1,name1);
+					externproto.AddField(access,type1,name1);
 					// Keeps the declared fields apart so the original interface stays available.
 					if(externproto.Fields.Contains(name1))
 					{		
@@ -489,15 +489,15 @@ namespace Gardanor.X3d
 
 				externproto.mURL.FromStringParser(m_sp);
 				s=externproto.mURL.GetSubfield(0).FieldString.Replace("\"","");
-				int j=s.IndexOf('#');
-				if(j==-1)
+				int hashpos=s.IndexOf('#');
+				if(hashpos==-1)
 				{
 					externproto.url=s;
 				}
 				else
 				{
-					externproto.url=s.Substring(0,j);
-					externproto.external_name=s.Substring(j+1,s.Length-j-1);
+					externproto.url=s.Substring(0,hashpos);
+					externproto.external_name=s.Substring(hashpos+1,s.Length-hashpos-1);
 				}
 
 
@@ -642,19 +642,19 @@ namespace Gardanor.X3d
 			// removing duplicates.
 			if(Routes.ContainsKey(route.From))
 			{
-				RouteEntry router=(RouteEntry)Routes[route.From];	
-				foreach(string foo in route.To)
+				RouteEntry existingRoute=(RouteEntry)Routes[route.From];	
+				foreach(string target in route.To)
 				{
-					router.To.Add(foo);
+					existingRoute.To.Add(target);
 				}
 			}
 			else
 			{
 				Routes[route.From]=route;	
 			}
-			foreach(string foo in route.To)
+			foreach(string target in route.To)
 			{
-				LinkRoute(route.From,foo,true);
+				LinkRoute(route.From,target,true);
 			}
 		}
 		/// <summary>
