@@ -278,9 +278,6 @@ namespace Gardanor.X3d
         }
 		public override void ReadFields(XmlNode xNode)
 		{
-			ParentNode pn;
-			pn=World;
-			
 			ReadCommonFields(xNode);
 		}
 		/// <summary>
@@ -399,18 +396,18 @@ namespace Gardanor.X3d
 										} 
 										else if (first == "ROUTE") 
 										{
-											string sframe;
-											string sto;
-											sframe = m_sp.NextIdentifier();
-											string sand= m_sp.NextIdentifier();//discard "to"
+											string routeFrom;
+											string routeTo;
+											routeFrom = m_sp.NextIdentifier();
+											string toKeyword= m_sp.NextIdentifier();//discard "to"
 											// ROUTE must be "from TO to"; any other middle token
 											// aborts parsing with -1.
-											if(sand!="TO")
+											if(toKeyword!="TO")
 											{
 												throw(new ArgumentException("parse error in SceneGraph.ReadVRML(): \"TO\" expected"));
 											}
-											sto = m_sp.NextIdentifier();
-											AddRoute(sframe, sto);
+											routeTo = m_sp.NextIdentifier();
+											AddRoute(routeFrom, routeTo);
 										} 
 									}
 								}
