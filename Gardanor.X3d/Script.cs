@@ -199,11 +199,11 @@ namespace Gardanor.X3d
 						// that its first token becomes the script type and the rest the source.
 						// For example, "vrmlscript: function f() {}" gives type vrmlscript: and
 						// source function f() {}.
-						string sval = sp.NextIdentifier().TrimStart(new char[] { (char)'\"', ' ', '\n', '\r', '\t' }).TrimEnd(new char[] { (char)'\"', ' ', '\n', '\r', '\t' });
+						string sval = sp.NextIdentifier().TrimStart(new char[] { '\"', ' ', '\n', '\r', '\t' }).TrimEnd(new char[] { '\"', ' ', '\n', '\r', '\t' });
 
 						StringParser sp2 = new StringParser(sval);
 						m_script_type = sp2.NextIdentifier();
-						m_script = sp2.RestOfString().TrimEnd(new char[] { (char)'\"', ' ', '\n', '\r', '\t' });
+						m_script = sp2.RestOfString().TrimEnd(new char[] { '\"', ' ', '\n', '\r', '\t' });
 						extractFunctions();
 
 						// For a bracketed url only the first string is used.
@@ -238,7 +238,7 @@ namespace Gardanor.X3d
 
 			StringParser sp2 = new StringParser(str);
 			m_script_type = sp2.NextIdentifier();
-			m_script = sp2.RestOfString().TrimEnd(new char[] { (char)'\"', ' ', '\n', '\r', '\t' });
+			m_script = sp2.RestOfString().TrimEnd(new char[] { '\"', ' ', '\n', '\r', '\t' });
 			extractFunctions();
 
 		}
@@ -390,8 +390,8 @@ namespace Gardanor.X3d
 							if (inExecField == 1)
 							{
 								sp.SaveStartpos();
-								string nnn = sp.NextJSIdentifier2();
-								if (nnn != "[")
+								string next = sp.NextJSIdentifier2();
+								if (next != "[")
 								{
 									symbol = "]\"]";
 									inExecField = 0;
@@ -448,8 +448,8 @@ namespace Gardanor.X3d
 							if (sp.TestNextJSIdentifier() == ".")
 							{
 								symbol += sp.NextJSIdentifier();
-								string olds = sp.NextJSIdentifier();
-								switch (olds)
+								string mathMember = sp.NextJSIdentifier();
+								switch (mathMember)
 								{
 									case "abs":
 										symbol += "Abs";
@@ -524,7 +524,7 @@ namespace Gardanor.X3d
 										symbol += "Tanh";
 										break;
 									default:
-										symbol += olds;
+										symbol += mathMember;
 										break;
 								}
 							}
@@ -755,10 +755,10 @@ namespace Gardanor.X3d
 			// body block. When names repeat, the first definition wins and later ones are ignored.
 			StringParser sp = new StringParser(m_script);
 
-			string d = sp.NextJSIdentifier2();
-			while (!sp.IsEnd() && d != "")
+			string word = sp.NextJSIdentifier2();
+			while (!sp.IsEnd() && word != "")
 			{
-				if (d == "function")
+				if (word == "function")
 				{
 					FuncImpl func = new FuncImpl();
 					func.name = sp.NextJSIdentifier2();
@@ -771,7 +771,7 @@ namespace Gardanor.X3d
 					}
 				}
 
-				d = sp.NextJSIdentifier2();
+				word = sp.NextJSIdentifier2();
 			}
 
 		}
