@@ -10,7 +10,7 @@ namespace Gardanor.X3d
 		public MFInt32 set_coordIndex = null;
 		public SFNode coord = null;
 		public MFInt32 coordIndex = null;
-		protected MFVec3f g = null;
+		protected MFVec3f boundingBox = null;
 
 		public IndexedGeometry(SFNode predecessor, ParentNode World)
 			: base(predecessor, World)
@@ -41,10 +41,10 @@ namespace Gardanor.X3d
 				return null;
 
 			// The cached box is reused until coord or coordIndex is marked Changed.
-			if ((g != null) && !coord.Changed && !coordIndex.Changed)
-				return g;
+			if ((boundingBox != null) && !coord.Changed && !coordIndex.Changed)
+				return boundingBox;
 
-			g = new MFVec3f();
+			boundingBox = new MFVec3f();
 			SFVec3f center = new SFVec3f();
 			SFVec3f size = new SFVec3f();
 			double minx = 0, miny = 0, minz = 0;
@@ -118,10 +118,10 @@ namespace Gardanor.X3d
 			size.y = (float)(maxy - miny);
 			size.z = (float)(maxz - minz);
 
-			g.Add(new SFVec3f[] { center });
-			g.Add(new SFVec3f[] { size });
+			boundingBox.Add(new SFVec3f[] { center });
+			boundingBox.Add(new SFVec3f[] { size });
 
-			return g;
+			return boundingBox;
 		}
 	}
 }

@@ -40,13 +40,13 @@ namespace Gardanor.X3d
 			{
 				// Parsing may change the shared current node of the script holder, so it is saved
 				// and restored afterwards.
-				NodeImpl n= JScriptNodeHolder.TheNode;
+				NodeImpl savedNode= JScriptNodeHolder.TheNode;
 		
 				m_sp=new  StringParser(s);
 				TransferType result= ReadVRMLfromStringparser();
 				
 
-				JScriptNodeHolder.TheNode=n;
+				JScriptNodeHolder.TheNode=savedNode;
 			return result;
 			}
 		

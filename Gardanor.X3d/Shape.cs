@@ -48,8 +48,7 @@ namespace Gardanor.X3d
       // A null geometry or one that is not a GeometryNode falls into the catch and returns null.
       try
       {
-        GeometryNode geom = (GeometryNode)geometry;
-        return geom.GetBoundingBox();
+        return ((GeometryNode)geometry).GetBoundingBox();
       }
       catch { if (geometry != null) System.Diagnostics.Debug.WriteLine(geometry.Name + " " + geometry.GetType().Name); }
 

@@ -196,11 +196,11 @@ namespace Gardanor.X3d
       if (points == null)
         return null;
 
-      MFVec3f nvert = new MFVec3f("exposedField", points.Name, null);
+      MFVec3f transformed = new MFVec3f("exposedField", points.Name, null);
       foreach (SmallSFVec3f p in points.vec3flist)
-        nvert.Add(Apply(p));
+        transformed.Add(Apply(p));
 
-      return nvert;
+      return transformed;
     }
 
     /// <summary>
@@ -320,14 +320,14 @@ namespace Gardanor.X3d
     {
       Transform newtrans = new Transform(null, World);
       // Cloned so that combining does not change this node's rotation.
-      SFRotation m = (SFRotation)rotation.FieldClone();
+      SFRotation combinedRotation = (SFRotation)rotation.FieldClone();
 
       newtrans.translation.x = translation.x + trans.translation.x;
       newtrans.translation.y = translation.y + trans.translation.y;
       newtrans.translation.z = translation.z + trans.translation.z;
 
-      m.combine(trans.rotation);
-      newtrans.rotation = m;
+      combinedRotation.combine(trans.rotation);
+      newtrans.rotation = combinedRotation;
 
       newtrans.scale.x = scale.x * trans.scale.x;
       newtrans.scale.y = scale.y * trans.scale.y;
