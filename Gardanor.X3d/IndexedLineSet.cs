@@ -52,22 +52,22 @@ namespace Gardanor.X3d {
 			if(xNode.Name.StartsWith("#")) return;
 			// TestUse returns an existing node when the element refers to one, so it is reused
 			// instead of being created again.
-			SFNode o=TestUse(xNode);
-			if (o == null)
-				o	 = NodeFactory.GetNode(xNode.Name, this, World);
+			SFNode node=TestUse(xNode);
+			if (node == null)
+				node	 = NodeFactory.GetNode(xNode.Name, this, World);
 			// Elements the factory cannot create are skipped, and no message is shown for them.
-			if (o == null) return; 		
-			o.ReadFields(xNode);
+			if (node == null) return; 		
+			node.ReadFields(xNode);
 
 			switch(xNode.Name) {
 				case "Coordinate":
 					// A parsed child replaces the default node and is marked changed so it gets
 					// rebuilt.
-					coord=o;	
+					coord=node;	
 					coord.Changed=true;
 					break;
 				case "Color":
-					color=o;	
+					color=node;	
 					color.Changed=true;
 					break;
 				default :

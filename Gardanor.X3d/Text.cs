@@ -37,17 +37,17 @@ namespace Gardanor.X3d
 			// Names starting with "#" are XML text, comment or whitespace nodes, not child
 			// elements, so they are skipped.
 			if(xNode.Name.StartsWith("#")) return;
-			SFNode o=TestUse(xNode);
-			if (o == null)
-				o	 = NodeFactory.GetNode(xNode.Name, this, World);
+			SFNode node=TestUse(xNode);
+			if (node == null)
+				node	 = NodeFactory.GetNode(xNode.Name, this, World);
 			// Unknown element names yield no node and are dropped silently here, before any fields
 			// are read.
-			if (o == null) return; 		
+			if (node == null) return; 		
 			
-			o.ReadFields(xNode);
+			node.ReadFields(xNode);
 			switch(xNode.Name) {
 					case "FontStyle" :
-						fontStyle=o;
+						fontStyle=node;
 						fontStyle.Changed=true;
 						break;
 				default :
