@@ -399,23 +399,23 @@ namespace Gardanor.X3d
 					access.Trim();
 					if(access=="]" || access=="") 
 						break;
-					string type1=m_sp.NextIdentifier();
-					type1.Trim();
-					if(type1=="]")
+					string fieldType=m_sp.NextIdentifier();
+					fieldType.Trim();
+					if(fieldType=="]")
 						break;
-					string name1=m_sp.NextIdentifier();
-					name1.Trim();
-					if(name1=="]")
+					string fieldName=m_sp.NextIdentifier();
+					fieldName.Trim();
+					if(fieldName=="]")
 						break;
 					// Only field and exposedField declarations carry a default value, so only
 					// those pass the parser on to read it.
 					if((access=="exposedField") || (access=="field"))
 					{	
-						proto.AddField(access,type1,name1,m_sp);
+						proto.AddField(access,fieldType,fieldName,m_sp);
 					}
 					else
 					{
-						proto.AddField(access,type1,name1);
+						proto.AddField(access,fieldType,fieldName);
 					}	
 				}while((s!="]")&&(s!=""));
 
@@ -470,20 +470,20 @@ namespace Gardanor.X3d
 						access=m_sp.NextIdentifier();
 					access.Trim();
 					if(access=="]" || access=="") break;
-					string type1=m_sp.NextIdentifier();
-					type1.Trim();
-					if(type1=="]") break;
-					string name1=m_sp.NextIdentifier();
-					name1.Trim();
+					string fieldType=m_sp.NextIdentifier();
+					fieldType.Trim();
+					if(fieldType=="]") break;
+					string fieldName=m_sp.NextIdentifier();
+					fieldName.Trim();
 					access.Trim();
-					if(name1=="]") break;
-					externproto.AddField(access,type1,name1);
+					if(fieldName=="]") break;
+					externproto.AddField(access,fieldType,fieldName);
 					// Keeps the declared fields apart so the original interface stays available.
-					if(externproto.Fields.Contains(name1))
+					if(externproto.Fields.Contains(fieldName))
 					{		
-						externproto.OrigFields.Add(externproto.Fields[name1]);		
+						externproto.OrigFields.Add(externproto.Fields[fieldName]);		
 					}
-					externproto.AddComment(string.Format("{0}",name1),m_sp.PopComment());
+					externproto.AddComment(string.Format("{0}",fieldName),m_sp.PopComment());
 
 				}while((s!="]") && (s!=""));
 
