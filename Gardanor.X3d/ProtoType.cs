@@ -90,50 +90,50 @@ using System.Xml;
 			if(implementation != null){
 				foreach (object n in implementation) {
 					if (n != null) {
-						SFNode s1 = (SFNode)n;
-						s1.predecessor = this;
-						CorrectIsStatement(s1);
+						SFNode implNode = (SFNode)n;
+						implNode.predecessor = this;
+						CorrectIsStatement(implNode);
 					}
 				}
 			}
 			if (Routes != null){
 				// Route keys and targets have the form "a.b". Text before the first dot is passed
-				// as the field argument and the rest as the module. An id with no dot, or with a
-				// dot at position 0, is passed whole as the field with an empty module.
+				// as the node name and the rest as the field name. An id with no dot, or with a
+				// dot at position 0, is passed whole as the node name with an empty field name.
 				foreach (DictionaryEntry dr in Routes) {
 					string id = dr.Key.ToString();
 					int point = id.IndexOf(".");
-					string fromfield = "";
-					string frommodule = "";
+					string fromNode = "";
+					string fromField = "";
 					if (point > 0) {
-						fromfield = id.Substring(0, point);
-						frommodule = id.Substring(point + 1);
+						fromNode = id.Substring(0, point);
+						fromField = id.Substring(point + 1);
 					} else {
-						fromfield = id;
+						fromNode = id;
 					}
 					RouteEntry re = (RouteEntry)dr.Value;
 					foreach (string toid in re.To) {
 						id = toid;
 						point = id.IndexOf(".");
-						string tofield = "";
-						string tomodule = "";
+						string toNode = "";
+						string toField = "";
 						if (point > 0) {
-							tofield = id.Substring(0, point);
-							tomodule = id.Substring(point + 1);
+							toNode = id.Substring(0, point);
+							toField = id.Substring(point + 1);
 						} else {
-							tofield = id;
+							toNode = id;
 						}
-						VRMLDatatype next = NodeFactory.GetNodeField(fromfield, frommodule, this);
-						VRMLDatatype last = NodeFactory.GetNodeField(tofield, tomodule, this);
+						VRMLDatatype source = NodeFactory.GetNodeField(fromNode, fromField, this);
+						VRMLDatatype target = NodeFactory.GetNodeField(toNode, toField, this);
 
-						if ((next != null) && (last != null)) {
-							if (next.RouteTargets == (ArrayList)null) {
-								next.RouteTargets = new ArrayList();
+						if ((source != null) && (target != null)) {
+							if (source.RouteTargets == null) {
+								source.RouteTargets = new ArrayList();
 							}
 							// The Contains check means that reading the same route twice adds only
 							// one target link.
-							if (!next.RouteTargets.Contains(last)) {
-								next.RouteTargets.Add(last);
+							if (!source.RouteTargets.Contains(target)) {
+								source.RouteTargets.Add(target);
 							}
 						}
 					}
@@ -144,18 +144,18 @@ using System.Xml;
 			if (implementation != null) {
 				foreach (object node in implementation) {
 					if (node != null) {
-						SFNode l = (SFNode)node;
-						if (l.VrmlDatatype == VrmlDef.Script) {
-							Script node2 = (Script)l;
-							node2.CallInititialize();
+						SFNode implNode = (SFNode)node;
+						if (implNode.VrmlDatatype == VrmlDef.Script) {
+							Script script = (Script)implNode;
+							script.CallInititialize();
 						}
 					}
 				}
 			}
 			foreach (DictionaryEntry de in this.Fields) {
 				if (de.Value != null) {
-					VRMLDatatype new_node = (VRMLDatatype)de.Value;
-					new_node.Changed = false;
+					VRMLDatatype interfaceField = (VRMLDatatype)de.Value;
+					interfaceField.Changed = false;
 				}
 			}
 		}
@@ -210,12 +210,12 @@ using System.Xml;
 			} else {
 				ht = snode.ToCollection();
 			}	
-			if (ht != (Hashtable)null) {				
+			if (ht != null) {				
 				IDictionaryEnumerator dict_enum = ht.GetEnumerator();
 				while (dict_enum.MoveNext()) {
 					VRMLDatatype field_datatype = (VRMLDatatype)dict_enum.Value;					
-					if(field_datatype != (VRMLDatatype)null){
-						if(snode.isSource != (Hashtable)null){
+					if(field_datatype != null){
+						if(snode.isSource != null){
 							if(snode.isSource.Contains(dict_enum.Key)){
 								NodeFactory.SetFieldReference(ref snode, dict_enum.Key.ToString(), (VRMLDatatype)this.Fields[snode.isSource[dict_enum.Key]]);
 							}
@@ -242,18 +242,18 @@ using System.Xml;
                     case "#whitespace":
                         continue;
 					case "fieldValue":
-						if (n.Attributes == (XmlAttributeCollection)null) {
+						if (n.Attributes == null) {
 							continue;
 						}
 						string name = "";
 						string str = "";
 						XmlNode an = n.Attributes.GetNamedItem("name");
-						if (an == (XmlNode)null) {
+						if (an == null) {
 							continue;
 						}
 						name = an.Value;
 						an = n.Attributes.GetNamedItem("value");
-						if (an == (XmlNode)null) {
+						if (an == null) {
 							continue;
 						}
 						str = an.Value;
@@ -271,55 +271,54 @@ using System.Xml;
 						vrmlDatatype.Changed = true;
 						continue;
 					case "field": {
-						string m_event = "field";
-						XmlNode inode1 = n.Attributes.GetNamedItem("accessType");
-						if (inode1 != (XmlNode)null) {
-							string s;
-							switch (s = inode1.Value) {
+						string access = "field";
+						XmlNode accessNode = n.Attributes.GetNamedItem("accessType");
+						if (accessNode != null) {
+							switch (accessNode.Value) {
 								case "inputOnly":
-									m_event = "eventIn";
+									access = "eventIn";
 									break;
 								case "outputOnly":
-									m_event = "eventOut";
+									access = "eventOut";
 									break;
 								case "inputOutput":
-									m_event = "exposedField";
+									access = "exposedField";
 									break;
 								case "initializeOnly":
-									m_event = "field";
+									access = "field";
 									break;
 							}
 						}
-						string dataType = "";
-						XmlNode inode2 = n.Attributes.GetNamedItem("name");
-						if (inode2 != (XmlNode)null) {
-							dataType = inode2.Value;
+						string fieldName = "";
+						XmlNode nameNode = n.Attributes.GetNamedItem("name");
+						if (nameNode != null) {
+							fieldName = nameNode.Value;
 						}
 						// Attributes that are absent fall back to defaults: the access becomes
 						// "field", the type becomes SFBool and the name becomes empty.
-						string name2 = "SFBool";
-						XmlNode inode3 = n.Attributes.GetNamedItem("type");
-						if (inode3 != (XmlNode)null) {
-							name2 = inode3.Value;
+						string fieldType = "SFBool";
+						XmlNode typeNode = n.Attributes.GetNamedItem("type");
+						if (typeNode != null) {
+							fieldType = typeNode.Value;
 						}
-						VRMLDatatype vrmlDatatype2 = NodeFactory.GetField(m_event, name2, dataType);
-						if (vrmlDatatype2 == (VRMLDatatype)null) {
+						VRMLDatatype newField = NodeFactory.GetField(access, fieldType, fieldName);
+						if (newField == null) {
 							continue;
 						}
-						XmlNode inode4 = n.Attributes.GetNamedItem("value");
-						if (inode4 != (XmlNode)null) {
-							if ((vrmlDatatype2.VrmlDatatype & VrmlDef.MFDatatype) == VrmlDef.MFDatatype) {
-								vrmlDatatype2.FieldString = "[ " + inode4.Value + " ]";
+						XmlNode valueNode = n.Attributes.GetNamedItem("value");
+						if (valueNode != null) {
+							if ((newField.VrmlDatatype & VrmlDef.MFDatatype) == VrmlDef.MFDatatype) {
+								newField.FieldString = "[ " + valueNode.Value + " ]";
 							} else {
-								vrmlDatatype2.FieldString = inode4.Value;
+								newField.FieldString = valueNode.Value;
 							}
 						}
 						// Fields and FieldsAsArrayList must hold the same keys. A new name is
 						// appended once, and a redeclared name only replaces the Hashtable entry.
-						if (!this.Fields.ContainsKey(dataType)) {
-							this.FieldsAsArrayList.Add(new FieldListEntry(dataType, vrmlDatatype2));
+						if (!this.Fields.ContainsKey(fieldName)) {
+							this.FieldsAsArrayList.Add(new FieldListEntry(fieldName, newField));
 						}
-						this.Fields[dataType] = vrmlDatatype2;
+						this.Fields[fieldName] = newField;
 						break;
 					}
 					default:
@@ -331,7 +330,7 @@ using System.Xml;
 		public override void ReadFields(XmlNode xNode) {
 			// An instance's DEF name is registered as SFNode.ReadFields registers it.
 			XmlNode def = xNode.Attributes.GetNamedItem("DEF");
-			if (def != (XmlNode)null) {
+			if (def != null) {
 				DefName = def.Value;
 				if (World != null && !World.Definitions.Contains(def.Value))
 					World.Definitions.Add(def.Value, this);
@@ -344,14 +343,14 @@ using System.Xml;
 					ProtoBody = n;
 				}
 				if (n.Name == "fieldValue") {
-					if (n.Attributes != (XmlAttributeCollection)null) {
+					if (n.Attributes != null) {
 						string name = "";
 						string str = "";
 						XmlNode an = n.Attributes.GetNamedItem("name");
-						if (an != (XmlNode)null) {
+						if (an != null) {
 							name = an.Value;
 							an = n.Attributes.GetNamedItem("value");
-							if (an != (XmlNode)null) {
+							if (an != null) {
 								str = an.Value;
 								if ((name != "") && this.Fields.ContainsKey(name)) {
 									VRMLDatatype vrmlDatatype = (VRMLDatatype)this.Fields[name];
@@ -399,7 +398,7 @@ using System.Xml;
 		public void AddField(string event_type, string data_type, string name) {
 			VRMLDatatype field = NodeFactory.GetField(event_type, data_type, name);
 			
-			if (field != (VRMLDatatype)null) {
+			if (field != null) {
 				field.predecessor = this;
 				if (!Fields.ContainsKey(name)) {
 					FieldsAsArrayList.Add(new FieldListEntry(name, field));
@@ -421,7 +420,7 @@ using System.Xml;
 			value.Trim();
 			VRMLDatatype field = NodeFactory.GetField(event_type, data_type, name);
 			
-			if (field != (VRMLDatatype)null) {
+			if (field != null) {
 				field.predecessor = this;
 				field.FieldString = value;
 				if (!Fields.ContainsKey(name)) {
@@ -456,7 +455,7 @@ using System.Xml;
 				return;
 			}
 			node = NodeFactory.GetField(event_type, data_type, name);
-			if (node != (VRMLDatatype)null) {
+			if (node != null) {
 				if ((node.VrmlDatatype & VrmlDef.MFNode) == VrmlDef.MFNode) {
 					MFNode mfnode = new MFNode("mfnode", name);
 					if (sp.TestNextIdentifier() == "[") {
@@ -467,7 +466,7 @@ using System.Xml;
 						string use = sp.NextIdentifier();
 						mfnode.nodelist.Clear();
 						SFNode n = NodeFactory.GetNodeReference(use, this);
-						if (n != (SFNode)null) {
+						if (n != null) {
 							VrmlUtil.AddParent(mfnode, this);
 						}
 						mfnode.nodelist.Add(n);
@@ -481,7 +480,7 @@ using System.Xml;
 					node = mfnode;
 				} else if ((node.VrmlDatatype & VrmlDef.SFNode) == VrmlDef.SFNode) {
 					SFNode n = NodeFactory.GetNode(sp.TestNextIdentifier(), this, World);
-					if (n != (VRMLDatatype)null) {
+					if (n != null) {
 						sp.NextIdentifier();
 						n.ReadFields(sp);
 						n.field = node.field;
@@ -498,14 +497,14 @@ using System.Xml;
 								proto = new ExternProtoType((ExternProtoType)World.ExternProtos[nodeid]);
 							}
 						}
-						if (proto == (ProtoType)null && Universe != null) {
+						if (proto == null && Universe != null) {
 							if (Universe.Protos.ContainsKey(nodeid)) {
 								proto = new ProtoType((ProtoType)Universe.Protos[nodeid]);
 							} else if (Universe.ExternProtos.ContainsKey(nodeid)) {
 								proto = new ExternProtoType((ExternProtoType)Universe.ExternProtos[nodeid]);
 							}
 						}
-						if (proto != (ProtoType)null) {
+						if (proto != null) {
 							sp.NextIdentifier();
 							proto.ReadFields(sp);
 							node = proto;
@@ -544,7 +543,7 @@ using System.Xml;
 					this.Comments[name] = comments;
 				}
 			}
-			if (node != (VRMLDatatype)null) {
+			if (node != null) {
 				node.predecessor = this;
 			}
 		}
@@ -600,7 +599,7 @@ using System.Xml;
 									}
 									string nodeid = sp.NextIdentifier();
 									SFNode newnode = NodeFactory.GetNode(nodeid, this, World);
-									if (newnode == (SFNode)null && World != (ParentNode)null) {
+									if (newnode == null && World != null) {
 										// In this else-if chain, when a name appears in both
 										// Protos and ExternProtos, the extern prototype is the one
 										// kept.
@@ -610,7 +609,7 @@ using System.Xml;
 											newnode = new ExternProtoType((ExternProtoType)World.ExternProtos[nodeid]);
 										}
 									}
-									if (newnode == (SFNode)null && Universe != (ParentNode)null) {
+									if (newnode == null && Universe != null) {
 										if (Universe.Protos.ContainsKey(nodeid)) {
 											newnode = new ProtoType((ProtoType)Universe.Protos[nodeid]);
 										} if (Universe.ExternProtos.ContainsKey(nodeid)) {
@@ -619,18 +618,18 @@ using System.Xml;
 									}
 									if(defname != ""){
 										localDefinitions[defname] = newnode;
-										if(World != (ParentNode)null){
+										if(World != null){
 											World.localDefinitions[defname] = newnode;
 										}
-										if(Universe != (ParentNode)null){
+										if(Universe != null){
 											Universe.localDefinitions[defname] = newnode;
 										}
 									}
-									if (newnode != (SFNode)null) {											
+									if (newnode != null) {											
 										newnode.ReadFields(sp);
 										if(defname != ""){
 											newnode.DefName = defname;
-											if(World.Definitions == (Hashtable)null){
+											if(World.Definitions == null){
 												World.Definitions = new Hashtable();
 											}
 											World.Definitions[defname] = newnode;
@@ -645,7 +644,7 @@ using System.Xml;
 									}
 								} else if (node.VrmlDatatype == VrmlDef.MFNode) {
 									MFNode mfnode = (MFNode)node;
-									if (Universe != (ParentNode)null) {
+									if (Universe != null) {
 										mfnode.AddNodes2(sp, this, Universe);
 									} else {
 										mfnode.AddNodes2(sp, this, World);
@@ -663,7 +662,7 @@ using System.Xml;
 							string nodename = sp.NextIdentifier();
 							sp.NextIdentifier();
 							string eventname = sp.NextIdentifier();								
-							if (Routes == (Hashtable)null) {
+							if (Routes == null) {
 								Routes = new Hashtable();
 							}
 							if (Routes.Contains(nodename)) {
@@ -688,7 +687,7 @@ using System.Xml;
                 while (fnum.MoveNext()) {
 					if (readedFields.Contains(fnum.Key)) {
 						VRMLDatatype n = (VRMLDatatype)fnum.Value;
-						if (n != (VRMLDatatype)null) {
+						if (n != null) {
 							n.Changed = true;
 						}
 					}
@@ -716,11 +715,11 @@ using System.Xml;
 		/// Returns a shallow copy: the field objects themselves are shared with the original.
 		/// </summary>
 		public Hashtable ToCollectionCopy() {
-			Hashtable fj = new Hashtable();
+			Hashtable copy = new Hashtable();
 			foreach (DictionaryEntry de in Fields) {
-				fj.Add(de.Key, de.Value);
+				copy.Add(de.Key, de.Value);
 			}
-			return fj;
+			return copy;
 		}
 		public void SetField(string name, VRMLDatatype field) {
 			for (int i = 0; i < FieldsAsArrayList.Count; i++) {
@@ -739,15 +738,15 @@ using System.Xml;
 			return new ProtoType(this);
 		}
 		public string DebugString() {
-			IDictionaryEnumerator num = this.Fields.GetEnumerator();
-			string str1 = " [\n";
+			IDictionaryEnumerator fieldEnum = this.Fields.GetEnumerator();
+			string text = " [\n";
 
-			while (num.MoveNext()) {
-				VRMLDatatype node = (VRMLDatatype)num.Value;
-				str1 = str1 + node.Type + " " + node.DataType + " " + num.Key.ToString() + " " + node.FieldString + "\n";
+			while (fieldEnum.MoveNext()) {
+				VRMLDatatype node = (VRMLDatatype)fieldEnum.Value;
+				text = text + node.Type + " " + node.DataType + " " + fieldEnum.Key.ToString() + " " + node.FieldString + "\n";
 			}
-			str1 = str1 + "]\n";
-			return str1;
+			text = text + "]\n";
+			return text;
 		}
 		/// <summary>
 		/// Returns 0 when the node is attached and -1 when no field has that name. An MFNode field
