@@ -34,11 +34,11 @@ namespace Gardanor.X3d
 					if(node!=null)
 					{
 						SFNode node1;
-						node1 = (SFNode)node;
+						node1 = node;
 						if(node1.VrmlDatatype==VrmlDef.ProtoType || node1.VrmlDatatype==VrmlDef.ExternProtoType)
 						{
 							ProtoType pt;
-							pt=(ProtoType)(object)node1;
+							pt=(ProtoType)node1;
 							sw.Write(GetImplementationGeometry(ref pt));
 						}
 						else
@@ -109,7 +109,7 @@ namespace Gardanor.X3d
             if (OnlyGeometry && snode.VrmlDatatype == VrmlDef.Inline)
             {
                 Inline inline;
-                inline = (Inline)(object)snode;
+                inline = (Inline)snode;
                 string s;
                 // Only the first node of an inline's implementation is exported; an empty inline
                 // yields a red material.
@@ -125,7 +125,7 @@ namespace Gardanor.X3d
 			if(snode.VrmlDatatype==VrmlDef.ProtoType || snode.VrmlDatatype==VrmlDef.ExternProtoType)
 			{
 				ProtoType pt;
-				pt=(ProtoType)(object)snode;
+				pt=(ProtoType)snode;
 				return GetImplementationGeometry(ref pt);
 			}
 			StringBuilder sb;
@@ -134,25 +134,25 @@ namespace Gardanor.X3d
 			if(snode.VrmlDatatype==VrmlDef.Switch)
 			{
 				Switch s;
-				s=(Switch)(object)snode;
+				s=(Switch)snode;
 				// An out-of-range whichChoice falls through and the Switch is written as an
 				// ordinary node.
 				if(s.whichChoice.value>=0 && s.whichChoice.value<s.choice.nodelist.Count)
 				{
 					SFNode node;
-                    node = (SFNode)(object)s.choice.nodelist[s.whichChoice.value];
+                    node = s.choice.nodelist[s.whichChoice.value];
 					return GetGeometry(ref node);
 				}
 			}
 			else if(snode.VrmlDatatype==VrmlDef.LOD)
 			{
 				LOD lod;
-				lod=(LOD)(object)snode;
+				lod=(LOD)snode;
 				//try to return all
 				if(lod.level.nodelist.Count>0)
 				{
 					sb.Append("Transform { children [\n\r");
-					IEnumerator ie=(IEnumerator)lod.level.nodelist.GetEnumerator();
+					IEnumerator ie=lod.level.nodelist.GetEnumerator();
 					
 					string s;
 					string maxgeom;
@@ -183,7 +183,7 @@ namespace Gardanor.X3d
 			if(snode.DataType=="MFNode")
 			{
 				MFNode mfn;
-				mfn=(MFNode)(object)snode;
+				mfn=(MFNode)snode;
 				sb.Append(IndentString);
 
 				if(snode.DefName!="")
@@ -191,7 +191,7 @@ namespace Gardanor.X3d
 				
 				sb.Append(" [\n\r");
 				indent++;
-				IEnumerator ie=(IEnumerator)mfn.nodelist.GetEnumerator();
+				IEnumerator ie=mfn.nodelist.GetEnumerator();
 				
 				while(ie.MoveNext())
 				{
@@ -253,7 +253,7 @@ namespace Gardanor.X3d
 							{
 								// The cast throws for non-node fields, which is caught and leaves
 								// node1 null, selecting plain field text.
-								node1=(SFNode)(object)d;
+								node1=(SFNode)d;
 							}
 							catch
 							{
