@@ -407,37 +407,37 @@ namespace Gardanor.X3d {
                     break;
                 case VrmlDef.Billboard:
                     Billboard bill = (Billboard)node;
-                    nodelist["children"] = (SFNode)bill.children;
+                    nodelist["children"] = bill.children;
  
                     break;
                 case VrmlDef.Collision:
                     Collision coll = (Collision)node;
-                    nodelist["children"] = (SFNode)coll.children;
+                    nodelist["children"] = coll.children;
 
                     break;
                 case VrmlDef.Anchor:
                     Anchor anchor = (Anchor)node;
-                    nodelist["children"] = (SFNode)anchor.children;
+                    nodelist["children"] = anchor.children;
  
                     break;
                 case VrmlDef.Group:
                     Group group = (Group)node;
-                    nodelist["children"] = (SFNode)group.children;
+                    nodelist["children"] = group.children;
  
                     break;
                 case VrmlDef.LOD:
                     LOD lod = (LOD)node;
-                    nodelist["level"] = (SFNode)lod.level;
+                    nodelist["level"] = lod.level;
 
                     break;
                 case VrmlDef.Switch:
                     Switch sw = (Switch)node;
-                    nodelist["choice"] = (SFNode)sw.choice;
+                    nodelist["choice"] = sw.choice;
  
                     break;
                 case VrmlDef.Transform:
                     Transform trans = (Transform)node;
-                    nodelist["children"] = (SFNode)trans.children;
+                    nodelist["children"] = trans.children;
                    
                     break;
                 case VrmlDef.Shape:
@@ -466,9 +466,9 @@ namespace Gardanor.X3d {
                                         // An unset single-node or multi-node member is still
                                         // offered, with a null value, so it can be filled.
                                         if (fi.FieldType.Name == "SFNode")
-                                            nodelist[fieldname] = (SFNode)null;
+                                            nodelist[fieldname] = null;
                                         if (fi.FieldType.Name == "MFNode")
-                                            nodelist[fieldname] = (SFNode)null;
+                                            nodelist[fieldname] = null;
                                         continue;
                                     }
                                     
@@ -476,7 +476,7 @@ namespace Gardanor.X3d {
                                     // and only if it is a plain field or not an event.
                                     if (val.field || !val.eventIn && !val.eventOut) {
                                         if (fi.FieldType.Name == "MFNode")
-                                            nodelist[fieldname] = (SFNode)null;
+                                            nodelist[fieldname] = null;
                                     }
                                 }
                                 catch(Exception) {
@@ -731,7 +731,6 @@ namespace Gardanor.X3d {
                             // taken from the NodeInfo built from that.
                             if (node.World.ExternProtos.ContainsKey(subNodeName))
                                 pt = (ExternProtoType)node.World.ExternProtos[subNodeName];
-                            string msg = GetInfoString(pt);
                             NodeInfo ni = new NodeInfo(GetInfoString(pt));
                             if (ni.NodeType == "geometry")
                                 return "geometry";
@@ -868,12 +867,12 @@ namespace Gardanor.X3d {
                 if (node.Predecessors != null) {
                     // Loops over a copy because entries are removed from the list during the loop;
                     // the first other parent met after the main one is cleared is promoted.
-                    foreach (SFNode testrec in (ArrayList)node.Predecessors.Clone()) {
-                        if (testrec == parent || testrec == mfnode)
-                            node.Predecessors.Remove(testrec);
+                    foreach (SFNode entry in (ArrayList)node.Predecessors.Clone()) {
+                        if (entry == parent || entry == mfnode)
+                            node.Predecessors.Remove(entry);
                         else if (node.predecessor == null) {
-                            node.predecessor = testrec;
-                            node.Predecessors.Remove(testrec);
+                            node.predecessor = entry;
+                            node.Predecessors.Remove(entry);
                         }
                     }
                 }
@@ -911,12 +910,12 @@ namespace Gardanor.X3d {
             if (node.Predecessors != null) {
                 // Loops over a copy so entries can be removed; the first other parent met after
                 // the main one is cleared is promoted and removed from the list.
-                foreach (SFNode testrec in (ArrayList)node.Predecessors.Clone()) {
-                    if (testrec == parent)
-                        node.Predecessors.Remove(testrec);
+                foreach (SFNode entry in (ArrayList)node.Predecessors.Clone()) {
+                    if (entry == parent)
+                        node.Predecessors.Remove(entry);
                     else if (node.predecessor == null) {
-                        node.predecessor = testrec;
-                        node.Predecessors.Remove(testrec);
+                        node.predecessor = entry;
+                        node.Predecessors.Remove(entry);
                     }
                 }
             }
