@@ -59,8 +59,8 @@ public class ActionInfo
       foreach (System.Xml.XmlNode n in description.ChildNodes)
       {
         // Child element names are matched without regard to case.
-        string l = n.Name.ToLower();
-        switch (l)
+        string name = n.Name.ToLower();
+        switch (name)
         {
           case "set":
             SetVrmlEventAction se = new SetVrmlEventAction();
@@ -101,22 +101,22 @@ public class Traverser
     if ((scene.ExternProtos != null) && (scene.ExternProtos.Count > 0))
     {
       // Extern prototypes are visited in the order of the number after the first nine characters
-      // of UniqueName. A name of nine characters or fewer throws; a suffix that does not parse
+      // of UniqueName. A name shorter than nine characters throws; a suffix that does not parse
       // becomes 0, and a duplicate key makes Add throw.
-      SortedDictionary<long, ExternProtoType> ipr = new SortedDictionary<long, ExternProtoType>();
-      IDictionaryEnumerator ide = scene.ExternProtos.GetEnumerator();
-      while (ide.MoveNext())
+      SortedDictionary<long, ExternProtoType> protosByNumber = new SortedDictionary<long, ExternProtoType>();
+      IDictionaryEnumerator protoEnum = scene.ExternProtos.GetEnumerator();
+      while (protoEnum.MoveNext())
       {
-        long iprt = 0;
-        string test=((SFNode)ide.Value).UniqueName;
-        string test2=test.Substring(9);
-        long.TryParse(test2, out iprt);
-        ipr.Add(iprt, (ExternProtoType)ide.Value);
+        long number = 0;
+        string uniqueName=((SFNode)protoEnum.Value).UniqueName;
+        string numberText=uniqueName.Substring(9);
+        long.TryParse(numberText, out number);
+        protosByNumber.Add(number, (ExternProtoType)protoEnum.Value);
       }
 
-      foreach (KeyValuePair<long, ExternProtoType> whatever in ipr)
+      foreach (KeyValuePair<long, ExternProtoType> entry in protosByNumber)
       {
-          OnExternPrototype(whatever.Value);
+          OnExternPrototype(entry.Value);
       }
     }
     foreach (ProtoType pt in scene.ProtoArray)
@@ -160,20 +160,20 @@ public class Traverser
       if (sfnode.DataType == "MFNode")
       {
         MFNode mfn = (MFNode)sfnode;
-        System.Collections.IEnumerator mfnen = mfn.nodelist.GetEnumerator();
-        while (mfnen.MoveNext())
+        System.Collections.IEnumerator childEnum = mfn.nodelist.GetEnumerator();
+        while (childEnum.MoveNext())
         {
-          SFNode sfnx = (SFNode)mfnen.Current;
-          OnNode(sfnx);
+          SFNode child = (SFNode)childEnum.Current;
+          OnNode(child);
         }
         return;
       }
       else if (sfnode.VrmlDatatype == VrmlDef.Transform)
       {
         Transform tsf = (Transform)sfnode;
-        foreach(SFNode sfnof in tsf.children.nodelist)
+        foreach(SFNode child in tsf.children.nodelist)
         {
-            OnNode(sfnof);
+            OnNode(child);
         }
         return;
       }
@@ -184,14 +184,14 @@ public class Traverser
         ProtoType ptype = (ProtoType)sfnode;
        if (ptype.implementation != null)
         {
-          foreach(SFNode pnod in ptype.implementation)
+          foreach(SFNode implNode in ptype.implementation)
           {
-              if (pnod != null)
+              if (implNode != null)
               {
                   // Prototype bodies are walked only when ExtractPrototypes is set, which is false
                   // by default.
                   if (ExtractPrototypes)
-                      OnNode(pnod);
+                      OnNode(implNode);
               }
           }
         }
@@ -201,9 +201,9 @@ public class Traverser
       else if (sfnode.VrmlDatatype == VrmlDef.LOD)
       {
         LOD lod = (LOD)sfnode;
-        foreach (SFNode sfnlo in lod.level.nodelist)
+        foreach (SFNode level in lod.level.nodelist)
         {
-          OnNode(sfnlo);
+          OnNode(level);
         }
         return;
       }
@@ -287,9 +287,9 @@ public class Traverser
         if (!il.IsReadImplementation)
           il.ReadImplementation();
        
-        foreach (SFNode sfni in il.implementation)
+        foreach (SFNode implNode in il.implementation)
         {
-          OnNode(sfni);
+          OnNode(implNode);
         }
       }
       return;
