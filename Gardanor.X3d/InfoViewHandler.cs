@@ -15,16 +15,15 @@ namespace Gardanor.X3d
 		public void  Init(SceneGraph World)
 		{
 			stepsToClose = - 1;
-			tWorld = World;
+			world = World;
 			iView = new InfoView(World);
 			iView.Show();
-			InfoView rThis = iView;
-			rThis.progressBar.Minimum = 0;
-            rThis.progressBar.Maximum = (int)tWorld.SParser.Length;
+			iView.progressBar.Minimum = 0;
+            iView.progressBar.Maximum = (int)world.SParser.Length;
 			TimerCallback tc = new TimerCallback(oneStep);
 			// First tick after 10 ms, then every 50 ms. Ticks run on pool threads, so all UI
 			// updates go through Invoke.
-			tmr = new System.Threading.Timer(tc, (System.Object) this, 10, 50);
+			timer = new System.Threading.Timer(tc, this, 10, 50);
 		}
 
         public bool isLoaded
@@ -49,8 +48,8 @@ namespace Gardanor.X3d
 		
 		protected InfoView iView;
 		protected Thread tView;
-		protected SceneGraph tWorld;
-        private System.Threading.Timer tmr;
+		protected SceneGraph world;
+        private System.Threading.Timer timer;
 		protected int stepsToClose = - 1;
         public static bool inProgressStatic;
 		/// <summary>
@@ -68,44 +67,44 @@ namespace Gardanor.X3d
 			// run.
 			if (state == null)
 				return ;
-            InfoViewHandler th = null;
+            InfoViewHandler handler = null;
 			try
 			{
 				if ((state is InfoViewHandler))
 				{
-                    th = (InfoViewHandler)state;
-					if (th.inProgress == true)
+                    handler = (InfoViewHandler)state;
+					if (handler.inProgress == true)
 						return ;
-					th.inProgress = true;
-					if (th.iView != null)
+					handler.inProgress = true;
+					if (handler.iView != null)
 					{
-						if (th.stepsToClose == 0)
+						if (handler.stepsToClose == 0)
 						{
 							try
 							{
-								if (th.iView.Close1())
-									th.iView = null;
+								if (handler.iView.Close1())
+									handler.iView = null;
 								else
-									th.stepsToClose = 10;
+									handler.stepsToClose = 10;
 							}
 							catch (System.Exception)
 							{
 							}
 						}
-						else if (th.stepsToClose > 0)
+						else if (handler.stepsToClose > 0)
 						{
-							th.stepsToClose--;
+							handler.stepsToClose--;
 						}
 						else
 						{
 							
-							if (th.tWorld.SParser != null)
+							if (handler.world.SParser != null)
 							{
                                 // The maximum is read again on each tick because the parser length
                                 // can change while loading.
-                                th.SetMaximum((int)th.tWorld.SParser.Length);
-								th.SetProgress((int) th.tWorld.SParser.CurrentPos);
-								th.SetLabels(th.tWorld.SParser.CurrentPos + " from " + th.tWorld.SParser.Length + " bytes read   ", th.tWorld.localDefinitions.Count + " Definitions " + th.tWorld.children.Count + " Objects in Scene ");
+                                handler.SetMaximum((int)handler.world.SParser.Length);
+								handler.SetProgress((int) handler.world.SParser.CurrentPos);
+								handler.SetLabels(handler.world.SParser.CurrentPos + " from " + handler.world.SParser.Length + " bytes read   ", handler.world.localDefinitions.Count + " Definitions " + handler.world.children.Count + " Objects in Scene ");
 							}
 						}
 						
@@ -118,8 +117,8 @@ namespace Gardanor.X3d
 			}
             
             inProgressStatic = false;
-            if (th!=null)
-			 th.inProgress = false;
+            if (handler!=null)
+			 handler.inProgress = false;
 		}
 
         private delegate void SetMaximumCallback(int newMax);
@@ -136,7 +135,7 @@ namespace Gardanor.X3d
             else
             {
                 // Ignores newMax and reads the length again from the parser.
-                this.iView.progressBar.Maximum = (int)this.tWorld.SParser.Length;
+                this.iView.progressBar.Maximum = (int)this.world.SParser.Length;
             }
         }
 
