@@ -137,7 +137,7 @@ namespace Gardanor.X3d
         /// Closes only once the window has a handle and has painted, because closing earlier can
         /// fail; false tells the caller to retry later.
         /// </summary>
-        public bool Close1()
+        public bool TryClose()
         {
             try
             {

@@ -82,7 +82,7 @@ namespace Gardanor.X3d
 						{
 							try
 							{
-								if (handler.iView.Close1())
+								if (handler.iView.TryClose())
 									handler.iView = null;
 								else
 									handler.stepsToClose = 10;
