@@ -15,17 +15,17 @@ namespace Gardanor.X3d
         public Label label3;
        
 
-        public bool painted=false;
+        public bool shown=false;
         protected bool isPainted=false;
         private SceneGraph World;
 
 
         /// <summary>
-        /// painted is set once the form is first shown; InfoViewHandler.isLoaded reads it.
+        /// shown is set once the form is first shown; InfoViewHandler.isLoaded reads it.
         /// </summary>
         protected override void OnShown(EventArgs e)
         {
-            painted = true;
+            shown = true;
             base.OnShown(e);
         }
 

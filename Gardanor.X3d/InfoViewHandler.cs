@@ -28,7 +28,7 @@ namespace Gardanor.X3d
 
         public bool isLoaded
         {
-            get { return iView.painted;}
+            get { return iView.shown;}
         }
 
 		/// <summary>
