@@ -63,15 +63,15 @@ namespace Gardanor.X3d
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				h += value;
+				cancelHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				h -= value;
+				cancelHandler -= value;
 			}
 		}
-		private HandleLoadCancel h;
+		private HandleLoadCancel cancelHandler;
 
 		/// <summary>
 		/// Integer to count of loaded objects
@@ -102,15 +102,15 @@ namespace Gardanor.X3d
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				k += value;
+				loadCancelHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				k -= value;
+				loadCancelHandler -= value;
 			}
 		}
-		private HandleLoadCancel k;
+		private HandleLoadCancel loadCancelHandler;
 
 		protected string vrmlFile = "";
 
@@ -135,9 +135,9 @@ namespace Gardanor.X3d
 		private XmlDocument xDoc;
 
 		protected InfoViewHandler mInfoViewHandler;
-		protected Thread tView;
+		protected Thread readThread;
 		protected ISceneGraphClient mSceneGraphClient;
-		protected Control cTrl;
+		protected Control clientControl;
 
 		/// <summary>
 		/// Constructor we need a name for the node and the global access the other node_list objects
@@ -210,10 +210,10 @@ namespace Gardanor.X3d
 			return 0;
 		}
 
-		public void ReadVRMLFromString(string str, ISceneGraphClient new_mSceneGraphClient)
+		public void ReadVRMLFromString(string str, ISceneGraphClient sceneGraphClient)
 		{
-			if(new_mSceneGraphClient != null)
-				mSceneGraphClient = new_mSceneGraphClient;
+			if(sceneGraphClient != null)
+				mSceneGraphClient = sceneGraphClient;
 			Clear();
 
 			m_sp = new StringParser(str);
@@ -331,9 +331,9 @@ namespace Gardanor.X3d
 				// follows run synchronously, with no progress window and no SceneIsLoaded
 				// callback.
 				mInfoViewHandler = null;
-				tView = null;
+				readThread = null;
 				mSceneGraphClient = null;
-				cTrl = null;
+				clientControl = null;
 				int rc = ReadVRMLfromStringparser();
 				this.changed = false;
 				return rc;
@@ -345,7 +345,7 @@ namespace Gardanor.X3d
 				vrmlFile = file;
 				path = System.IO.Path.GetDirectoryName(file);
 				Clear();
-				Stream sfl = null;
+				Stream zipStream = null;
 
 				if(File.Exists(file))
 				{
@@ -355,9 +355,9 @@ namespace Gardanor.X3d
 						// is read as plain text with its byte length passed to the parser.
 						if(FileUtil.TestZip(file))
 						{
-							sfl = new GZipStream(new FileStream(file, FileMode.Open, FileAccess.Read), CompressionMode.Decompress);
-							m_sp.ReadFromStream(sfl);
-							sfl.Close();
+							zipStream = new GZipStream(new FileStream(file, FileMode.Open, FileAccess.Read), CompressionMode.Decompress);
+							m_sp.ReadFromStream(zipStream);
+							zipStream.Close();
 						}
 						else
 						{
@@ -373,9 +373,9 @@ namespace Gardanor.X3d
 					// Read errors are swallowed above, so an unreadable file still parses whatever
 					// the parser holds and the call returns its code.
 					mInfoViewHandler = null;
-					tView = null;
+					readThread = null;
 					mSceneGraphClient = null;
-					cTrl = null;
+					clientControl = null;
 					int rc = ReadVRMLfromStringparser();
 					this.changed = false;
 					return rc;
@@ -392,7 +392,7 @@ namespace Gardanor.X3d
 			vrmlFile = file;
 			path = System.IO.Path.GetDirectoryName(file);
 			mSceneGraphClient = pSceneGraphClient;
-			cTrl = (Control)pSceneGraphClient;
+			clientControl = (Control)pSceneGraphClient;
 			Clear();
 
 			xDoc = new XmlDocument();
@@ -421,12 +421,12 @@ namespace Gardanor.X3d
 					}
 				}
 			}
-			if(cTrl != null)
+			if(clientControl != null)
 			{
 				// The client is a Control, so SceneIsLoaded is run on its UI thread through
 				// Invoke.
 				SceneLoaded d = new SceneLoaded(mSceneGraphClient.SceneIsLoaded);
-				cTrl.Invoke(d);
+				clientControl.Invoke(d);
 			}
 			return 0;
 		}
@@ -438,7 +438,7 @@ namespace Gardanor.X3d
 			AppendNode = null;
 			vrmlFile = file;
 			mSceneGraphClient = pSceneGraphClient;
-			cTrl = (Control)pSceneGraphClient;
+			clientControl = (Control)pSceneGraphClient;
 			path = System.IO.Path.GetDirectoryName(file);
 			Clear();
 	
@@ -448,8 +448,8 @@ namespace Gardanor.X3d
 				{
 					if(FileUtil.TestZip(file))
 					{
-						Stream sfl = new GZipStream(new FileStream(file, FileMode.Open, FileAccess.Read), CompressionMode.Decompress);
-						m_sp.ReadFromStream(sfl);
+						Stream zipStream = new GZipStream(new FileStream(file, FileMode.Open, FileAccess.Read), CompressionMode.Decompress);
+						m_sp.ReadFromStream(zipStream);
 					}
 					else
 					{
@@ -473,9 +473,9 @@ namespace Gardanor.X3d
 				}
 				// The parse runs on a worker thread, so this method returns before loading
 				// finishes and the client learns of completion through SceneIsLoaded.
-				tView = new Thread(new ThreadStart(ReadInThread));
-				tView.Priority = ThreadPriority.Normal;
-				tView.Start();
+				readThread = new Thread(new ThreadStart(ReadInThread));
+				readThread.Priority = ThreadPriority.Normal;
+				readThread.Start();
 				this.changed = false;
 			}
 			// Always returns -1, whether loading started or the file was missing.
@@ -484,11 +484,11 @@ namespace Gardanor.X3d
 
 		public void CancelLoad()
 		{
-			if(tView != null)
+			if(readThread != null)
 			{
 				// Thread.Abort raises ThreadAbortException in ReadInThread, which closes the
 				// progress view and raises the load-cancel event.
-				tView.Abort();
+				readThread.Abort();
 				MessageBox.Show(Dict.Get("Abort by User"));
 			}
 		}
@@ -499,7 +499,7 @@ namespace Gardanor.X3d
 			string org_file = vrmlFile;
 			vrmlFile = file;
 			mSceneGraphClient = pSceneGraphClient;
-			cTrl = (Control)pSceneGraphClient;
+			clientControl = (Control)pSceneGraphClient;
 
 			// The file path becomes the DEF name of the wrapper Transform. Example: "C:\a b.wrl"
 			// becomes "C:_a_b_wrl".
@@ -513,20 +513,20 @@ namespace Gardanor.X3d
 			children.Add(AppendNode);
 			AppendNode.children.Changed = true;
 			
-			Stream sfl = null;
+			Stream zipStream = null;
 			if(File.Exists(file))
 			{
 				try 
 				{
 					if(FileUtil.TestZip(file))
 					{
-						sfl = new GZipStream(new FileStream(file, FileMode.Open, FileAccess.Read), CompressionMode.Decompress);
-						m_sp.ReadFromStream(sfl);
+						zipStream = new GZipStream(new FileStream(file, FileMode.Open, FileAccess.Read), CompressionMode.Decompress);
+						m_sp.ReadFromStream(zipStream);
 					}
 					else
 					{
-						if(sfl != null)
-							sfl.Close();
+						if(zipStream != null)
+							zipStream.Close();
 						istrm = new FileStream(file, FileMode.Open, FileAccess.Read);
 						StreamReader sr = new StreamReader(istrm);
 						FileInfo fi = new FileInfo(file);
@@ -539,11 +539,11 @@ namespace Gardanor.X3d
 				mInfoViewHandler = new InfoViewHandler();
 				mInfoViewHandler.Init(this);
 				lastThis = this;
-				tView = new Thread(new ThreadStart(ReadInThread));
+				readThread = new Thread(new ThreadStart(ReadInThread));
 				// Appending runs at lowest priority; a full load in ReadVRML runs at normal
 				// priority.
-				tView.Priority = ThreadPriority.Lowest;
-				tView.Start();
+				readThread.Priority = ThreadPriority.Lowest;
+				readThread.Start();
 				this.changed = false;
 				// vrmlFile is restored right after the worker starts, so the scene keeps its own
 				// file name while the appended file is still being parsed.
@@ -574,8 +574,8 @@ namespace Gardanor.X3d
 			}
 			catch(ThreadAbortException){
 				mInfoViewHandler.CloseIview();
-				if(k != null)
-					k(lastThis, null);
+				if(loadCancelHandler != null)
+					loadCancelHandler(lastThis, null);
 			}
 		}
 
@@ -604,9 +604,9 @@ namespace Gardanor.X3d
 			string name;
 			string objecttype = "";
 
-			string protoname;
-			string ini_ifacetype;
-			string eventname;
+			string useName;
+			string routeFrom;
+			string routeTo;
 
 			bool header_read = true;
 			bool skip_line = false;
@@ -622,15 +622,15 @@ namespace Gardanor.X3d
 						MessageBox.Show("Abort: Warning current scene contains not all nodes.");
 						if(mInfoViewHandler != null)
 							mInfoViewHandler.CloseIview();
-						if(cTrl != null)
+						if(clientControl != null)
 						{
 							SceneLoaded d = new SceneLoaded(mSceneGraphClient.SceneIsLoaded);
-							cTrl.Invoke(d);
+							clientControl.Invoke(d);
 						}
 						// The view is closed and the client told here, so the end below only
 						// releases the file, the parser and the append target.
 						mInfoViewHandler = null;
-						cTrl = null;
+						clientControl = null;
 						break;
 					}
 					// A token starting with '#' marks the rest of the line as a comment; a newline
@@ -681,26 +681,26 @@ namespace Gardanor.X3d
 						}
 						else if(identifier == "ROUTE")
 						{
-							ini_ifacetype = m_sp.NextIdentifier();
+							routeFrom = m_sp.NextIdentifier();
 							if(m_sp.NextIdentifier() != "TO")
 							{
 								// A malformed ROUTE ends the whole parse; the catch below logs it
 								// and the nodes parsed so far are kept.
 								throw(new System.ArgumentException("parse error in SceneGraph.ReadVRML(): \"TO\" expected"));
 							}
-							eventname = m_sp.NextIdentifier();
-							AddRoute(ini_ifacetype, eventname);
+							routeTo = m_sp.NextIdentifier();
+							AddRoute(routeFrom, routeTo);
 						}
 						else if(identifier == "USE")
 						{
-							protoname = m_sp.NextIdentifier();
+							useName = m_sp.NextIdentifier();
 							SFNode useNode = null;
 							// A USE name is looked up in the global table first, then the local
 							// one; an unknown name is silently skipped.
-							if(Definitions.ContainsKey(protoname))
-								useNode = (SFNode)Definitions[protoname];
-							if(useNode == null && localDefinitions.ContainsKey(protoname))
-								useNode = (SFNode)localDefinitions[protoname];
+							if(Definitions.ContainsKey(useName))
+								useNode = (SFNode)Definitions[useName];
+							if(useNode == null && localDefinitions.ContainsKey(useName))
+								useNode = (SFNode)localDefinitions[useName];
 							if(useNode != null)
 								AddNode(useNode, this);
 						}
@@ -733,10 +733,10 @@ namespace Gardanor.X3d
 				if(mInfoViewHandler != null)
 					mInfoViewHandler.CloseIview();
 
-				if(cTrl != null)
+				if(clientControl != null)
 				{
 					SceneLoaded d = new SceneLoaded(mSceneGraphClient.SceneIsLoaded);
-					cTrl.Invoke(d);
+					clientControl.Invoke(d);
 				}
 			}
 			catch(Exception e)
