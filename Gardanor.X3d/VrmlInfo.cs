@@ -222,7 +222,7 @@ namespace Gardanor.X3d
 				{
 					XmlNode routesNode=doc.CreateNode(XmlNodeType.Element,"Routes","");
 					node.AppendChild(routesNode);
-					int num=0;
+					int routeCount=0;
 					
 					if(scene.Routes!=null)
 					{
@@ -238,13 +238,13 @@ namespace Gardanor.X3d
 									// The counter is shared by both route loops, so element names
 									// stay unique: Route, Route2, Route3 and so on, since XML
 									// sibling names carry the index.
-									num++;
-									if(num==1)
+									routeCount++;
+									if(routeCount==1)
 									{
 										subNode=doc.CreateNode(XmlNodeType.Element,"Route","");
 									}else
 									{
-										subNode=doc.CreateNode(XmlNodeType.Element,"Route"+num.ToString(),"");
+										subNode=doc.CreateNode(XmlNodeType.Element,"Route"+routeCount.ToString(),"");
 									}
 									routesNode.AppendChild(subNode);
 									attribute=doc.CreateAttribute("Value");
@@ -273,13 +273,13 @@ namespace Gardanor.X3d
 							{
 								if(str.StartsWith(sfnode.DefName+"."))
 								{
-									num++;
-									if(num==1)
+									routeCount++;
+									if(routeCount==1)
 									{
 										subNode=doc.CreateNode(XmlNodeType.Element,"Route","");
 									}else
 									{
-										subNode=doc.CreateNode(XmlNodeType.Element,"Route"+num.ToString(),"");
+										subNode=doc.CreateNode(XmlNodeType.Element,"Route"+routeCount.ToString(),"");
 									}
 									routesNode.AppendChild(subNode);
 									attribute=doc.CreateAttribute("Value");
@@ -328,18 +328,18 @@ namespace Gardanor.X3d
 				
 				// A display name from the node info replaces the standard descriptions of the
 				// field name.
-				String thPrefix="";
+				String displayNameText="";
 				if(field.predecessor!=null)
 				{
 					String s=nodeInfo.Name;
 					if(s!="")
 					{
-						thPrefix=" Im Steuerelement erscheint hier "+s+".";
+						displayNameText=" Im Steuerelement erscheint hier "+s+".";
 					}
 				}
-				if(thPrefix!="")
+				if(displayNameText!="")
 				{
-					attribute.Value=thPrefix;
+					attribute.Value=displayNameText;
 				}else
 				{
 					attribute.Value=Dict.Get("Der Feldname, wie er vom X3D-Standard festgelegt wurde.");
@@ -407,7 +407,7 @@ namespace Gardanor.X3d
 				//routen
 				XmlNode routesNode=doc.CreateNode(XmlNodeType.Element,"Routes","");
 				node.AppendChild(routesNode);
-				int num=0;
+				int routeCount=0;
 				if(field.predecessor!=null  && scene.Routes!=null)
 				{
 					foreach(DictionaryEntry entry in scene.Routes)
@@ -417,13 +417,13 @@ namespace Gardanor.X3d
 						{
 							foreach(String str in routeEntry.To)
 							{
-								num++;
-								if(num==1)
+								routeCount++;
+								if(routeCount==1)
 								{
 									subNode=doc.CreateNode(XmlNodeType.Element,"RouteTo","");
 								}else
 								{
-									subNode=doc.CreateNode(XmlNodeType.Element,"RouteTo"+num.ToString(),"");
+									subNode=doc.CreateNode(XmlNodeType.Element,"RouteTo"+routeCount.ToString(),"");
 								}
 								routesNode.AppendChild(subNode);
 								attribute=doc.CreateAttribute("Value");
@@ -444,7 +444,7 @@ namespace Gardanor.X3d
 				
 				// An empty RouteTo is added when there is no outgoing route, so there is always
 				// one place to enter a target.
-				if(num==0)
+				if(routeCount==0)
 				{
 					subNode=doc.CreateNode(XmlNodeType.Element,"RouteTo","");
 					routesNode.AppendChild(subNode);
@@ -461,7 +461,7 @@ namespace Gardanor.X3d
 				
 				// The counter starts again, so RouteFrom numbering is independent of RouteTo
 				// numbering.
-				num=0;
+				routeCount=0;
 				
 				if(field.predecessor!=null  && scene.Routes!=null)
 				{
@@ -474,13 +474,13 @@ namespace Gardanor.X3d
 							{
 								if(str==field.predecessor.DefName+"."+field.Name)
 								{
-									num++;
-									if(num==1)
+									routeCount++;
+									if(routeCount==1)
 									{
 										subNode=doc.CreateNode(XmlNodeType.Element,"RouteFrom","");
 									}else
 									{
-										subNode=doc.CreateNode(XmlNodeType.Element,"RouteFrom"+num.ToString(),"");
+										subNode=doc.CreateNode(XmlNodeType.Element,"RouteFrom"+routeCount.ToString(),"");
 									}
 									routesNode.AppendChild(subNode);
 									attribute=doc.CreateAttribute("Value");
@@ -499,7 +499,7 @@ namespace Gardanor.X3d
 				}
 				
 				// As with RouteTo, an empty RouteFrom is kept when there is no incoming route.
-				if(num==0)
+				if(routeCount==0)
 				{
 					subNode=doc.CreateNode(XmlNodeType.Element,"RouteFrom","");
 					routesNode.AppendChild(subNode);
