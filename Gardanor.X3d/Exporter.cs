@@ -47,7 +47,7 @@ namespace Gardanor.X3d {
             {
                 FileStream f = new FileStream(headerfilename, FileMode.Open, FileAccess.Read);
                 StreamReader sr = new StreamReader(f);
-                String st = sr.ReadToEnd();
+                String header = sr.ReadToEnd();
 
                 FileStream fs = new FileStream(filename, FileMode.Create, FileAccess.Write);
                 sw = new StreamWriter(fs);
@@ -57,7 +57,7 @@ namespace Gardanor.X3d {
                 // Start() walks the scene and fires the On* callbacks, which write to sw. It must
                 // run after sw is assigned and after the VRML signature line.
                 Start();
-                sw.Write(st);
+                sw.Write(header);
                 sw.Flush();
                 sw.Close();
 
@@ -83,7 +83,7 @@ namespace Gardanor.X3d {
             TemporaryFile = true;
             FileStream f = new FileStream(headerfilename, FileMode.Open, FileAccess.Read);
             StreamReader sr = new StreamReader(f);
-            String st = sr.ReadToEnd();
+            String header = sr.ReadToEnd();
 
             FileStream fs = new FileStream(filename, FileMode.Create, FileAccess.Write);
             sw = new StreamWriter(fs);
@@ -101,7 +101,7 @@ namespace Gardanor.X3d {
             indent = 0;
             WithTouch = false;
             Start();
-            sw.Write(st);
+            sw.Write(header);
             sw.Flush();
             sw.Close();
 
@@ -450,12 +450,12 @@ namespace Gardanor.X3d {
 			} else {//nach Functions aufgeschlüsselt
 				sw.Write(IndentString+" url \""+scriptNode.m_script_type+" ");
 				foreach (DictionaryEntry de in scriptNode.Functions) {
-					FuncImpl tF = (FuncImpl) de.Value;
+					FuncImpl func = (FuncImpl) de.Value;
  
 					sw.WriteLine();
                     sw.WriteLine();
-					sw.Write(IndentString+" function "+tF.name+"("+tF.parameters+") {");
-					sw.Write(tF.body+" } \n"); 
+					sw.Write(IndentString+" function "+func.name+"("+func.parameters+") {");
+					sw.Write(func.body+" } \n"); 
 				};
 				sw.WriteLine(" \"");
 			};
@@ -607,12 +607,12 @@ namespace Gardanor.X3d {
 													// Any other field would be rejected by the reader.
 													if(sfnode.VrmlDatatype==VrmlDef.ExternProtoType) {
 														ExternProtoType ep=(ExternProtoType) sfnode;
-														Hashtable _origFields=new Hashtable();
+														Hashtable origFieldNames=new Hashtable();
 														foreach(VRMLDatatype origField in ep.OrigFields) {
-															if(origField!=null) _origFields[origField.Name]=1;
+															if(origField!=null) origFieldNames[origField.Name]=1;
 														};
 
-														if(_origFields.Contains(de.Key.ToString())) {//wurde das feld im original interface definiert?
+														if(origFieldNames.Contains(de.Key.ToString())) {//wurde das feld im original interface definiert?
 															sw.Write(this.IndentString+de.Key.ToString()+" ");
 															field.WriteFieldstringToStream(sw);
 															sw.Write("\n");
