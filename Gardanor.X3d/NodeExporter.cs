@@ -179,11 +179,11 @@ using System.Text ;
 
 
 			// Opens each enclosing node with its header; the nodes that get opened are kept on
-			// myStack so they can be closed in reverse order.
+			// openedNodes so they can be closed in reverse order.
 			System.Text.StringBuilder result= new System.Text.StringBuilder();
 			SFNode nd=null;
 
-			Stack myStack=new Stack();
+			Stack openedNodes=new Stack();
 			while(Nodes.Count>=1)
 			{
 
@@ -197,13 +197,13 @@ using System.Text ;
 							if(VrmlUtil.HasChildNodes(nd))
 							{
 								result.Append( nd.Name+"{\n");
-								myStack.Push(nd);
+								openedNodes.Push(nd);
 							}					
 						}else
 						{
 
 							result.Append( nd.Name+"[\n");
-							myStack.Push(nd);
+							openedNodes.Push(nd);
 						}
 						result.Append(Header(nd));
 
@@ -263,10 +263,10 @@ using System.Text ;
 			// Closing from the innermost node outward applies each Transform to the center and
 			// size, so they end up in scene coordinates; the translation is taken off the
 			// size, since a size is not moved by a translation.
-			while(myStack.Count>0)
+			while(openedNodes.Count>0)
 			{
 			
-				nd=(SFNode)myStack.Pop();
+				nd=(SFNode)openedNodes.Pop();
 				
 				if(nd is Transform)
 				{
