@@ -127,7 +127,7 @@ namespace Gardanor.X3d
                 {
                     foreach (XmlNode child in root.ChildNodes)
                     {
-                        XmlNode subChild = null;
+                        XmlNode attribute = null;
                         // Element names are compared in lower case, so "Summary" and "SUMMARY"
                         // both match. Unknown elements are skipped.
                         switch (child.Name.ToLower())
@@ -248,9 +248,9 @@ namespace Gardanor.X3d
                                 // A second Values element replaces the first list and does not
                                 // extend it.
                                 Values.Clear();
-                                foreach (XmlNode svn in child.ChildNodes)
+                                foreach (XmlNode valueNode in child.ChildNodes)
                                 {
-                                    if (svn.Name.ToLower() == "value")
+                                    if (valueNode.Name.ToLower() == "value")
                                     {
                                         // Missing language labels fall back in a chain. ger takes
                                         // eng if ger is empty, eng takes ger if absent, and spa
@@ -259,26 +259,26 @@ namespace Gardanor.X3d
                                         Entry.ger = "";
                                         Entry.eng = "";
                                         Entry.spa = "";
-                                        subChild = svn.Attributes.GetNamedItem("ger");
-                                        if (subChild != null)
-                                            Entry.ger = subChild.InnerText;
-                                        subChild = svn.Attributes.GetNamedItem("eng");
-                                        if (subChild != null)
+                                        attribute = valueNode.Attributes.GetNamedItem("ger");
+                                        if (attribute != null)
+                                            Entry.ger = attribute.InnerText;
+                                        attribute = valueNode.Attributes.GetNamedItem("eng");
+                                        if (attribute != null)
                                         {
-                                            Entry.eng = subChild.InnerText;
+                                            Entry.eng = attribute.InnerText;
                                             if (Entry.ger == "")
                                                 Entry.ger = Entry.eng;
                                         }
                                         else
                                             Entry.eng = Entry.ger;
-                                        subChild = svn.Attributes.GetNamedItem("spa");
-                                        if (subChild != null)
-                                            Entry.spa = subChild.InnerText;
+                                        attribute = valueNode.Attributes.GetNamedItem("spa");
+                                        if (attribute != null)
+                                            Entry.spa = attribute.InnerText;
                                         else
                                             Entry.spa = Entry.eng;
-                                        Entry.val = svn.InnerText;
-                                        // ValueEntry is added once per Value. Whether the entries
-                                        // share state depends on whether ValueEntry is a struct.
+                                        Entry.val = valueNode.InnerText;
+                                        // ValueEntry is a struct, so each Add stores a copy and
+                                        // the entries do not share state.
                                         Values.Add(Entry);
                                     }
                                 }
@@ -318,17 +318,17 @@ namespace Gardanor.X3d
                                     mParameters = new Dictionary<string, List<String>>();
 
                                 string typeVal = "";
-                                string nameVal = "";
-                                subChild = child.Attributes.GetNamedItem("type");
-                                if (subChild != null)
-                                    typeVal = subChild.Value;
-                                subChild = child.Attributes.GetNamedItem("value");
-                                if (subChild != null)
-                                    nameVal = subChild.Value;
+                                string paramValue = "";
+                                attribute = child.Attributes.GetNamedItem("type");
+                                if (attribute != null)
+                                    typeVal = attribute.Value;
+                                attribute = child.Attributes.GetNamedItem("value");
+                                if (attribute != null)
+                                    paramValue = attribute.Value;
                                 // A parameter is added only when both type and value are
                                 // non-empty. The same type can collect several values.
-                                if ((typeVal != "") && (nameVal != ""))
-                                    AddParameter(typeVal, nameVal);
+                                if ((typeVal != "") && (paramValue != ""))
+                                    AddParameter(typeVal, paramValue);
                                 break;
                         }
                     }
