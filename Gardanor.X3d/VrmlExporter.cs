@@ -110,15 +110,13 @@ namespace Gardanor.X3d
             {
                 Inline inline;
                 inline = (Inline)snode;
-                string s;
                 // Only the first node of an inline's implementation is exported; an empty inline
                 // yields a red material.
                 foreach (SFNode node in inline.implementation)
                 {
                     SFNode node1;
                     node1 = node;
-                    s = GetGeometry(ref node1);
-                    return s;
+                    return GetGeometry(ref node1);
                 }
                 return "Material { emissiveColor 1 0 0 }\n";
             }
@@ -217,14 +215,14 @@ namespace Gardanor.X3d
 				indent++;
 
 				
-				Hashtable h=snode.ToCollection();
+				Hashtable fields=snode.ToCollection();
 
 				
 
-				if(h!=null)
+				if(fields!=null)
 				{
 
-					IDictionaryEnumerator ie=h.GetEnumerator();
+					IDictionaryEnumerator ie=fields.GetEnumerator();
 					while(ie.MoveNext())
 					{
 						VRMLDatatype d;
