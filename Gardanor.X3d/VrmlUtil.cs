@@ -505,7 +505,6 @@ namespace Gardanor.X3d {
                 case VrmlDef.ExternProtoType:
                 case VrmlDef.Script :
                     ProtoType proto = (ProtoType)node;
-                    MFNode mfchildren = null;
                     MFNode mf = null;
                     MFNode mf2 = null;
                     foreach (FieldListEntry entry in proto.FieldsAsArrayList) {
@@ -524,7 +523,7 @@ namespace Gardanor.X3d {
                         return mf2;
                     if (mf != null)
                         return mf;
-                    return mfchildren;
+                    return null;
                  
                 case VrmlDef.Billboard:
                     Billboard bill = (Billboard)node;
