@@ -15,17 +15,17 @@ namespace Gardanor.X3d
         public Label label3;
        
 
-        public bool painted=false;
+        public bool shown=false;
         protected bool isPainted=false;
         private SceneGraph World;
 
 
         /// <summary>
-        /// painted is set once the form is first shown; InfoViewHandler.isLoaded reads it.
+        /// shown is set once the form is first shown; InfoViewHandler.isLoaded reads it.
         /// </summary>
         protected override void OnShown(EventArgs e)
         {
-            painted = true;
+            shown = true;
             base.OnShown(e);
         }
 
@@ -137,7 +137,7 @@ namespace Gardanor.X3d
         /// Closes only once the window has a handle and has painted, because closing earlier can
         /// fail; false tells the caller to retry later.
         /// </summary>
-        public bool Close1()
+        public bool TryClose()
         {
             try
             {
